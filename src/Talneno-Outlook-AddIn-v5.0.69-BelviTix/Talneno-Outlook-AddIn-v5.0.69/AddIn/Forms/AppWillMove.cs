@@ -1,0 +1,30 @@
+using System.Windows.Forms;
+using System.Drawing;
+using Microsoft.VisualBasic;
+
+namespace IxteTix
+{
+public static class APP_WILL_MOVE
+{
+
+  public static DialogResult DontTellMeOKCancel(string folderName)
+  {
+    var result = DialogResult.OK;
+    ulong dontTellMask = 0x02000000;
+    if (((TalnenoSetting.AlertStatus & dontTellMask) == 0))
+    {
+      var DIALOG = new AppWillMove();
+      DIALOG.Init(folderName);
+      DIALOG.Text = "IxteTix";
+      DIALOG.pictIcon.Image = (Image)SystemIcons.Question.ToBitmap();
+      DIALOG.ShowDialog();
+      result = DIALOG.DialogResult;
+      if (result == DialogResult.OK & DIALOG.chkDontTell.Checked)
+      {
+        DONT_TELL.OrAlertStatus(dontTellMask);
+      }
+    }
+    return result;
+  }
+}
+}

@@ -1,0 +1,22 @@
+using System.Windows.Forms;
+using System.Drawing;
+using Microsoft.VisualBasic;
+
+namespace IxteTix
+{
+public static class UNBLOCK_HELP
+{
+
+  public static void DontTellMeOK()
+  {
+    ulong dontTellMask = 0x40000000000;
+    if (((TalnenoSetting.AlertStatus & dontTellMask) == 0))
+    {
+      var DIALOG = new UnblockCHM();
+      DIALOG.PictIcon.Image = (Image)SystemIcons.Information.ToBitmap();
+      DIALOG.ShowDialog();
+      if (DIALOG.chkDontTell.Checked) DONT_TELL.OrAlertStatus(dontTellMask);
+    }
+  }
+}
+}
