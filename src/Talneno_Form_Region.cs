@@ -1426,6 +1426,70 @@ namespace IxteTix
 			}
 		}
 
+		private System.ComponentModel.IContainer components;
+		internal System.Windows.Forms.Label OlkFrameDatesAndDur;
+		internal System.Windows.Forms.Label lblSchedStart;
+		internal System.Windows.Forms.Label lblSchedEnd;
+		internal System.Windows.Forms.Label lblTotalWork;
+		internal System.Windows.Forms.Label fmLabelTW;
+		internal System.Windows.Forms.Label OlkFrameProgress;
+		internal System.Windows.Forms.Label lblActualStart;
+		internal System.Windows.Forms.Label lblStatus;
+		internal System.Windows.Forms.Label lblActualWork;
+		internal System.Windows.Forms.Label fmLabelAW;
+		internal System.Windows.Forms.Label lblPC;
+		internal System.Windows.Forms.Label lblWorkRem;
+		internal System.Windows.Forms.Label fmLabelWR;
+		internal System.Windows.Forms.Label OlkFrameReminder;
+		internal System.Windows.Forms.Label OlkFrameHeader4;
+		internal System.Windows.Forms.Label lblShowAs;
+		internal System.Windows.Forms.Label lblProj;
+		internal System.Windows.Forms.Label lblMinSplit;
+		internal System.Windows.Forms.Label fmLabel_WkHrs;
+		internal System.Windows.Forms.Label labelMxHrs;
+		internal System.Windows.Forms.Label OlkFrameConstraint;
+		internal System.Windows.Forms.GroupBox GroupBox1;
+		internal System.Windows.Forms.GroupBox GroupBox2;
+		internal System.Windows.Forms.TextBox fmTxtWorkRem;
+		internal System.Windows.Forms.GroupBox GroupBox3;
+		internal System.Windows.Forms.Label lblWkTimeComment;
+		internal System.Windows.Forms.GroupBox GroupBox4;
+		internal System.Windows.Forms.Label lblA1;
+		internal System.Windows.Forms.Label labelMxWeek;
+		internal System.Windows.Forms.GroupBox GroupBox5;
+		internal System.Windows.Forms.Label fmLabelAnd;
+		private System.Windows.Forms.PictureBox _fmHelpBtn;
+		private System.Windows.Forms.TextBox _fmTxtSchedStart;
+		private System.Windows.Forms.TextBox _fmTxtSchedEnd;
+		private System.Windows.Forms.TextBox _fmTxtTotalWork;
+		private System.Windows.Forms.DateTimePicker _fmActualStartDateDTP;
+		private System.Windows.Forms.ComboBox _fmCboStatus;
+		private System.Windows.Forms.TextBox _fmTxtActualWork;
+		private System.Windows.Forms.ComboBox _fmCboPcComplete;
+		private System.Windows.Forms.CheckBox _fmChkReminder;
+		private System.Windows.Forms.ComboBox _fmCboRemindMinutes;
+		private System.Windows.Forms.CheckBox _fmChkSchedTask;
+		private System.Windows.Forms.ComboBox _fmCboShowAs;
+		private System.Windows.Forms.CheckBox _fmChkSplit;
+		private System.Windows.Forms.ComboBox _fmCboProject;
+		private System.Windows.Forms.TextBox _fmTxtMinSplit;
+		private System.Windows.Forms.ComboBox _fmCboWkingHours;
+		private System.Windows.Forms.TextBox _fmTxtA1;
+		private System.Windows.Forms.TextBox _fmTxtMaxHrs;
+		private System.Windows.Forms.TextBox _fmTxtMaxWeek;
+		private System.Windows.Forms.ComboBox _fmCboConstraint;
+		private System.Windows.Forms.DateTimePicker _fmConstraintDateDTP;
+		private System.Windows.Forms.DateTimePicker _fmWorkToDTP;
+		private System.Windows.Forms.CheckBox _fmChkSelectTasks;
+		private System.Windows.Forms.CheckBox _fmChkShowProject;
+		private System.Windows.Forms.TextBox _fmTxtComment;
+		private System.Windows.Forms.ComboBox _cboActualStartTP;
+		private System.Windows.Forms.ComboBox _cboConTime;
+		private System.Windows.Forms.ComboBox _cboWorkToTime;
+		private System.Windows.Forms.ListBox _fmLstTasks;
+		private System.Windows.Forms.Label _lblMaxMsg1;
+		private System.Windows.Forms.Label _lblMaxMsg2;
+
 		#endregion
 
 		#region Factory
@@ -1438,6 +1502,8 @@ namespace IxteTix
 			// To prevent the form region from appearing, set e.Cancel to true.
 			// Use e.OutlookItem to get a reference to the current Outlook item.
 			public event Microsoft.Office.Tools.Outlook.FormRegionInitializingEventHandler FormRegionInitializing;
+
+			private Microsoft.Office.Tools.Outlook.FormRegionManifest _Manifest;
 
 			[global::System.Diagnostics.DebuggerNonUserCode()]
 			public Talneno_Form_RegionFactory()
@@ -1502,6 +1568,24 @@ namespace IxteTix
 
 		#endregion
 
+		private const string strNone = "None";	// text of an unset date/time field (cf. TranslatableStrings.strNoneLC)
+		private const string strNoDate = "None";	// DTP CustomFormat of an unset date (no format letters: shown as is); SetTimeComboToNone also puts it in the time combos
+		private const string strSortFudge = " ";	// prefixed to the subjects of selected tasks so that SortTaskInfo puts them first
+		private const string taskListClmSep = "\t\t\t\t\t\t\t\t\t\t\t\t\t\t\t\t";	// 16 tabs: push the entry ID and selected flag columns of fmLstTasks rows out of sight
+
+		private bool m_initialised;
+		private string strDateFormat;
+		private TalnenoTask m_TT;
+		private Outlook.Application m_Outlook;
+		private Outlook.NameSpace m_MAPI;
+		private TimeSpanUtil m_TSU;
+		private string m_origConstraint;
+		private string m_thisSeqID;
+		private bool m_blackTheme;
+		private System.Drawing.Color m_textForeColor;
+		private string m_projects;
+
+		private Outlook.TaskItem _m_task;
 		private Outlook.TaskItem m_task
 		{
 			get
@@ -2386,7 +2470,7 @@ namespace IxteTix
 
 				bool inactive = DontScheduleThisTask() | isRecurring | m_TT.IsFolderOrRootFolderTask();
 				if (inactive)
-					conval = (int)OutlookLib.TASK_CONSTRAINT.CON_NONE;
+					conval = (int)OutlookLib.TASK_CONSTRAINT.CON_NOT_SET;
 				if ((conval < (int)OutlookLib.TASK_CONSTRAINT.START_ON) | (conval >= (int)OutlookLib.TASK_CONSTRAINT.DUE_TODAY))
 					f1 = false;
 
@@ -2519,6 +2603,76 @@ namespace IxteTix
 			if (subj.StartsWith(strSortFudge))
 				subj = subj.Substring(strSortFudge.Length);
 			return subj + taskListClmSep + entryID + taskListClmSep + sel;
+		}
+
+		// List the folder's tasks that can be made dependent on this one, those in its sequence selected
+		private void PopulateTaskList(POPULATE_LIST populate)
+		{
+			bool onlyIfSelections = populate == POPULATE_LIST.OnlyIfSelections && !fmChkSelectTasks.Checked;
+			if (onlyIfSelections && StringLib.IsBlank(m_thisSeqID))
+				return;
+
+			System.Windows.Forms.ListBox lstTasks = fmLstTasks;
+			try
+			{
+				Outlook.Items folderItems = OutlookObjLib.GetParent(m_task).Items;
+				string[,] taskInfo = new string[folderItems.Count, 3];
+				int nRows = 0;
+				int selCount = 0;
+				foreach (object item in folderItems)
+				{
+					Outlook.TaskItem tsk = item as Outlook.TaskItem;
+					if (tsk == null || tsk.EntryID == m_task.EntryID || tsk.Complete || tsk.IsRecurring
+						|| tsk.Ownership == Outlook.OlTaskOwnership.olDelegatedTask
+						|| tsk.Status == Outlook.OlTaskStatus.olTaskDeferred || tsk.Status == Outlook.OlTaskStatus.olTaskWaiting)
+						continue;
+
+					var TT = new TalnenoTask(tsk, TalnenoTask.CreateID.CID_3);
+					if (TT.IsNormalTask() && TT.ScheduleTask && NoConstraint(TT.Constraint))
+					{
+						bool isSelected = StringLib.IsNotBlank(m_thisSeqID) && string.Compare(TT.SeqID, m_thisSeqID) == 0;
+						string subj = tsk.Subject;
+						if (fmChkShowProject.Checked && StringLib.IsNotBlank(TT.TaskProject))
+							subj = "[" + TT.TaskProject + "] " + subj;
+						taskInfo[nRows, 0] = (isSelected ? strSortFudge : "") + subj;
+						taskInfo[nRows, 1] = tsk.EntryID;
+						taskInfo[nRows, 2] = BoolToStr(isSelected);
+						nRows++;
+						if (isSelected)
+							selCount++;
+					}
+					TT.Destruct(TalnenoTask.DestructID.DID_3);
+				}
+
+				if (onlyIfSelections && selCount == 0)
+					return;
+
+				SortTaskInfo(taskInfo, nRows);
+				fmLstTasks = null;	// Detach fmLstTasks_SelectedIndexChanged: filling the list doesn't change the task
+				lstTasks.Items.Clear();
+				for (int i = 0; i < nRows; i++)
+				{
+					lstTasks.Items.Add(TaskInfoAsString(taskInfo[i, 0], ref taskInfo[i, 1], ref taskInfo[i, 2]));
+					lstTasks.SetSelected(i, StrToBool(ref taskInfo[i, 2]));
+				}
+				if (nRows == 0)
+				{
+					string noEntryID = "";
+					string notSelected = "0";
+					foreach (string line in new string[] { TranslatableStrings.strTaskListEmpty1, TranslatableStrings.strTaskListEmpty2,
+						TranslatableStrings.strTaskListEmpty3, TranslatableStrings.strTaskListEmpty4, TranslatableStrings.strTaskListEmpty5,
+						TranslatableStrings.strTaskListEmpty6, TranslatableStrings.strTaskListEmpty7, TranslatableStrings.strTaskListEmpty8,
+						TranslatableStrings.strTaskListEmpty9 })
+						lstTasks.Items.Add(TaskInfoAsString(line, ref noEntryID, ref notSelected));
+				}
+			}
+			catch (Exception ex)
+			{
+				string procName = "PopulateTaskList";
+				string extraInfo = "";
+				MsgBoxFuncs.MsgBoxEx(ref procName, ref extraInfo, ex);
+			}
+			fmLstTasks = lstTasks;
 		}
 
 		private void fmChkShowProject_CheckedChanged(System.Object sender, System.EventArgs e)
@@ -2699,6 +2853,12 @@ namespace IxteTix
 
 		public void m_task_CustomPropertyChange(string Name)
 		{
+			m_task_CustomPropertyChange(Name, true);
+		}
+
+		// callProcessing false: only refresh the page for the changed UDF (see OpenTask.UpdateFormRegionField)
+		public void m_task_CustomPropertyChange(string Name, bool callProcessing)
+		{
 			switch (Name)
 			{
 				case "Work Remaining":
@@ -2716,11 +2876,13 @@ namespace IxteTix
 					break;
 
 				case "Constraint":
-					ProcessConstraintChange();
+					if (callProcessing)
+						ProcessConstraintChange();
 					break;
 
 				case "Constraint Date":
-					ProcessConstraintDateChange();
+					if (callProcessing)
+						ProcessConstraintDateChange();
 					PopulateConDates();
 					break;
 
@@ -3150,5 +3312,41 @@ namespace IxteTix
 		{
 			fmTxtA1.Text = m_TT.A1;
 		}
+	}
+
+	public enum COMBO_BLANK_AT_TOP
+	{
+		NO_BLANK_LINE_AT_TOP,
+		BLANK_LINE_AT_TOP
+	}
+
+	public enum COMBO_SORT
+	{
+		DONT_SORT_COMBO,
+		SORT_COMBO
+	}
+
+	public enum COMBO_QUOTES
+	{
+		ITEMS_UNQUOTED,
+		ITEMS_IN_QUOTES
+	}
+
+	public enum POPULATE_LIST
+	{
+		OnlyIfSelections,
+		EvenIfNoSelections
+	}
+
+	// Office "UI Theme" registry DWORD (Software\Microsoft\Office\<ver>\Common).
+	// Office 2013: 0 White, 1 Light Gray, 2 Dark Gray.
+	// Office 2016 on: 0 Colorful, 3 Dark Gray, 4 Black, 5 White, 6 Use system setting.
+	public enum UI_THEME
+	{
+		COLORFUL_2016 = 0,
+		DARK_GREY_2013 = 2,
+		DARK_GREY_2016 = 3,
+		BLACK_2016 = 4,
+		SYSTEM_THEME = 6
 	}
 }

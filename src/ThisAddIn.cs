@@ -13,11 +13,22 @@ namespace IxteTix
     public sealed partial class ThisAddIn : Microsoft.Office.Tools.Outlook.OutlookAddInBase
     {
 
-        private Outlook.Inspectors m_Inspectors { get => _m_Inspectors; set => _m_Inspectors = value; }
-        private Outlook.Explorers m_Explorers { get => _m_Explorers; set => _m_Explorers = value; }
-        private Outlook.Inspector m_currentTaskInspector { get => _m_currentTaskInspector; set => _m_currentTaskInspector = value; }
-        private Outlook.Items m_calItems1 { get => _m_calItems1; set => _m_calItems1 = value; }
-        private Outlook.Items m_calItems2 { get => _m_calItems2; set => _m_calItems2 = value; }
+        private Outlook.Inspectors _m_Inspectors;
+        private Outlook.Explorers _m_Explorers;
+        private Outlook.Inspector _m_currentTaskInspector;
+        private Outlook.Items _m_calItems1;
+        private Outlook.Items _m_calItems2;
+        private AddInUtilities m_COMutils;
+        private Outlook.TaskItem m_currentTask;
+        private List<CTEChangeTracker> m_CTEChangeTrackerList;
+        private List<TaskChangeTracker> m_taskChangeTrackerList;
+        private List<TalnenoTaskFolders> m_folderChangeTrackerList;
+
+        private Outlook.Inspectors m_Inspectors { get => _m_Inspectors; set { if (_m_Inspectors != null) _m_Inspectors.NewInspector -= m_Inspectors_NewInspector; _m_Inspectors = value; if (_m_Inspectors != null) _m_Inspectors.NewInspector += m_Inspectors_NewInspector; } }
+        private Outlook.Explorers m_Explorers { get => _m_Explorers; set { if (_m_Explorers != null) _m_Explorers.NewExplorer -= m_Explorers_NewExplorer; _m_Explorers = value; if (_m_Explorers != null) _m_Explorers.NewExplorer += m_Explorers_NewExplorer; } }
+        private Outlook.Inspector m_currentTaskInspector { get => _m_currentTaskInspector; set { if (_m_currentTaskInspector != null) ((Outlook.InspectorEvents_10_Event)_m_currentTaskInspector).Activate -= m_currentTaskInspector_Activate; _m_currentTaskInspector = value; if (_m_currentTaskInspector != null) ((Outlook.InspectorEvents_10_Event)_m_currentTaskInspector).Activate += m_currentTaskInspector_Activate; } }
+        private Outlook.Items m_calItems1 { get => _m_calItems1; set { if (_m_calItems1 != null) _m_calItems1.ItemChange -= m_calItems1_ItemChange; _m_calItems1 = value; if (_m_calItems1 != null) _m_calItems1.ItemChange += m_calItems1_ItemChange; } }
+        private Outlook.Items m_calItems2 { get => _m_calItems2; set { if (_m_calItems2 != null) _m_calItems2.ItemChange -= m_calItems2_ItemChange; _m_calItems2 = value; if (_m_calItems2 != null) _m_calItems2.ItemChange += m_calItems2_ItemChange; } }
 
 
         protected override object RequestComAddInAutomationService()

@@ -11,6 +11,10 @@ namespace IxteTix
 	{
 		#region Designer Instance
 
+		private static ThisAddIn _ThisAddIn;
+
+		private static Microsoft.Office.Tools.Outlook.Factory _factory;
+
 		private Globals()
 		{
 		}

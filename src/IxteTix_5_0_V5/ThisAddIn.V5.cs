@@ -110,7 +110,7 @@ namespace IxteTix
                     {
                         // this is reached when a new task is opened.
                         stage = 7;
-                        dummy = new OpenTask(task, inspector, entryID, isCalendarItem: false, caller: "OpenTaskList::AddTask");
+                        dummy = new OpenTask(task, inspector, entryID, newTask: false, caller: "OpenTaskList::AddTask");
                         stage = 8;
                         var dummyObj = dummy;
                         if (dummyObj.isValid)

@@ -294,12 +294,12 @@ namespace IxteTix
 																					OpenTaskList.TOI_CALLER_ID.TOI_5_m_taskItems_ItemAdd,
 																					(MAPIFolder)m_tasksFolder, 
 																					OpenTaskList.FolderTasksTreatment.ExcludeFolderTasks, 
-																					optimizedOtherFolders: true);
+																					explorerFolderOverridesParentFolder: true);
                 // can return NULL if the new item is not a task.
                 if (task != null)
 				{                
-					OpenTask openTask = new OpenTask(task, ParentTask: null, preFetchedTaskID: task.EntryID, checkForDeletedTask: true,
-                                                          m_enteringMethod: "m_taskItems_ItemAdd"); 
+					OpenTask openTask = new OpenTask(task, inspector: null, taskID: task.EntryID, newTask: true,
+                                                          caller: "m_taskItems_ItemAdd"); 
                     if (openTask.isValid)
 					{
                         bool needSave = false;
@@ -312,7 +312,7 @@ namespace IxteTix
 							if (task.TotalWork > 0)
                                 TT.SetScheduleTask(true, SetUDFcaller.SetUDF_91);
 
-                            TT.SetTaskInit(TalnenoTask.TASK_INIT.TI_SCHED_TASK_DONE, setUDF_ID: SetUDFcaller.SetUDF_90);
+                            TT.SetTaskInit(TalnenoTask.TASK_INIT.TI_SCHED_TASK_DONE, caller: SetUDFcaller.SetUDF_90);
 
                             // early tasks had null total work and work remaining
                             openTask.SetWorkRemaining();
@@ -611,7 +611,7 @@ namespace IxteTix
 				if (!(tasksFolder == null))
 				{
                     
-                    OutlookLib.AddTextUDFtoFolder(tasksFolder, udfName: "@TaskEntryID", setValue: "LookForCompletedRecuringTaskInstance");
+                    OutlookLib.AddTextUDFtoFolder(tasksFolder, UDFname: "@TaskEntryID", caller: "LookForCompletedRecuringTaskInstance");
 
 
 					//  do a restrict  everything in list that may be a newly completed instance of this recur task
@@ -810,8 +810,8 @@ namespace IxteTix
                     if (StringLib.IsNotNullOrEmpty(ref msg))
                     {
                         msg = msg.Replace("<name>", TT.Subject);
-                        msg = msg.Replace("<AW>", GlobalFuncs.StrHoursAndMins(targetApps));
-                        msg = msg.Replace("<cte-sum>", GlobalFuncs.StrHoursAndMins(workDone));
+                        msg = msg.Replace("<AW>", GlobalFuncs.StrHoursAndMins(targetApps, false, false));
+                        msg = msg.Replace("<cte-sum>", GlobalFuncs.StrHoursAndMins(workDone, false, false));
 
                         MsgBoxFuncs.MsgBoxOK(msg, MessageBoxIcon.Asterisk);    // inform user
                     }

@@ -20,7 +20,10 @@ namespace IxteTix
     public interface IAddInUtilities
     {
         void ReloadOptions();
+        void TalnenoUpdateStart();
+        void TalnenoUpdateEnd();
         void ClearOpenTaskList();
+        void RegenerateList();
         void UpdateCTElabels(bool updateEvenIfNoColorDefinitions);
         void ClearDBWin();
         void DisplayDBWin();
@@ -42,6 +45,7 @@ namespace IxteTix
     {
 
         private string m_folderID;
+        private ThisAddIn m_thisAddIn;
         public AddInUtilities(ThisAddIn thisAddIn)
         {
             this.m_thisAddIn = thisAddIn;

@@ -33,7 +33,7 @@ namespace IxteTix
         {
              // [@TaskType] = olErrorFolderTask (enum is +16)
              //  Based on EmailModule.m_moveAttachments.FolderSearchString();
-            int taskType = (int) TaskType.TL_FOLDERTASK; 
+            int taskType = (int) TalnenoTask.TALNENO_TASK_TYPE.TTT_FOLDER_TASK; 
              return "[" + TaskUDFs.UDFTaskType + "] = " + taskType;
         }
 

@@ -8,6 +8,7 @@ namespace IxteTix
 {
     internal static class GlobalLists
     {
+        public static ThisAddIn g_ThisAddIn;
         public static bool g_AddInIsHealthy = false ;
         public static bool g_addingUDFsToNewTask = false;
         public static Microsoft.Office.Interop.Outlook.Application g_Outlook = null;

@@ -49,7 +49,7 @@ namespace IxteTix
         public static string strShowAsValues()
         {
             string temp;
-            if (OutlookSetting.OutlookVersionNo >= OutlookLib.OUTLOOK_2013_VERSION_NO)
+            if (OutlookSetting.OutlookVersionNo >= OutlookSetting.OUTLOOK_2013)
             {
                 temp = strShowAsTypes + strShowAsElsewhere;
             }
