@@ -19,11 +19,12 @@ namespace Microsoft.Office.Interop.Outlook
         internal MAPIFolder m_folder;
         internal bool m_stored;
         internal bool m_dirty = true;
+        private bool m_writing;
         private string m_entryID = "";
         private string m_subject = "", m_body = "", m_categories = "";
         private OlImportance m_importance = OlImportance.olImportanceNormal;
         private OlSensitivity m_sensitivity = OlSensitivity.olNormal;
-        internal readonly Dictionary<string, object> m_mapiProps = new Dictionary<string, object>(StringComparer.OrdinalIgnoreCase);
+        internal Dictionary<string, object> m_mapiProps = new Dictionary<string, object>(StringComparer.OrdinalIgnoreCase);
 
         protected ItemBase(Application app, MAPIFolder folder, string messageClass)
         {
@@ -114,14 +115,17 @@ namespace Microsoft.Office.Interop.Outlook
             return !cancel;
         }
 
-        /// <summary>Writes the item to its folder: Write first (which may cancel), then ItemAdd or ItemChange.</summary>
+        /// <summary>Writes the item to its folder: Write first (which may cancel), then ItemAdd or ItemChange.
+        /// A Save from inside the item's own Write is part of the save under way.</summary>
         public void Save()
         {
-            if (Saved) return;
+            if (Saved || m_writing) return;
             using (m_app.Operation())
             {
                 bool cancel = false;
-                Write?.Invoke(ref cancel);
+                m_writing = true;
+                try { Write?.Invoke(ref cancel); }
+                finally { m_writing = false; }
                 if (cancel) return;
                 LastModificationTime = DateTime.Now;
                 m_dirty = false;
@@ -177,7 +181,7 @@ namespace Microsoft.Office.Interop.Outlook
             copy.m_entryID = "";
             copy.m_stored = false;
             copy.m_dirty = true;
-            foreach (var kv in m_mapiProps) copy.m_mapiProps[kv.Key] = kv.Value;
+            copy.m_mapiProps = new Dictionary<string, object>(m_mapiProps, StringComparer.OrdinalIgnoreCase);
             copy.UserProperties = UserProperties.CopyFor(copy);
             copy.PropertyAccessor = new PropertyAccessor(copy);
             copy.Attachments = Attachments.CopyFor(copy);

@@ -29,13 +29,39 @@ namespace IxteTix
         private Outlook.TaskItem m_task
         {
             get { return _m_task; }
-            set { _m_task = value; }
+            set
+            {
+                if (_m_task != null)
+                {
+                    ((Outlook.ItemEvents_10_Event)_m_task).PropertyChange -= m_task_PropertyChange;
+                    ((Outlook.ItemEvents_10_Event)_m_task).CustomPropertyChange -= m_task_CustomPropertyChange;
+                    ((Outlook.ItemEvents_10_Event)_m_task).Write -= m_task_Write;
+                }
+                _m_task = value;
+                if (_m_task != null)
+                {
+                    ((Outlook.ItemEvents_10_Event)_m_task).PropertyChange += m_task_PropertyChange;
+                    ((Outlook.ItemEvents_10_Event)_m_task).CustomPropertyChange += m_task_CustomPropertyChange;
+                    ((Outlook.ItemEvents_10_Event)_m_task).Write += m_task_Write;
+                }
+            }
         }
         private Outlook.Inspector _m_inspector;
         private Outlook.Inspector m_inspector
         {
             get { return _m_inspector; }
-            set { _m_inspector = value; }
+            set
+            {
+                if (_m_inspector != null)
+                {
+                    ((Outlook.InspectorEvents_10_Event)_m_inspector).Close -= m_inspector_Close;
+                }
+                _m_inspector = value;
+                if (_m_inspector != null)
+                {
+                    ((Outlook.InspectorEvents_10_Event)_m_inspector).Close += m_inspector_Close;
+                }
+            }
         }
         private bool m_newItem;
         private string m_taskID;

@@ -265,6 +265,7 @@ namespace IxteTix
 
 		public TaskChangeTracker(Folder tasksFolder)
 		{
+			m_tasksFolder = tasksFolder;
 			m_taskItems = tasksFolder.Items;
 			m_thisFolderEntryID = tasksFolder.EntryID;
 		}

@@ -14,7 +14,32 @@ namespace IxteTix
         //  Monitors current explorer events to choose what to do above CTE and Talneno refresh and tracking/highlighting
 
         private Microsoft.Office.Interop.Outlook.Application m_Outlook;
-        private Microsoft.Office.Interop.Outlook.Explorer m_explorer;
+        private Microsoft.Office.Interop.Outlook.Explorer _m_explorer;
+        private Microsoft.Office.Interop.Outlook.Explorer m_explorer
+        {
+            get
+            {
+                return _m_explorer;
+            }
+            set
+            {
+                if (_m_explorer != null)
+                {
+                    ((ExplorerEvents_10_Event)_m_explorer).Close -= m_Explorer_Close;
+                    ((ExplorerEvents_10_Event)_m_explorer).FolderSwitch -= m_Explorer_FolderSwitch;
+                    ((ExplorerEvents_10_Event)_m_explorer).SelectionChange -= m_Explorer_SelectionChange;
+                    ((ExplorerEvents_10_Event)_m_explorer).BeforeItemPaste -= m_explorer_BeforeItemPaste;
+                }
+                _m_explorer = value;
+                if (_m_explorer != null)
+                {
+                    ((ExplorerEvents_10_Event)_m_explorer).Close += m_Explorer_Close;
+                    ((ExplorerEvents_10_Event)_m_explorer).FolderSwitch += m_Explorer_FolderSwitch;
+                    ((ExplorerEvents_10_Event)_m_explorer).SelectionChange += m_Explorer_SelectionChange;
+                    ((ExplorerEvents_10_Event)_m_explorer).BeforeItemPaste += m_explorer_BeforeItemPaste;
+                }
+            }
+        }
         private int m_ID;  // used in case closed while event is running
 
         private bool m_taskTrackingOn;  // currenntly displaying Task items

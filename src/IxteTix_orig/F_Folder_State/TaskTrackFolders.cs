@@ -9,7 +9,28 @@ namespace IxteTix
 {
     public  class TalnenoTaskFolders
     {
-        private Outlook.Folders m_taskFolders;
+        private Outlook.Folders _m_taskFolders;
+        private Outlook.Folders m_taskFolders
+        {
+            get
+            {
+                return _m_taskFolders;
+            }
+            set
+            {
+                if (_m_taskFolders != null)
+                {
+                    _m_taskFolders.FolderAdd -= m_taskFolders_FolderAdd;
+                    _m_taskFolders.FolderRemove -= m_taskFolders_FolderRemove;
+                }
+                _m_taskFolders = value;
+                if (_m_taskFolders != null)
+                {
+                    _m_taskFolders.FolderAdd += m_taskFolders_FolderAdd;
+                    _m_taskFolders.FolderRemove += m_taskFolders_FolderRemove;
+                }
+            }
+        }
         private string m_folderEntryID;
 
 

@@ -77,7 +77,7 @@ namespace IxteTix
                     retStr += (sep + kp.Key);
                 }
             }
-            return retStr;
+            return retStr ?? "";
         }
 
         /// <summary>

@@ -1,0 +1,215 @@
+using System;
+using System.Linq;
+using IxteTix;
+using Microsoft.Office.Interop.Outlook;
+using Xunit;
+using Assert = Xunit.Assert;
+
+namespace IxteTixTests
+{
+    // A2-A9: the add-in keeps tasks and their calendar task entries in step as Outlook's events arrive.
+    public class TrackingTests
+    {
+        private readonly OutlookHost m_host = OutlookHost.Instance.Reset();
+        private static readonly DateTime Monday = DateTime.Today.AddDays(8 - (int)DateTime.Today.DayOfWeek).AddHours(9);
+
+        [Fact]
+        public void ANewTaskIsScheduledWithItsWorkRemaining()
+        {
+            m_host.Run(() =>
+            {
+                TaskItem task = m_host.NewTask(m_host.Tasks, "A2 new task", 90);
+
+                Assert.Equal(true, OutlookHost.Field(task, "Schedule Task"));
+                Assert.Equal(3.0, OutlookHost.Field(task, "@Init"));   // split default and schedule-task default done
+                Assert.Equal(90, OutlookHost.Field(task, "Work Remaining"));
+                Assert.Empty(m_host.Dialogs);
+            });
+        }
+
+        [Fact]
+        public void ProgressOnATaskCompletesAndSplitsItsEntries()
+        {
+            m_host.Run(() =>
+            {
+                TaskItem task = m_host.NewTask(m_host.Tasks, "A3 progress", 240);
+                m_host.Schedule(task, (Monday, 120), (Monday.AddHours(3), 120));
+
+                task.PercentComplete = 75;
+                task.Save();
+
+                AppointmentItem[] ctes = m_host.CTEs(task);
+                Assert.Equal(new[] { 120, 60, 60 }, ctes.Select(c => c.Duration));
+                Assert.Equal(new object[] { true, true, false }, ctes.Select(c => OutlookHost.Field(c, "Completed")));
+                Assert.StartsWith("[X]", ctes[0].Subject);
+                Assert.Equal(Monday, OutlookHost.Field(task, "Actual Start"));
+                Assert.Empty(m_host.Dialogs);
+            });
+        }
+
+        [Fact]
+        public void ATaskNoLongerScheduledLosesItsScheduleDates()
+        {
+            m_host.Run(() =>
+            {
+                TaskItem task = m_host.NewTask(m_host.Tasks, "A3 unscheduled", 60);
+                m_host.Schedule(task, (Monday, 60));
+
+                task.UserProperties.Find("Schedule Task").Value = false;
+                task.Save();
+
+                Assert.Equal(new DateTime(4501, 1, 1), OutlookHost.Field(task, "Scheduled Start"));
+                Assert.Equal(new DateTime(4501, 1, 1), OutlookHost.Field(task, "Week Commencing"));
+            });
+        }
+
+        [Fact]
+        public void ACompletedEntryIsWorkDoneOnItsTask()
+        {
+            m_host.Run(() =>
+            {
+                TaskItem task = m_host.NewTask(m_host.Tasks, "A4 completed entry", 120);
+                AppointmentItem cte = m_host.Schedule(task, (Monday, 60), (Monday.AddHours(2), 60))[0];
+
+                cte.UserProperties.Find("Completed").Value = true;
+                cte.Save();
+
+                Assert.Equal(60, task.ActualWork);
+                Assert.Equal(50, task.PercentComplete);
+                Assert.Equal(OlTaskStatus.olTaskInProgress, task.Status);
+                Assert.Equal(true, OutlookHost.Field(cte, "@Completed"));
+                Assert.StartsWith("[X] ", cte.Subject);
+                Assert.Empty(m_host.Dialogs);
+            });
+        }
+
+        [Fact]
+        public void AMovedEntryIsPinnedAndKeepsItsTimes()
+        {
+            m_host.Run(() =>
+            {
+                TaskItem task = m_host.NewTask(m_host.Tasks, "A4 moved entry", 60);
+                AppointmentItem cte = m_host.Schedule(task, (Monday, 60))[0];
+
+                cte.Start = Monday.AddHours(4);
+                cte.Save();
+
+                Assert.Equal(true, OutlookHost.Field(cte, "@Pinned"));
+                Assert.Equal(Monday.AddHours(4), OutlookHost.Field(cte, "@Start"));
+                Assert.StartsWith("^", cte.Subject);
+            });
+        }
+
+        [Fact]
+        public void ATaskSubfolderGetsAFolderTaskThatGoesWithIt()
+        {
+            m_host.Run(() =>
+            {
+                MAPIFolder garden = m_host.Tasks.Folders.Add("A5 Garden", OlDefaultFolders.olFolderTasks);
+                TaskItem folderTask = m_host.Tasks.Items.Cast<TaskItem>().Single(t => (string)OutlookHost.Field(t, "@FolderID") == garden.EntryID);
+                Assert.Equal("   A5 GARDEN", folderTask.Subject);
+                Assert.Equal(16, OutlookHost.Field(folderTask, "@TaskType"));
+
+                garden.Delete();
+
+                Assert.Same(m_host.Session.GetDefaultFolder(OlDefaultFolders.olFolderDeletedItems), folderTask.Parent);
+                Assert.Empty(m_host.Dialogs);
+            });
+        }
+
+        [Fact]
+        public void AnOpenedTaskGetsTalnenoFieldsAndAnOpenedEntryItsCalendarTracked()
+        {
+            m_host.Run(() =>
+            {
+                var task = (TaskItem)m_host.Tasks.Items.Add(OlItemType.olTaskItem);
+                task.Subject = "A6 opened";
+                task.Display();
+                Assert.Equal(true, OutlookHost.Field(task, "Split"));
+                task.Close(OlInspectorClose.olDiscard);
+
+                // an entry in a calendar the add-in doesn't track yet: opening it tracks its calendar
+                TaskItem worked = m_host.NewTask(m_host.Tasks, "A6 entry elsewhere", 60);
+                AppointmentItem cte = m_host.Schedule(worked, (Monday, 60))[0];
+                MAPIFolder other = m_host.Calendar.Folders.Add("A6 other calendar");
+                cte = (AppointmentItem)cte.Move(other);
+                cte.Display();
+                cte.Close(OlInspectorClose.olDiscard);
+                cte.UserProperties.Find("Completed").Value = true;
+                cte.Save();
+
+                Assert.Equal(100, worked.PercentComplete);
+            });
+        }
+
+        [Fact]
+        public void AnOpenTaskFollowsItsEditsAndItsSaveIsChecked()
+        {
+            m_host.Run(() =>
+            {
+                TaskItem task = m_host.NewTask(m_host.Tasks, "A7 edited", 120);
+                task.Display();
+
+                task.PercentComplete = 25;
+                Assert.Equal(90, OutlookHost.Field(task, "Work Remaining"));
+                task.UserProperties.Find("A1").Value = "b7";
+                Assert.Equal("B", OutlookHost.Field(task, "ABC"));
+                Assert.Equal(7.0, OutlookHost.Field(task, "@99"));
+
+                task.UserProperties.Find("Constraint").Value = "Start on";
+                task.UserProperties.Find("Constraint Date").Value = new DateTime(4501, 1, 1);
+                m_host.Outlook.ActiveInspector().Close(OlInspectorClose.olSave);
+                Assert.False(task.Saved);
+                Assert.Contains("Please enter a valid Constraint Date", string.Join("|", m_host.Dialogs));
+
+                task.UserProperties.Find("Constraint Date").Value = Monday.Date;
+                m_host.Outlook.ActiveInspector().Close(OlInspectorClose.olSave);
+                Assert.True(task.Saved);
+                Assert.Null(m_host.Outlook.ActiveInspector());
+            });
+        }
+
+        [Fact]
+        public void AnExplorerThatSelectsATaskFolderGetsItTracked()
+        {
+            m_host.Run(() =>
+            {
+                MAPIFolder todo = m_host.Session.GetDefaultFolder(OlDefaultFolders.olFolderInbox).Folders.Add("A8 To do", OlDefaultFolders.olFolderTasks);
+                TaskItem task = m_host.NewTask(todo, "A8 elsewhere", 60);
+                task.UserProperties.Add("Split", OlUserPropertyType.olYesNo).Value = true;
+                task.UserProperties.Add("Schedule Task", OlUserPropertyType.olYesNo).Value = true;
+                task.Save();
+
+                Explorer explorer = m_host.Outlook.Explorers.Add(m_host.Calendar);
+                explorer.CurrentFolder = todo;
+                explorer.AddToSelection(task);
+                task.PercentComplete = 50;
+                task.Save();
+                explorer.Close();
+
+                Assert.Equal(50, OutlookHost.Field(task, "@PrevPCx"));
+                Assert.Empty(m_host.Dialogs);
+            });
+        }
+
+        [Fact]
+        public void AFreeRecurringAppointmentThatIsNoLongerFreeLeavesTheSettingsList()
+        {
+            m_host.Run(() =>
+            {
+                var app = (AppointmentItem)m_host.Calendar.Items.Add(OlItemType.olAppointmentItem);
+                app.Subject = "A9 lunch";
+                app.BusyStatus = OlBusyStatus.olFree;
+                app.GetRecurrencePattern();
+                app.Save();
+                m_host.Settings("[Tasks]\r\nInclTaskSubfolders=1\r\n[Calendar]\r\nFreeRecApps=" + app.EntryID + "\r\n");
+
+                app.BusyStatus = OlBusyStatus.olBusy;
+                app.Save();
+
+                Assert.DoesNotContain(app.EntryID, m_host.SettingsText);
+                Assert.Empty(m_host.Dialogs);
+            });
+        }
+    }
+}
