@@ -22,6 +22,8 @@ namespace IxteTixTests
     public sealed class OutlookHost
     {
         public const string SettingsSubject = "Talneno Settings";
+        // Talneno's settings for the tests: task subfolders included, and the default calendar as the output calendar.
+        public string FixtureSettings => "[Tasks]\r\nInclTaskSubfolders=1\r\n[CTE]\r\nOutputCalFolder=" + Calendar.EntryID + "/" + Calendar.StoreID + "\r\n";
         private static readonly Lazy<OutlookHost> s_instance = new Lazy<OutlookHost>(() => new OutlookHost());
         private readonly HashSet<Form> m_answered = new HashSet<Form>();
         private Form m_marshal;
@@ -33,7 +35,7 @@ namespace IxteTixTests
         public List<string> Dialogs { get; } = new List<string>();
         public Func<Form, DialogResult> Answer { get; set; }
 
-        // Before the add-in starts: its settings item (task subfolders included) and a task subfolder with a scheduled task.
+        // Before the add-in starts: its settings item and a task subfolder with a scheduled task.
         private OutlookHost()
         {
             var ready = new ManualResetEventSlim();
@@ -56,7 +58,7 @@ namespace IxteTixTests
                 Outlook = new Application();
                 MAPIFolder tasks = Tasks;
                 StorageItem settings = tasks.GetStorage(SettingsSubject, OlStorageIdentifierType.olIdentifyBySubject);
-                settings.Body = "[Tasks]\r\nInclTaskSubfolders=1\r\n";
+                settings.Body = FixtureSettings;
                 settings.Save();
                 MAPIFolder projects = tasks.Folders.Add("Projects", OlDefaultFolders.olFolderTasks);
                 TaskItem garden = NewTask(projects, "Plan the garden", 120);

@@ -202,7 +202,7 @@ namespace IxteTixTests
                 app.BusyStatus = OlBusyStatus.olFree;
                 app.GetRecurrencePattern();
                 app.Save();
-                m_host.Settings("[Tasks]\r\nInclTaskSubfolders=1\r\n[Calendar]\r\nFreeRecApps=" + app.EntryID + "\r\n");
+                m_host.Settings(m_host.FixtureSettings + "[Calendar]\r\nFreeRecApps=" + app.EntryID + "\r\n");
 
                 app.BusyStatus = OlBusyStatus.olBusy;
                 app.Save();

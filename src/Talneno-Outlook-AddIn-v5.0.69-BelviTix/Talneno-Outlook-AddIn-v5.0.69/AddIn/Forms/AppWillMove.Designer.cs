@@ -16,8 +16,8 @@ public partial class AppWillMove : System.Windows.Forms.Form
 
   public void Init(string folderName)
   {
-    lblInfo.Text = ("The appointment will be moved to Talneno's output calendar folder \"<folder>\", " +
-      "where it will become a calendar task entry of the new task.").Replace("<folder>", folderName);
+    lblInfo.Text = ("Unpinned calendar task entries are Talneno's to schedule: the next time you reschedule, " +
+      "Talneno will move them within the calendar \"<folder>\".").Replace("<folder>", folderName);
   }
 
   protected override void Dispose(bool disposing)
