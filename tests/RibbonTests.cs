@@ -35,6 +35,7 @@ namespace IxteTixTests
             Inspector inspector = m_host.Outlook.ActiveInspector();
             var task = (TaskItem)inspector.CurrentItem;
             inspector.Close(OlInspectorClose.olSave);
+            Assert.Null(m_host.Outlook.ActiveInspector());
             return task;
         }
 

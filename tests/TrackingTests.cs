@@ -158,14 +158,15 @@ namespace IxteTixTests
 
                 task.UserProperties.Find("Constraint").Value = "Start on";
                 task.UserProperties.Find("Constraint Date").Value = new DateTime(4501, 1, 1);
-                m_host.Outlook.ActiveInspector().Close(OlInspectorClose.olSave);
-                Assert.False(task.Saved);
+                Inspector inspector = m_host.Outlook.ActiveInspector();
+                inspector.Close(OlInspectorClose.olSave);
+                Assert.Same(inspector, m_host.Outlook.ActiveInspector());
                 Assert.Contains("Please enter a valid Constraint Date", string.Join("|", m_host.Dialogs));
 
                 task.UserProperties.Find("Constraint Date").Value = Monday.Date;
-                m_host.Outlook.ActiveInspector().Close(OlInspectorClose.olSave);
-                Assert.True(task.Saved);
+                inspector.Close(OlInspectorClose.olSave);
                 Assert.Null(m_host.Outlook.ActiveInspector());
+                Assert.Equal(Monday.Date, task.StartDate);
             });
         }
 
