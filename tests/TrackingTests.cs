@@ -84,6 +84,27 @@ namespace IxteTixTests
         }
 
         [Fact]
+        public void TouchingEntriesOfAStateMergeAndAResizedCompletedEntryChangesTheWorkDone()
+        {
+            m_host.Run(() =>
+            {
+                TaskItem task = m_host.NewTask(m_host.Tasks, "A4 merge and resize", 240);
+                AppointmentItem[] ctes = m_host.Schedule(task, (Monday.AddHours(5), 60), (Monday.AddHours(6), 60), (Monday.AddHours(7), 60));
+
+                ctes[0].UserProperties.Find("Completed").Value = true;
+                ctes[0].Save();
+                AppointmentItem[] left = m_host.CTEs(task);
+                Assert.Equal(new[] { 60, 120 }, left.Select(c => c.Duration));
+                Assert.Equal(Monday.AddHours(6), left[1].Start);
+
+                ctes[0].End = ctes[0].End.AddMinutes(-30);
+                ctes[0].Save();
+                Assert.Equal(30, task.ActualWork);
+                Assert.Empty(m_host.Dialogs);
+            });
+        }
+
+        [Fact]
         public void AMovedEntryIsPinnedAndKeepsItsTimes()
         {
             m_host.Run(() =>
@@ -127,6 +148,7 @@ namespace IxteTixTests
                 task.Display();
                 Assert.Equal(true, OutlookHost.Field(task, "Split"));
                 task.Close(OlInspectorClose.olDiscard);
+                Assert.Empty(m_host.Dialogs);
 
                 // an entry in a calendar the add-in doesn't track yet: opening it tracks its calendar
                 TaskItem worked = m_host.NewTask(m_host.Tasks, "A6 entry elsewhere", 60);
