@@ -302,11 +302,7 @@ namespace Microsoft.Office.Interop.Outlook
         /// <summary>Closes the window; olSave saves first, and a cancelled save (Write) keeps it open.</summary>
         public void Close(OlInspectorClose SaveMode)
         {
-            if (SaveMode == OlInspectorClose.olSave)
-            {
-                m_item.Save();
-                if (!m_item.Saved) return;
-            }
+            if (SaveMode == OlInspectorClose.olSave && !m_item.SaveItem()) return;
             if (!m_item.RaiseClose()) return;
             foreach (Action closed in m_regionsClosed) closed();
             m_close?.Invoke();

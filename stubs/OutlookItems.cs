@@ -117,16 +117,19 @@ namespace Microsoft.Office.Interop.Outlook
 
         /// <summary>Writes the item to its folder: Write first (which may cancel), then ItemAdd or ItemChange.
         /// A Save from inside the item's own Write is part of the save under way.</summary>
-        public void Save()
+        public void Save() => SaveItem();
+
+        /// <summary>False when Write cancelled the save.</summary>
+        internal bool SaveItem()
         {
-            if (Saved || m_writing) return;
+            if (Saved || m_writing) return true;
             using (m_app.Operation())
             {
                 bool cancel = false;
                 m_writing = true;
                 try { Write?.Invoke(ref cancel); }
                 finally { m_writing = false; }
-                if (cancel) return;
+                if (cancel) return false;
                 LastModificationTime = DateTime.Now;
                 m_dirty = false;
                 if (!m_stored)
@@ -140,6 +143,7 @@ namespace Microsoft.Office.Interop.Outlook
                     m_folder.QueueItemChange(this);
                 }
             }
+            return true;
         }
 
         /// <summary>Moves the item to Deleted Items; deleting it there removes it for good.</summary>
