@@ -2646,6 +2646,8 @@ namespace IxteTix
 
 				if (onlyIfSelections && selCount == 0)
 					return;
+				if (selCount > 0)
+					fmChkSelectTasks.Checked = true;	// a task with dependent tasks opens with them chosen and the list enabled
 
 				SortTaskInfo(taskInfo, nRows);
 				fmLstTasks = null;	// Detach fmLstTasks_SelectedIndexChanged: filling the list doesn't change the task
