@@ -47,16 +47,6 @@ namespace Microsoft.Office.Interop.Outlook
         public Explorer ActiveExplorer() => m_activeExplorer;
         public Inspector ActiveInspector() => m_activeInspector;
 
-        /// <summary>A new, unsaved item for the default folder of its kind.</summary>
-        public object CreateItem(OlItemType ItemType)
-        {
-            var kind = ItemType == OlItemType.olTaskItem ? OlDefaultFolders.olFolderTasks
-                : ItemType == OlItemType.olAppointmentItem ? OlDefaultFolders.olFolderCalendar
-                : ItemType == OlItemType.olContactItem ? OlDefaultFolders.olFolderContacts
-                : ItemType == OlItemType.olNoteItem ? OlDefaultFolders.olFolderNotes : OlDefaultFolders.olFolderInbox;
-            return Session.GetDefaultFolder(kind).NewItem(ItemType);
-        }
-
         /// <summary>Exits Outlook: open windows close, then the add-ins are told (the Quit event).</summary>
         public void Quit()
         {
@@ -186,8 +176,6 @@ namespace Microsoft.Office.Interop.Outlook
             SelectionChange?.Invoke();
         }
 
-        public void Activate() => m_app.m_activeExplorer = this;
-        public void Display() => Activate();
 
         /// <summary>What a user does with Ctrl+V: BeforeItemPaste, then (unless cancelled) a copy of the item in the current folder.</summary>
         public void Paste(object ClipboardContent)
@@ -296,8 +284,6 @@ namespace Microsoft.Office.Interop.Outlook
             if (page == null) throw new COMException("The page \"" + PageName + "\" is not on this form.");
             m_window.Pages.SelectedTab = page;
         }
-
-        public void Display(object Modal = null) => Activate();
 
         /// <summary>Closes the window; olSave saves first, and a cancelled save (Write) keeps it open.</summary>
         public void Close(OlInspectorClose SaveMode)

@@ -33,7 +33,6 @@ namespace Microsoft.Office.Interop.Outlook
 
         public Application Application => m_app;
         public Categories Categories { get; }
-        public Store DefaultStore => m_store;
 
         public MAPIFolder GetDefaultFolder(OlDefaultFolders FolderType) => m_store.GetDefaultFolder(FolderType);
 
@@ -105,7 +104,6 @@ namespace Microsoft.Office.Interop.Outlook
 
         public string StoreID { get; }
         public string DisplayName { get; }
-        public MAPIFolder GetRootFolder() => m_root;
         public MAPIFolder GetDefaultFolder(OlDefaultFolders FolderType) => m_defaults[FolderType];
 
         internal IEnumerable<MAPIFolder> AllFolders() => m_root.Branch();
@@ -521,7 +519,6 @@ namespace Microsoft.Office.Interop.Outlook
         public Columns Columns { get; } = new Columns();
         public bool EndOfTable => m_next >= m_rows.Count;
         public int GetRowCount() => m_rows.Count;
-        public void MoveToStart() => m_next = 0;
 
         public Row GetNextRow() => EndOfTable ? null : new Row(m_rows[m_next++], Columns.m_names.ToArray());
     }
@@ -678,7 +675,6 @@ namespace Microsoft.Office.Interop.Outlook
     {
         private readonly List<string> m_list = new List<string>();
         public int Count => m_list.Count;
-        public void Add(string PropertyName, object IsDescending = null) => m_list.Add(PropertyName);
         public void RemoveAll() => m_list.Clear();
         public IEnumerator GetEnumerator() => m_list.GetEnumerator();
     }
@@ -689,7 +685,6 @@ namespace Microsoft.Office.Interop.Outlook
         public int Count => m_list.Count;
         public AutoFormatRule this[object Index] => Index is string name
             ? m_list.FirstOrDefault(r => r.Name == name) : m_list[Convert.ToInt32(Index) - 1];
-        public AutoFormatRule Add(string Name) { var rule = new AutoFormatRule { Name = Name }; m_list.Add(rule); return rule; }
         public IEnumerator GetEnumerator() => m_list.GetEnumerator();
     }
 

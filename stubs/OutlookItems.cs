@@ -294,8 +294,6 @@ namespace Microsoft.Office.Interop.Outlook
         }
         private RecurrencePattern m_pattern;
 
-        public void MarkComplete() => Status = OlTaskStatus.olTaskComplete;
-
         // All fields are set before PropertyChange is raised for each that changed.
         private void SetProgress(OlTaskStatus status, int percent)
         {
@@ -482,7 +480,6 @@ namespace Microsoft.Office.Interop.Outlook
             m_folder.m_hidden.Add(this);
         }
 
-        public void Delete() { m_folder.m_hidden.Remove(this); EntryID = ""; }
     }
 
     public class RecurrencePattern
@@ -536,12 +533,6 @@ namespace Microsoft.Office.Interop.Outlook
             m_list.Add(prop);
             m_item.RaiseCustomPropertyChange(Name);
             return prop;
-        }
-
-        public void Remove(int Index)
-        {
-            m_list.RemoveAt(Index - 1);
-            m_item.m_dirty = true;
         }
 
         public IEnumerator GetEnumerator() => m_list.GetEnumerator();
