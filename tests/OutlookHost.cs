@@ -27,6 +27,7 @@ namespace IxteTixTests
         private static readonly Lazy<OutlookHost> s_instance = new Lazy<OutlookHost>(() => new OutlookHost());
         private readonly HashSet<Form> m_answered = new HashSet<Form>();
         private Form m_marshal;
+        private Exception m_uiError;   // thrown by a window's event outside a test's Run, e.g. while it closes
 
         public static OutlookHost Instance => s_instance.Value;
 
@@ -43,6 +44,7 @@ namespace IxteTixTests
             {
                 m_marshal = new Form();
                 IntPtr handle = m_marshal.Handle;
+                System.Windows.Forms.Application.ThreadException += (s, e) => m_uiError = e.Exception;
                 var timer = new System.Windows.Forms.Timer { Interval = 20 };
                 timer.Tick += (s, e) => AnswerDialogs();
                 timer.Start();
@@ -78,6 +80,8 @@ namespace IxteTixTests
         {
             Exception error = null;
             m_marshal.Invoke((MethodInvoker)(() => { try { action(); } catch (Exception e) { error = e; } }));
+            error = error ?? m_uiError;
+            m_uiError = null;
             if (error != null) ExceptionDispatchInfo.Capture(error).Throw();
         }
 
