@@ -644,7 +644,6 @@ namespace Microsoft.Office.Interop.Outlook
             {
                 Type = Type is OlAttachmentType t ? t : (Source is ItemBase ? OlAttachmentType.olEmbeddeditem : OlAttachmentType.olByValue),
                 DisplayName = DisplayName as string ?? (Source as ItemBase)?.Subject ?? System.IO.Path.GetFileName(Source as string ?? ""),
-                Source = Source,
             };
             m_list.Add(attachment);
             m_item.m_dirty = true;
@@ -665,7 +664,6 @@ namespace Microsoft.Office.Interop.Outlook
     {
         public string DisplayName { get; set; }
         public OlAttachmentType Type { get; internal set; }
-        internal object Source;
     }
 
     /// <summary>An item's links to contacts.</summary>
