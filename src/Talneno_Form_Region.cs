@@ -1831,6 +1831,7 @@ namespace IxteTix
 			{
 				DTP.CustomFormat = "ddd " + strDateFormat;
 				DTP.Value = dt;
+				DTP.Checked = true;
 			}
 			else
 			{
@@ -2904,7 +2905,7 @@ namespace IxteTix
 
 		private void m_task_Write(ref bool Cancel)
 		{
-			Cancel = false;
+			if (Cancel) return;   // refused already, and told, by OpenTask
 			OpenTask openTask = GlobalLists.g_openTaskList.LookupTask(m_task.EntryID);
 			if (openTask != null)
 			{

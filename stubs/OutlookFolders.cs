@@ -165,7 +165,12 @@ namespace Microsoft.Office.Interop.Outlook
             new Table(Filter is string filter && filter.Length > 0 ? m_items.Where(OutlookFilter.Compile(filter, this)).ToList() : m_items.ToList());
 
         /// <summary>Moves the folder to Deleted Items; deleting it there removes it for good.</summary>
-        public void Delete()
+        public void Delete() => Delete(false);
+
+        /// <summary>What Shift+Delete on the folder does (the stand-in's own): removes it for good, wherever it is.</summary>
+        public void ShiftDelete() => Delete(true);
+
+        private void Delete(bool forGood)
         {
             using (m_app.Operation())
             {
@@ -173,7 +178,7 @@ namespace Microsoft.Office.Interop.Outlook
                 MAPIFolder oldParent = m_parent;
                 oldParent.m_subfolders.Remove((Folder)this);
                 oldParent.Folders.QueueRemove();
-                if (oldParent == deleted) return;
+                if (forGood || oldParent == deleted) return;
                 m_parent = deleted;
                 deleted.m_subfolders.Add((Folder)this);
                 deleted.Folders.QueueAdd(this);

@@ -115,8 +115,17 @@ namespace IxteTixTests
                     time.Text = At(10.5);
                     Assert.Equal(Monday.AddHours(10.5), OutlookHost.Field(task, "Actual Start"));
 
-                    date.Checked = false;
+                    // opened again, the saved date is ticked, and picking another day keeps the time
+                    Close(inspector, OlInspectorClose.olSave);
+                    inspector = Open(task);
+                    date = Get<DateTimePicker>(inspector, "fmActualStartDateDTP");
+                    time = Get<ComboBox>(inspector, "cboActualStartTP");
+                    Assert.True(date.Checked);
                     date.Value = Monday.AddDays(1);
+                    Assert.Equal(Monday.AddDays(1).AddHours(10.5), OutlookHost.Field(task, "Actual Start"));
+
+                    date.Checked = false;
+                    date.Value = Monday.AddDays(2);
                     Assert.Equal(NoDate, OutlookHost.Field(task, "Actual Start"));
                     Assert.Equal("None", date.CustomFormat);
                     Assert.Equal("None", time.Text);
@@ -383,6 +392,40 @@ namespace IxteTixTests
                     Assert.StartsWith("The value entered for Remind Minutes is not a valid duration.", m_host.Dialogs.Last());
                 }
                 finally { CloseAll(); }
+            });
+        }
+
+        [Fact]
+        public void ASaveRefusedBeforeThePageStaysRefusedAndIsToldOnce()
+        {
+            m_host.Run(() =>
+            {
+                string settings = m_host.SettingsText;
+                TaskItem saved = m_host.NewTask(m_host.Tasks, "B12 saved", 60);
+                m_host.Settings(With(settings, "Tasks", "ForceCategory=1"));
+                var task = (TaskItem)m_host.Tasks.Items.Add(OlItemType.olTaskItem);
+                task.Subject = "B12 new";
+                try
+                {
+                    // a new task: the category asked for is not given, so it is not saved
+                    Inspector inspector = Open(task);
+                    m_host.Answer = form => DialogResult.Cancel;
+                    Close(inspector, OlInspectorClose.olSave);
+                    Assert.Same(inspector, m_host.Outlook.ActiveInspector());
+                    Assert.Equal("", task.EntryID);
+                    Assert.Single(m_host.Dialogs);
+                    Close(inspector, OlInspectorClose.olDiscard);
+
+                    // a saved task with a priority that is none: told once, not saved
+                    m_host.Reset();
+                    inspector = Open(saved);
+                    saved.UserProperties.Find("A1").Value = "7";
+                    Close(inspector, OlInspectorClose.olSave);
+                    Assert.Same(inspector, m_host.Outlook.ActiveInspector());
+                    Assert.False(saved.Saved);
+                    Assert.StartsWith("Please check the value you have entered for 'Priority (A1)'", m_host.Dialogs.Single());
+                }
+                finally { CloseAll(settings); }
             });
         }
 

@@ -28,7 +28,7 @@ namespace IxteTixTests
             string fortnight = "2 fortnights", words = "some time";
             TimeSpan ts = TimeSpan.FromMinutes(7);
 
-            Assert.True(m_tsu.TimeSpanFromString(fortnight, ref ts));
+            Assert.False(m_tsu.TimeSpanFromString(fortnight, ref ts));
             Assert.Equal(TimeSpan.FromMinutes(7), ts);
             Assert.Equal(-1, m_tsu.DurationFromString(ref words));
         }
@@ -37,6 +37,7 @@ namespace IxteTixTests
         [InlineData(0, "0 hours")]
         [InlineData(90, "1.5 hours")]
         [InlineData(480, "1 day")]
+        [InlineData(720, "1.5 days")]
         [InlineData(4800, "2 weeks")]
         [InlineData(7, "7 minutes")]
         [InlineData(67, "67 minutes")]

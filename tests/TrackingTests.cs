@@ -64,6 +64,23 @@ namespace IxteTixTests
         }
 
         [Fact]
+        public void AWaitingTaskLosesItsPrefixAndIsSaved()
+        {
+            m_host.Run(() =>
+            {
+                TaskItem task = m_host.NewTask(m_host.Tasks, "A3 waiting", 60);
+                m_host.Utilities.UpdateTasks("[" + task.EntryID + "]\r\nSubject=!A3 waiting\r\n@Prefix=!\r\n");
+                Assert.Equal("!A3 waiting", task.Subject);
+
+                task.Status = OlTaskStatus.olTaskWaiting;
+                task.Save();
+
+                Assert.Equal("A3 waiting", task.Subject);
+                Assert.True(task.Saved);
+            });
+        }
+
+        [Fact]
         public void ACompletedEntryIsWorkDoneOnItsTask()
         {
             m_host.Run(() =>
@@ -133,7 +150,14 @@ namespace IxteTixTests
 
                 garden.Delete();
 
-                Assert.Same(m_host.Session.GetDefaultFolder(OlDefaultFolders.olFolderDeletedItems), folderTask.Parent);
+                MAPIFolder deletedItems = m_host.Session.GetDefaultFolder(OlDefaultFolders.olFolderDeletedItems);
+                Assert.Same(deletedItems, folderTask.Parent);
+
+                // a subfolder deleted for good (Shift+Delete): its folder task goes too
+                MAPIFolder shed = m_host.Tasks.Folders.Add("A5 Shed", OlDefaultFolders.olFolderTasks);
+                TaskItem shedTask = m_host.Tasks.Items.Cast<TaskItem>().Single(t => (string)OutlookHost.Field(t, "@FolderID") == shed.EntryID);
+                shed.ShiftDelete();
+                Assert.Same(deletedItems, shedTask.Parent);
                 Assert.Empty(m_host.Dialogs);
             });
         }
@@ -189,6 +213,37 @@ namespace IxteTixTests
                 inspector.Close(OlInspectorClose.olSave);
                 Assert.Null(m_host.Outlook.ActiveInspector());
                 Assert.Equal(Monday.Date, task.StartDate);
+
+                // a folder task made recurring is refused, with a word
+                MAPIFolder beds = m_host.Tasks.Folders.Add("A7 Beds", OlDefaultFolders.olFolderTasks);
+                TaskItem folderTask = m_host.Tasks.Items.Cast<TaskItem>().Single(t => (string)OutlookHost.Field(t, "@FolderID") == beds.EntryID);
+                folderTask.Display();
+                folderTask.GetRecurrencePattern();
+                inspector = m_host.Outlook.ActiveInspector();
+                inspector.Close(OlInspectorClose.olSave);
+                Assert.Same(inspector, m_host.Outlook.ActiveInspector());
+                Assert.Contains("Recurring Folder Tasks are not supported. Please remove the recurrence.", m_host.Dialogs.Last());
+                inspector.Close(OlInspectorClose.olDiscard);
+            });
+        }
+
+        [Fact]
+        public void ATaskWhoseFieldClashesIsLeftAloneAndNotListedWhenOpened()
+        {
+            m_host.Run(() =>
+            {
+                var task = (TaskItem)m_host.Tasks.Items.Add(OlItemType.olTaskItem);
+                task.Subject = "A6 clash";
+                task.UserProperties.Add("Work Remaining", OlUserPropertyType.olText, false).Value = "lots";
+                task.Save();
+                Assert.Contains("clash with the user defined field \"Work Remaining\"", m_host.Dialogs.First());
+
+                m_host.Reset();
+                task.Display();
+                Inspector inspector = m_host.Outlook.ActiveInspector();
+                task.PercentComplete = 50;
+                inspector.Close(OlInspectorClose.olSave);
+                Assert.Null(m_host.Outlook.ActiveInspector());
             });
         }
 

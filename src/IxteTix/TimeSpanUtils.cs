@@ -55,7 +55,7 @@ namespace IxteTix
             }
             else if (r1 == this.m_minsPerDay / 2)
             {
-                returnTS = d.ToString() + RegionalSettings.g_decimalSeparator + "5" + spacer + DATETIME_STRINGS.strDays(d);
+                returnTS = d.ToString() + RegionalSettings.g_decimalSeparator + "5" + spacer + DATETIME_STRINGS.strDays(2);   // a day and a half is days
             }
             else
             {
@@ -210,7 +210,8 @@ namespace IxteTix
             if (success)
             {
                 TIME_UNIT tu = TimeUnit(sfx);
-                if (tu != TIME_UNIT.TU_INVALID)
+                success = tu != TIME_UNIT.TU_INVALID;
+                if (success)
                 {
                     switch (tu)
                     {

@@ -149,6 +149,7 @@ namespace IxteTix
                 {
                     m_task = null;
                     m_inspector = null;
+                    m_valid = false;
                     throw new ArgumentException(m_TT.Subject + ": UDF conflict on task [" +
                         m_TT.m_UDFname + "] " + m_TT.m_lastUDFresult + "\r\n" + m_TT.m_lastException);
                 }
@@ -1555,6 +1556,7 @@ namespace IxteTix
             if (goodToGo && isRecurring && m_TT.IsFolderOrRootFolderTask())
             {
                 msg = "Recurring Folder Tasks are not supported. Please remove the recurrence.";
+                MsgBoxFuncs.MsgBox(msg, MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 goodToGo = false;
             }
             if (scheduleTask && goodToGo && (m_TT.MaxTimePerDay > 0))

@@ -398,6 +398,7 @@ namespace IxteTix
 					TT.SetSubject(StringLib.RemovePrefix(TT.Subject, ignorePfx));
 					TT.SetPrefix("", SetUDFcaller.SetUDF_95);
 					TT.SetMissedCon(0, SetUDFcaller.SetUDF_96);
+					fSave = true;
 				}
 
 				if (TalnenoSetting.ClearSchedDatesIfIgnored)

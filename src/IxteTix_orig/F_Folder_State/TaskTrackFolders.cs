@@ -246,7 +246,9 @@ namespace IxteTix
 
                             if (StringLib.IsNotNullOrEmpty(ref linkedTaskFolderID))
                             {
-                                Outlook.Folder linkedFolder = (Outlook.Folder)GlobalLists.g_nameSpace.GetFolderFromID(linkedTaskFolderID);
+                                Outlook.Folder linkedFolder = null;
+                                try { linkedFolder = (Outlook.Folder)GlobalLists.g_nameSpace.GetFolderFromID(linkedTaskFolderID); }
+                                catch (Exception) { }   // not found: the folder is gone
                                 if ( linkedFolder  ==  null )
                                 {
                                     ToBeDeleted = true;
