@@ -144,7 +144,7 @@ namespace IxteTixTests
             m_host.Run(() =>
             {
                 MAPIFolder garden = m_host.Tasks.Folders.Add("A5 Garden", OlDefaultFolders.olFolderTasks);
-                TaskItem folderTask = m_host.Tasks.Items.Cast<TaskItem>().Single(t => (string)OutlookHost.Field(t, "@FolderID") == garden.EntryID);
+                TaskItem folderTask = FolderTask(garden);
                 Assert.Equal("   A5 GARDEN", folderTask.Subject);
                 Assert.Equal(16, OutlookHost.Field(folderTask, "@TaskType"));
 
@@ -155,7 +155,7 @@ namespace IxteTixTests
 
                 // a subfolder deleted for good (Shift+Delete): its folder task goes too
                 MAPIFolder shed = m_host.Tasks.Folders.Add("A5 Shed", OlDefaultFolders.olFolderTasks);
-                TaskItem shedTask = m_host.Tasks.Items.Cast<TaskItem>().Single(t => (string)OutlookHost.Field(t, "@FolderID") == shed.EntryID);
+                TaskItem shedTask = FolderTask(shed);
                 shed.ShiftDelete();
                 Assert.Same(deletedItems, shedTask.Parent);
                 Assert.Empty(m_host.Dialogs);
@@ -216,7 +216,7 @@ namespace IxteTixTests
 
                 // a folder task made recurring is refused, with a word
                 MAPIFolder beds = m_host.Tasks.Folders.Add("A7 Beds", OlDefaultFolders.olFolderTasks);
-                TaskItem folderTask = m_host.Tasks.Items.Cast<TaskItem>().Single(t => (string)OutlookHost.Field(t, "@FolderID") == beds.EntryID);
+                TaskItem folderTask = FolderTask(beds);
                 folderTask.Display();
                 folderTask.GetRecurrencePattern();
                 inspector = m_host.Outlook.ActiveInspector();
@@ -289,5 +289,9 @@ namespace IxteTixTests
                 Assert.Empty(m_host.Dialogs);
             });
         }
+
+        // The folder task that stands for a task subfolder, in the tasks folder.
+        private TaskItem FolderTask(MAPIFolder folder) =>
+            m_host.Tasks.Items.Cast<TaskItem>().Single(t => (string)OutlookHost.Field(t, "@FolderID") == folder.EntryID);
     }
 }
