@@ -55,7 +55,7 @@ namespace IxteTix
             }
             else if (r1 == this.m_minsPerDay / 2)
             {
-                returnTS = d.ToString() + RegionalSettings.g_decimalSeparator + "5" + spacer + DATETIME_STRINGS.strDays(2);   // a day and a half is days
+                returnTS = d.ToString() + RegionalSettings.g_decimalSeparator + "5" + spacer + DATETIME_STRINGS.strDays(2);   // d.5 is never one day: plural
             }
             else
             {
