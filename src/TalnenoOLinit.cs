@@ -330,7 +330,7 @@ namespace IxteTix
             }
         }
 
-        private static int m_matchHours = (int)WKING_HRS_MATCH.MATCH_CAT_PROJ;
+        private static int m_matchHours = -1;
         public static WKING_HRS_MATCH MatchHours
         {
             get
@@ -352,7 +352,7 @@ namespace IxteTix
         }
 
 
-        private static int m_CTEas = (int)CTE_FORM.AS_APPOINTMENTS;
+        private static int m_CTEas = (int)CTE_FORM.AS_INVALID;
         public static CTE_FORM CTEas
         {
             get
@@ -1144,8 +1144,8 @@ namespace IxteTix
             m_initialPage = (int)INITIAL_TOP_PAGE.TP_INVALID;
             m_regStage = REG_STAGE.REG_STAGE_NONE;
             
-            m_matchHours = (int)WKING_HRS_MATCH.MATCH_CAT_PROJ;
-            m_CTEas = (int)CTE_FORM.AS_APPOINTMENTS;
+            m_matchHours = -1;
+            m_CTEas = (int)CTE_FORM.AS_INVALID;
             m_copyCatsToProject = -1;
             m_defTotalWork = -1;
             m_CTENotStartedBusyStatus = (int)BUSY_STATUS.BS_INVALID;

@@ -25,7 +25,8 @@ namespace IxteTix
 				Folder tasksFolder = OutlookLib.GetTasksFolder();
 
 				// Remove any old versions of the view
-				tasksFolder.Views.Remove(TLX_ORDER_VIEW_NAME);
+				if (tasksFolder.Views[TLX_ORDER_VIEW_NAME] != null)
+					tasksFolder.Views.Remove(TLX_ORDER_VIEW_NAME);
 
 				tasksView = (TableView)tasksFolder.Views.Add(TLX_ORDER_VIEW_NAME,
 												OlViewType.olTableView, OlViewSaveOption.olViewSaveOptionAllFoldersOfType);

@@ -593,10 +593,12 @@ namespace Microsoft.Office.Interop.Outlook
             return view;
         }
 
+        /// <summary>A view that is not there is an error, as in Outlook.</summary>
         public void Remove(object Index)
         {
             View view = this[Index];
-            if (view != null) m_list.Remove(view);
+            if (view == null) throw new COMException("The view \"" + Index + "\" is not in the folder.");
+            m_list.Remove(view);
         }
 
         public IEnumerator GetEnumerator() => m_list.GetEnumerator();

@@ -76,6 +76,13 @@ namespace IxteTixTests
 
                 Assert.Equal(0, Talneno.DeleteCTEs("00000000DEADBEEF"));
                 Assert.Contains("Unable to delete the previous task entries", Assert.Single(m_host.Dialogs));
+
+                // after an ID found nowhere, the next is looked for in the output calendar again
+                m_host.Settings(m_host.FixtureSettings + "PreviousOutputCalFolder=00000000/00000000DEADBEEF\r\n");
+                ctes = m_host.Schedule(task, (Wednesday, 60));
+                Assert.Equal(1, Talneno.DeleteCTEs("00000000DEADBEEF\n" + ctes[0].EntryID));
+                Assert.Empty(m_host.CTEs(task));
+                m_host.Settings(m_host.FixtureSettings);
             });
         }
 
@@ -252,6 +259,25 @@ namespace IxteTixTests
                     Talneno.ReloadOptions();
                 }
                 Assert.Equal("", TalnenoSetting.Projects);
+            });
+        }
+
+        [Fact]
+        public void ReloadedOptionsAreReadAndAMissingSectionGivesTheDefaults()
+        {
+            m_host.Run(() =>
+            {
+                try
+                {
+                    m_host.Settings(m_host.FixtureSettings + "CTEas=2\r\n[Options]\r\nMatchHours=3\r\n");
+                    Assert.Equal(TalnenoSetting.WKING_HRS_MATCH.MATCH_CAT_ONLY, TalnenoSetting.MatchHours);
+                    Assert.Equal(TalnenoSetting.CTE_FORM.AS_ADE_BOTH, TalnenoSetting.CTEas);
+
+                    m_host.Settings("[Tasks]\r\nInclTaskSubfolders=1\r\n");
+                    m_host.Settings("[Tasks]\r\nInclTaskSubfolders=1\r\n");   // again, with no output calendar before it either: no [CTE] at all
+                    Assert.Equal("<AlignStartEndTime><TaskSubject> [<Work>]", TalnenoSetting.SubjectTemplate);
+                }
+                finally { m_host.Settings(m_host.FixtureSettings); }
             });
         }
 

@@ -57,6 +57,10 @@ namespace IxteTixTests
                     TaskItem other = m_host.NewTask(todo, "B1 elsewhere", 60);
                     other.Display();
                     Assert.Equal(new[] { "Task" }, m_host.Outlook.ActiveInspector().Window.Controls.OfType<TabControl>().Single().TabPages.Cast<TabPage>().Select(p => p.Name));
+                    // nor has a Talneno task in Deleted Items
+                    task.Delete();
+                    task.Display();
+                    Assert.Equal(new[] { "Task" }, m_host.Outlook.ActiveInspector().Window.Controls.OfType<TabControl>().Single().TabPages.Cast<TabPage>().Select(p => p.Name));
                     Assert.Empty(m_host.Dialogs);
                 }
                 finally { CloseAll(settings); }

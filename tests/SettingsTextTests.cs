@@ -42,6 +42,19 @@ namespace IxteTixTests
         }
 
         [Fact]
+        public void SectionsAreEnumeratedByTheirPrefix()
+        {
+            string text = "[CTE1]\r\nStart=1\r\n[X]\r\nA=1\r\n[CTE2]\r\nStart=2\r\n[Options]\r\nA=2\r\n", prefix = "CTE";
+            var settings = new SECTION_SETTINGS(ref text);
+            settings.ParseTextIntoSettings();
+
+            var names = new System.Collections.Generic.List<string>();
+            for (SETTINGS section = settings.GetFirst(ref prefix); section != null; section = settings.GetNext())
+                names.Add(settings.SectionNameNoPrefix(section));
+            Assert.Equal(new[] { "1", "2" }, names);
+        }
+
+        [Fact]
         public void ADuplicateKeyIsASettingsException()
         {
             string text = "[CTE1]\r\nStart=201501051000\r\nStart=201501051100\r\n";

@@ -97,6 +97,14 @@ namespace IxteTixTests
                 Assert.Equal(true, OutlookHost.Field(cte, "@Completed"));
                 Assert.StartsWith("[X] ", cte.Subject);
                 Assert.Empty(m_host.Dialogs);
+
+                // a task with no total work is complete once its entry is
+                TaskItem milestone = m_host.NewTask(m_host.Tasks, "A4 no work", 0);
+                AppointmentItem entry = m_host.Schedule(milestone, (Monday.AddHours(4), 30))[0];
+                entry.UserProperties.Find("Completed").Value = true;
+                entry.Save();
+                Assert.Equal(OlTaskStatus.olTaskComplete, milestone.Status);
+                Assert.Empty(m_host.Dialogs);
             });
         }
 
@@ -280,7 +288,7 @@ namespace IxteTixTests
                 app.BusyStatus = OlBusyStatus.olFree;
                 app.GetRecurrencePattern();
                 app.Save();
-                m_host.Settings(m_host.FixtureSettings + "[Calendar]\r\nFreeRecApps=" + app.EntryID + "\r\n");
+                m_host.Settings(m_host.FixtureSettings + "[Calendar]\r\nFreeRecApps=" + app.EntryID + "," + app.EntryID + "\r\n");   // a set: once or twice is the same
 
                 app.BusyStatus = OlBusyStatus.olBusy;
                 app.Save();

@@ -405,7 +405,7 @@ namespace IxteTix
             {
                 percCompl = actualRatio;
             }
-            double deltaPC = 100.0 * workDone.TotalMinutes / Convert.ToDouble(totalWork);
+            double deltaPC = totalWork == 0 ? 0.0 : 100.0 * workDone.TotalMinutes / Convert.ToDouble(totalWork);
             int newPC = Convert.ToInt32(percCompl);
             if (newPC < 100)
             {

@@ -605,21 +605,20 @@ namespace IxteTix
                                     {
                                         err = 17;
                                         // no luck yet, so search parents folders, searching for a match with the talnenoFolder
-                                        parentFolder = parentFolder.Parent as Microsoft.Office.Interop.Outlook.Folder;
-                                        while (parentFolder != null)
+                                        Microsoft.Office.Interop.Outlook.Folder ancestorFolder = parentFolder.Parent as Microsoft.Office.Interop.Outlook.Folder;
+                                        while (ancestorFolder != null)
                                         {
-                                            folderID = parentFolder.EntryID;
+                                            folderID = ancestorFolder.EntryID;
                                             if (Strings.StrComp(folderID, talnenoFolderID, CompareMethod.Text) == 0)
                                             {
                                                 result = InterestLevel.UsesTalnenoFolder;
                                                 break;
                                             }
 
-                                            parentFolder = parentFolder.Parent as Microsoft.Office.Interop.Outlook.Folder;
+                                            ancestorFolder = ancestorFolder.Parent as Microsoft.Office.Interop.Outlook.Folder;
                                         }
                                     }
                                 }
-                                parentFolder = null;
                             }
 
                             if (result == InterestLevel.AnyTaskFolder | result == InterestLevel.UsesTalnenoFolder)
@@ -764,6 +763,7 @@ namespace IxteTix
                                     }
                                 }
                             }
+                            parentFolder = null;
                         }
                     }
                 }

@@ -246,7 +246,7 @@ namespace IxteTix
 
             try
             {
-                folder.UserDefinedProperties.Add("@TaskEntryID", OlUserPropertyType.olText, Missing.Value, Missing.Value);
+                OutlookLib.AddTextUDFtoFolder(folder, "@TaskEntryID", "FindTaskInFolder");
 
                 // Call Find on the Items collection object of the folder:
 

@@ -204,18 +204,19 @@ namespace IxteTix
                         {
                             id = CTE_entryID;
                             notDeletedCount += 1;
+                            string folderID = outputFolderID;
 
-                            appt = OutlookLib.SafeAppFromID(ref id, ref outputFolderID);
+                            appt = OutlookLib.SafeAppFromID(ref id, ref folderID);
                             if (appt == null)
                             {
-                                outputFolderID = oldOutputFolderID;   // if setting has been changed, check old setting for appointment
-                                appt = OutlookLib.SafeAppFromID(ref id, ref outputFolderID);
+                                folderID = oldOutputFolderID;   // if setting has been changed, check old setting for appointment
+                                appt = OutlookLib.SafeAppFromID(ref id, ref folderID);
                             }
 
 
                             if (appt != null)
                             {
-                                if (OutlookLib.PermanentlyDelete(appt, ref id, outputFolderID))
+                                if (OutlookLib.PermanentlyDelete(appt, ref id, folderID))
                                 {
                                   notDeletedCount -= 1;
                                   deletedCount += 1;

@@ -96,8 +96,9 @@ namespace IxteTix
             {
                 KeyValuePair<string, SETTINGS> kvp = m_enum.Current;
                 sec = kvp.Value;
-                if (m_prefixLen == 0 || Strings.StrComp(sec.SectionName().Substring(0, m_prefixLen), m_sectionPrefix) == 0)
+                if (m_prefixLen == 0 || Strings.StrComp(Strings.Left(sec.SectionName(), m_prefixLen), m_sectionPrefix) == 0)
                     break;
+                sec = null;
             }
 
             return sec;

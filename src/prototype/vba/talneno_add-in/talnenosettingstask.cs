@@ -39,7 +39,7 @@ namespace IxteTix {
         }
 
         public static string GetTalnenoOptionString(ref string sectionName, ref string settingName, string defaultVal) {
-            string value = "";
+            string value = defaultVal;
             SETTINGS section = m_settings.GetNamedSection(ref sectionName);
             if (section != null) {
                 section.ReadOptionalSettingString(ref settingName, ref value, defaultVal);

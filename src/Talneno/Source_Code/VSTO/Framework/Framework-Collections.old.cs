@@ -86,7 +86,7 @@ namespace IxteTix
         /// <param name="value"></param>
         public void Insert(ref string value)
         {
-            m_items.Add(value, 0);
+            m_items[value] = 0;
         }
 
         /// <summary>
@@ -130,14 +130,18 @@ namespace IxteTix
         /// correctly, or false and the supplied default otherwise.
         /// </summary>
         /// <param name="sDate">The string containing the date to be parsed.</param>
-        /// <param name="deflt">Default to apply if the string cannot be parsed.</param>
+        /// <param name="deflt">Default to apply if the string cannot be parsed; else it receives the parsed date.</param>
         /// <returns></returns>
-        public static bool ParseDate(string sDate, DateTime deflt)
+        public static bool ParseDate(string sDate, ref DateTime deflt)
         {
-            return DateTime.TryParseExact(sDate + "Z", "u",
+            DateTime parsed;
+            bool success = DateTime.TryParseExact(sDate + "Z", "u",
                                     System.Globalization.CultureInfo.InvariantCulture,
                                     System.Globalization.DateTimeStyles.None,
-                                    out deflt);
+                                    out parsed);
+            if (success)
+                deflt = parsed;
+            return success;
         }
         /// <summary>
         /// Converts a string into an Outlook-compatible date.
