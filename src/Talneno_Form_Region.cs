@@ -1341,17 +1341,14 @@ namespace IxteTix
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			set
 			{
-				var actualStartHandler = new System.EventHandler(cboActualStartTP_TextChanged);
 				var textChangedHandler = new System.EventHandler(cboConTime_TextChanged);
 				if (_cboConTime != null)
 				{
-					_cboConTime.TextChanged -= actualStartHandler;
 					_cboConTime.TextChanged -= textChangedHandler;
 				}
 				_cboConTime = value;
 				if (_cboConTime != null)
 				{
-					_cboConTime.TextChanged += actualStartHandler;
 					_cboConTime.TextChanged += textChangedHandler;
 				}
 			}
@@ -1366,17 +1363,14 @@ namespace IxteTix
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			set
 			{
-				var actualStartHandler = new System.EventHandler(cboActualStartTP_TextChanged);
 				var textChangedHandler = new System.EventHandler(cboWorkToTime_TextChanged);
 				if (_cboWorkToTime != null)
 				{
-					_cboWorkToTime.TextChanged -= actualStartHandler;
 					_cboWorkToTime.TextChanged -= textChangedHandler;
 				}
 				_cboWorkToTime = value;
 				if (_cboWorkToTime != null)
 				{
-					_cboWorkToTime.TextChanged += actualStartHandler;
 					_cboWorkToTime.TextChanged += textChangedHandler;
 				}
 			}

@@ -174,6 +174,8 @@ namespace IxteTix
             {
                 strSource = Strings.Replace(strSource, " ", "", 1, -1, CompareMethod.Binary);
                 // Remove all spaces
+                strSource = Strings.Replace(strSource, RegionalSettings.g_groupSeparator, "", 1, -1, CompareMethod.Binary);
+                // and the "thousands" separator, as Find1stNonDecimal does, so that its index fits strSource
                 if (string.IsNullOrEmpty(strSource))
                 {
                     success = true;

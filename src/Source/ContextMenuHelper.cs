@@ -541,7 +541,7 @@ public sealed class ContextMenuHelper {
                     sInfo.CTEfolder = !differentFolders;
                     TalnenoApp CTEprops = new TalnenoApp(app, false);
                     if (CTEprops.IsNotCTE()) { // If not a CTE.
-                        if (sInfo.oneAppointment()) { // If previous selections had been normal apps.
+                        if (sInfo.oneAppointment() || sInfo.severalAppointments) { // If previous selections had been normal apps.
                             sInfo.oneRecurringAppointment = false;
                             sInfo.oneNonRecurringAppointment = false;
                             sInfo.severalAppointments = true; // Means we've seen two appointments
@@ -592,21 +592,21 @@ public sealed class ContextMenuHelper {
                     CTEprops = null;
                 }
             } else if (OutlookLib.IsEmail(itemClass)) {
-                if (sInfo.oneEmail) {
+                if (sInfo.oneEmail || sInfo.severalEmails) {
                     sInfo.oneEmail = false;
                     sInfo.severalEmails = true;
                 } else {
                     sInfo.oneEmail = true;
                 }
             } else if (OutlookLib.IsNote(itemClass)) {
-                if (sInfo.oneNote) {
+                if (sInfo.oneNote || sInfo.severalNotes) {
                     sInfo.oneNote = false;
                     sInfo.severalNotes = true;
                 } else {
                     sInfo.oneNote = true;
                 }
             } else if (OutlookLib.IsContact(itemClass)) {
-                if (sInfo.oneContact) {
+                if (sInfo.oneContact || sInfo.severalContacts) {
                     sInfo.oneContact = false;
                     sInfo.severalContacts = true;
                 } else {

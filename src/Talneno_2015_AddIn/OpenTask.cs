@@ -241,6 +241,7 @@ namespace IxteTix
                     ", newTask: " + newTask.ToString() + ", caller: " + caller;
                 string goname = "OpenTask::New";
                 MsgBoxFuncs.MsgBoxEx(ref goname, ref fnname, ex);
+                m_valid = false;
             }
             GC.Collect();
         }
@@ -762,6 +763,7 @@ namespace IxteTix
                         {
                             m_task.Categories = newCat;
                         }
+                        form.Dispose();
                     }
                 }
             }
@@ -1297,7 +1299,7 @@ namespace IxteTix
                         {
                             m_origTotalWork = 1; // protect against multiple scheduling
                             if ((DateTime.Compare(m_TotalWorkRestored, m_nullDate) != 0) &&
-                                ((DateTime.Now - m_TotalWorkRestored).Seconds <= 1))
+                                ((DateTime.Now - m_TotalWorkRestored).TotalSeconds < 2))
                             {
                                 // Must not recognize the sync due to resetting recurrence on a new Task.
                             }
@@ -1419,7 +1421,7 @@ namespace IxteTix
                     break;
                 case UDF_schedule:
                     if ((DateTime.Compare(m_ignoreUnset, m_nullDate) != 0) &&
-                        (m_TT.DontScheduleTask) && ((DateTime.Now - m_ignoreUnset).Seconds <= 0))
+                        (m_TT.DontScheduleTask) && ((DateTime.Now - m_ignoreUnset).TotalSeconds < 1))
                     {
                         m_ignoreUnset = m_nullDate;
                         m_TT.SetScheduleTask(true, SetUDFcaller.SetUDF_15);

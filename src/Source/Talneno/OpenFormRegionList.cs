@@ -103,6 +103,7 @@ namespace IxteTix
     
                         if ((tlTask.SeqID ?? "") == (ID ?? ""))
                         {
+                            tlTask.Destruct(TalnenoTask.DestructID.DID_9);
                             found = true;
                             break;
                         }

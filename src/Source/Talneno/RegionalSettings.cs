@@ -13,7 +13,7 @@ namespace IxteTix
         static RegionalSettings()
         {
             g_decimalSeparator = CultureInfo.CurrentCulture.NumberFormat.NumberDecimalSeparator;
-            g_groupSeparator = CultureInfo.CurrentCulture.NumberFormat.CurrencyGroupSeparator;
+            g_groupSeparator = CultureInfo.CurrentCulture.NumberFormat.NumberGroupSeparator;
             g_listSep = CultureInfo.CurrentCulture.TextInfo.ListSeparator;
             g_percentSymbol = "%";
         }
