@@ -312,8 +312,8 @@ namespace IxteTix
                     if (appLabel != originalLabel)
                     {
                         stage = 4;
-                        result = SetLabelResult.SL_CHANGES;
                         CTEprops.SetLabel(appLabel);
+                        result = SetLabelResult.SL_CHANGES;
                     }
                 }
             }

@@ -769,6 +769,8 @@ namespace IxteTix
                 }
                 catch (Exception exc)
                 {
+                    string procName = "DoHoursList";
+                    MsgBoxFuncs.MsgBoxEx(ref procName, ref m_hoursList, exc);
                 }
             }
         }

@@ -354,6 +354,7 @@ namespace IxteTix
 
                     while (AI != null)
                     {
+                        result = AppLabel.SetLabelResult.SL_NO_CHANGES;
                         TalnenoApp task1 = new TalnenoApp(AI, false);
                         Outlook.TaskItem outlookTask = ChangeTrackerHelperLib.GetTask(task1, ChangeTrackerHelperLib.FindTaskID.FT_NO_ALERT_IF_TASK_NOT_FOUND);
 

@@ -138,7 +138,7 @@ namespace IxteTix
 			
 			if (CTElist.Count == 0)
 			{
-				string msg = "";
+				string msg = TranslatableStrings.strCantFindCTEs;
 				if (StringLib.IsNotNullOrEmpty(ref m_prevTaskEntryIDgettingArchived) && (string.Compare(m_prevTaskEntryIDgettingArchived, taskEntryID, true) == 0))
 				{
 					// If it looks like the user just completed a task, his completed

@@ -299,6 +299,7 @@ public static class GlobalFuncs
             {
                 MsgBoxFuncs.MsgBoxOK(StringLib.ReplaceString(StringLib.ReplaceString("Unable to start <exe>.\\n<msg>", "<exe>", EXEpathname), "<msg>", exceptionMsg), MessageBoxIcon.Error);
             }
+            proc?.Dispose();
 
         }
         catch (Exception ex)
@@ -355,6 +356,7 @@ public static class GlobalFuncs
         if (regKey != null)
         {
             regValue = regKey.GetValue(valueName);
+            regKey.Close();
         }
         if (regValue is null)
         {

@@ -134,7 +134,16 @@ namespace IxteTix {
                             storage.Body = m_settings.RawText();
                             storage.Save();
                         } else {
-                            Outlook.TaskItem task = (Outlook.TaskItem)folder.Items[SETTINGS_TASK_SUBJECT];
+                            Outlook.TaskItem task;
+                            try {
+                                task = (Outlook.TaskItem)folder.Items[SETTINGS_TASK_SUBJECT];
+                            } catch (COMException ex) {
+                                if (ex.ErrorCode != MAPI_E_NOT_FOUND) {
+                                    throw;
+                                }
+                                task = (Outlook.TaskItem)folder.Items.Add(Outlook.OlItemType.olTaskItem);
+                                task.Subject = SETTINGS_TASK_SUBJECT;
+                            }
                             task.Body = m_settings.RawText();
                             task.Save();
                         }
@@ -159,8 +168,13 @@ namespace IxteTix {
                         m_settings.ParseTextIntoSettings();
                     }
                 }
-            } catch (Exception) {
+            } catch (Exception ex) {
                 success = false;
+                if (func == SETTINGS_TASK_FUNCTION.ST_WRITE) {
+                    string procName = "WriteSettingsTask";
+                    string info = SETTINGS_TASK_SUBJECT;
+                    MsgBoxFuncs.MsgBoxEx(ref procName, ref info, ex);
+                }
             }
             storage = null;
             folder = null;

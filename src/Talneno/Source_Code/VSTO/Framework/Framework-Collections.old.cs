@@ -237,7 +237,7 @@ namespace IxteTix
                 combo.Items.Add(items);
             }
 
-            if(initialSelection > 0)
+            if(initialSelection >= 0)
             {
                 combo.SelectedItem = itemArray[initialSelection];
             }
