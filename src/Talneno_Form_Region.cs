@@ -794,7 +794,7 @@ namespace IxteTix
 		private static void InitializeManifest(Microsoft.Office.Tools.Outlook.FormRegionManifest manifest, Microsoft.Office.Tools.Outlook.Factory factory)
 		{
 			manifest.FormRegionName = "Talneno";
-			manifest.Icons.Page = (System.Drawing.Image)My.Resources.Talneno_AddIn.Talneno32;
+			manifest.Icons.Page = My.Resources.Talneno_AddIn.Talneno32;
 			manifest.RibbonAccelerator = "XZ";
 			manifest.ShowReadingPane = false;
 		}
@@ -1256,7 +1256,7 @@ namespace IxteTix
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			set
 			{
-				var valueChangedHandler = new System.EventHandler(fmWorkToDate_ValueChanged);
+				var valueChangedHandler = new System.EventHandler(fmWorkToDTP_ValueChanged);
 				if (_fmWorkToDTP != null)
 					_fmWorkToDTP.ValueChanged -= valueChangedHandler;
 				_fmWorkToDTP = value;
@@ -1547,7 +1547,7 @@ namespace IxteTix
 			{
 				get
 				{
-					return global::Microsoft.Office.Tools.Outlook.FormRegionKindConstants.Ordinary;
+					return global::Microsoft.Office.Tools.Outlook.FormRegionKindConstants.WindowsForms;
 				}
 			}
 
@@ -1618,8 +1618,7 @@ namespace IxteTix
 
 				m_TT = new TalnenoTask(m_task, TalnenoTask.CreateID.CID_7);
 
-				var formRegion = OutlookFormRegion;
-				m_Outlook = formRegion.Application;
+				m_Outlook = OutlookFormRegion.Application;
 				m_MAPI = m_Outlook.GetNamespace("MAPI");
 				int nMinsPerDay = 0;
 				int nMinsPerWeek = 0;
@@ -1668,19 +1667,19 @@ namespace IxteTix
 
 				// Apply UI theme settings.
 				m_blackTheme = false;
-				if (OutlookSetting.OutlookVersionNo >= 15)	// Outlook 2013 onward
+				if (OutlookSetting.OutlookVersionNo >= OutlookSetting.OUTLOOK_2013)	// Outlook 2013 onward
 				{
-					UI_THEME sess = (UI_THEME) OutlookSetting.GetUItheme();
-					if (sess == UI_THEME.SYSTEM_THEME)
+					UI_THEME uiTheme = (UI_THEME) OutlookSetting.GetUItheme();
+					if (uiTheme == UI_THEME.SYSTEM_THEME)
 					{
 						System.Drawing.Color labelBack = lblSchedStart.BackColor;
 						if (labelBack.R <= 48 && labelBack.G <= 48 && labelBack.B <= 48)
-							sess = UI_THEME.BLACK_2016;
+							uiTheme = UI_THEME.BLACK_2016;
 						else
-							sess = UI_THEME.COLORFUL_2016;
+							uiTheme = UI_THEME.COLORFUL_2016;
 					}
 
-					switch(sess)
+					switch(uiTheme)
 					{
 						case UI_THEME.DARK_GREY_2013:
 							ApplyTheme(102, 102, 102);
@@ -1840,17 +1839,17 @@ namespace IxteTix
 			DTP.CustomFormat = noDateText;
 		}
 
-		private void SetTimeCombo(System.Windows.Forms.ComboBox txtTime, DateTime time)
+		private void SetTimeCombo(System.Windows.Forms.ComboBox timeCombo, DateTime time)
 		{
 			if (OutlookLib.DateIsSet(time))
-				txtTime.Text = (time.ToShortTimeString());
+				timeCombo.Text = (time.ToShortTimeString());
 			else
-				SetTimeComboToNone(txtTime);
+				SetTimeComboToNone(timeCombo);
 		}
 
-		private void SetTimeComboToNone(System.Windows.Forms.ComboBox txtTime)
+		private void SetTimeComboToNone(System.Windows.Forms.ComboBox timeCombo)
 		{
-			txtTime.Text = strNoDate;
+			timeCombo.Text = strNoDate;
 		}
 
 		private DateTime GetTimeFromCombo(ref System.Windows.Forms.ComboBox timeCombo)
@@ -1863,7 +1862,7 @@ namespace IxteTix
 
 		private DateTime TimeFromString(ref string strTime)
 		{
-			DateTime time = new DateTime(1420062624000000000L);
+			DateTime time = MiscConstants.InvalidDateValue;
 
 			if (Strings.StrComp(strTime, strNone, CompareMethod.Text) != 0)
 			{
@@ -1880,8 +1879,7 @@ namespace IxteTix
 
 		private void PopulatePC()
 		{
-			int pc = m_task.PercentComplete;
-			fmCboPcComplete.Text = pc.ToString() + "%";
+			fmCboPcComplete.Text = m_task.PercentComplete.ToString() + "%";
 		}
 
 		private void PopulateStatus()
@@ -1920,9 +1918,9 @@ namespace IxteTix
 			fmCboRemindMinutes.Text = m_TSU.DurationToString(m_TT.RemindMinutes, TimeSpanUtil.ZERO_DUR.ZERO_IS_BLANK);
 
 			fmChkSchedTask.Checked = ScheduleThisTask();
-			int geeT = (int)m_TT.ShowAsBS;
-			if (geeT >= 0)
-				fmCboShowAs.SelectedIndex = geeT + 1;
+			int enumValue = (int)m_TT.ShowAsBS;
+			if (enumValue >= 0)
+				fmCboShowAs.SelectedIndex = enumValue + 1;
 
 			if (TalnenoSetting.FavourClearContext)
 				fmCboProject.SelectedText = m_TT.CCProject;
@@ -1936,19 +1934,19 @@ namespace IxteTix
 			StringLib.StringLookup(ref str, m_TT.WorkingHours, true);
 			fmCboWkingHours.SelectedItem = m_TT.WorkingHours;
 
-			string freq = "";
+			string letter = "";
 			int prio = 0;
-			if (OpenTask.SplitA1(m_TT.A1, ref freq, ref prio))
-				fmTxtA1.Text = OpenTask.FormA1(freq, prio);
+			if (OpenTask.SplitA1(m_TT.A1, ref letter, ref prio))
+				fmTxtA1.Text = OpenTask.FormA1(letter, prio);
 
 			fmTxtMaxHrs.Text = m_TSU.DurationToString(m_TT.MaxTimePerDay, TimeSpanUtil.ZERO_DUR.ZERO_IS_BLANK);
 			fmTxtMaxWeek.Text = m_TSU.DurationToString(m_TT.MaxTimePerWeek, TimeSpanUtil.ZERO_DUR.ZERO_IS_BLANK);
 			
-			geeT = (int)CurrentConstraint(false);
-			if (geeT >= 0)
-				fmCboConstraint.SelectedIndex = geeT + 1;
+			enumValue = (int)CurrentConstraint(false);
+			if (enumValue >= (int)OutlookLib.TASK_CONSTRAINT.START_ON)
+				fmCboConstraint.SelectedIndex = enumValue + 1;
 
-			PopulateConDates(geeT);
+			PopulateConDates(enumValue);
 
 			fmChkShowProject.Checked = TalnenoSetting.ShowProjects;
 		}
@@ -1959,19 +1957,19 @@ namespace IxteTix
 			PopulateConDates((int)CurrentConstraint(false));
 		}
 
-		private void PopulateConDates(int geeTC)
+		private void PopulateConDates(int taskCon)
 		{
 			string noDateText = strNoDate;
 			SetDTPtoNone(fmConstraintDateDTP, ref noDateText);
 			noDateText = strNoDate;
 			SetDTPtoNone(fmWorkToDTP, ref noDateText);
 
-			if (geeTC >= 0 && geeTC <= (int)OutlookLib.TASK_CONSTRAINT.WORK_BETWEEN)
+			if (taskCon >= (int)OutlookLib.TASK_CONSTRAINT.START_ON && taskCon <= (int)OutlookLib.TASK_CONSTRAINT.WORK_BETWEEN)
 			{
 				SetDatePicker(fmConstraintDateDTP, m_TT.ConstraintDate);
 				SetTimeCombo(cboConTime, m_TT.ConstraintTime);
 
-				if (geeTC == (int)OutlookLib.TASK_CONSTRAINT.WORK_BETWEEN)
+				if (taskCon == (int)OutlookLib.TASK_CONSTRAINT.WORK_BETWEEN)
 				{
 					SetDatePicker(fmWorkToDTP, m_TT.WorkTo);
 					SetTimeCombo(cboWorkToTime, m_TT.WorkToTime);
@@ -2051,15 +2049,15 @@ namespace IxteTix
 			StringLib.CSVparse(values, ref csvArray, ',');
 			if (csvArray != null)
 			{
-				int csvElements = csvArray.Length - 1;
-				if (csvElements > 0)
+				int last = csvArray.Length - 1;
+				if (last > 0)
 				{
-					string[] getCombo = new String[(csvElements / 2) + 1];
-					for (int i = 0; i <= csvElements; i += 2)
+					string[] comboItems = new String[(last / 2) + 1];
+					for (int i = 0; i <= last; i += 2)
 					{
-						getCombo[i / 2] = csvArray[i];
+						comboItems[i / 2] = csvArray[i];
 					}
-					PopComboFromArray(combo, getCombo, sort);
+					PopComboFromArray(combo, comboItems, sort);
 				}
 			}
 		}
@@ -2222,8 +2220,7 @@ namespace IxteTix
 		{
 			if (TalnenoSetting.TalnenoPro)
 			{
-				string hours = TalnenoSetting.GetHoursNames();
-				PopulateCombo(fmCboWkingHours, hours, m_TT.WorkingHours,
+				PopulateCombo(fmCboWkingHours, TalnenoSetting.GetHoursNames(), m_TT.WorkingHours,
 					COMBO_BLANK_AT_TOP.BLANK_LINE_AT_TOP, COMBO_SORT.DONT_SORT_COMBO, COMBO_QUOTES.ITEMS_IN_QUOTES);
 			}
 			else
@@ -2458,8 +2455,8 @@ namespace IxteTix
 		{
 			try
 			{
-				bool f1 = true;
-                bool f2 = false;
+				bool needsConDate = true;
+                bool isWorkBetween = false;
                 int conval = (int)CurrentConstraint(TidyConstraintString);
 				bool isRecurring = m_task.IsRecurring;
 
@@ -2467,21 +2464,21 @@ namespace IxteTix
 				if (inactive)
 					conval = (int)OutlookLib.TASK_CONSTRAINT.CON_NOT_SET;
 				if ((conval < (int)OutlookLib.TASK_CONSTRAINT.START_ON) | (conval >= (int)OutlookLib.TASK_CONSTRAINT.DUE_TODAY))
-					f1 = false;
+					needsConDate = false;
 
-				fmConstraintDateDTP.Enabled = f1;
-				cboConTime.Enabled = f1 | isRecurring;
+				fmConstraintDateDTP.Enabled = needsConDate;
+				cboConTime.Enabled = needsConDate | isRecurring;
 				fmCboConstraint.Enabled = !inactive;
 
 				string blankDate = " <En't'er Da't'e>";
-				if (f1 && OutlookLib.DateIsUnset(m_TT.ConstraintDate))
+				if (needsConDate && OutlookLib.DateIsUnset(m_TT.ConstraintDate))
 				{
 					SetDTPtoNone(fmConstraintDateDTP, ref blankDate);
 					SetDTPtoNone(fmWorkToDTP, ref blankDate);
 				}
 				else
 				{
-					if (!f1 && Operators.CompareString(fmConstraintDateDTP.Text, blankDate, false) == 0)
+					if (!needsConDate && Operators.CompareString(fmConstraintDateDTP.Text, blankDate, false) == 0)
 					{
 						string noDateText = strNoDate;
 						SetDTPtoNone(fmConstraintDateDTP, ref noDateText);
@@ -2512,13 +2509,13 @@ namespace IxteTix
 					else
 					{
 						fmChkSelectTasks.Text = "Select any other tasks also affected by this constraint";
-						f2 = true;
+						isWorkBetween = true;
 					}
 				}
 
-				fmLabelAnd.Visible = f2;
-				fmWorkToDTP.Visible = f2 ;
-				cboWorkToTime.Visible = f2;
+				fmLabelAnd.Visible = isWorkBetween;
+				fmWorkToDTP.Visible = isWorkBetween ;
+				cboWorkToTime.Visible = isWorkBetween;
 				fmChkShowProject.Enabled = fmChkSelectTasks.Enabled;
 			}
 			catch (Exception ex)
@@ -2683,17 +2680,17 @@ namespace IxteTix
 
 		public Microsoft.Office.Interop.Outlook.TaskItem TaskFromID(string tSubject, ref string tEntryID)
 		{
-			Microsoft.Office.Interop.Outlook.TaskItem gtask = null;
+			Microsoft.Office.Interop.Outlook.TaskItem task = null;
 			try
 			{
-				gtask = (Microsoft.Office.Interop.Outlook.TaskItem) m_MAPI.GetItemFromID(tEntryID, Type.Missing);
+				task = (Microsoft.Office.Interop.Outlook.TaskItem) m_MAPI.GetItemFromID(tEntryID, Type.Missing);
 			}
 			catch (Exception ex)
 			{
 				MsgBoxFuncs.MsgBoxOK("TaskFromID: Unable to get task " + tSubject + "\r\n" + ex.ToString(),
 					MessageBoxIcon.Information);
 			}
-			return gtask;
+			return task;
 		}
 
 		private void fmChkSelectTasks_CheckedChanged(System.Object sender, System.EventArgs e)
@@ -2718,7 +2715,7 @@ namespace IxteTix
 			int taskCount = fmLstTasks.Items.Count;
 
 			// tasks not selected for this task's sequence
-			if (taskCon < 0 | m_task.IsRecurring | m_task.Status == Outlook.OlTaskStatus.olTaskComplete)
+			if (taskCon < (int)OutlookLib.TASK_CONSTRAINT.START_ON | m_task.IsRecurring | m_task.Status == Outlook.OlTaskStatus.olTaskComplete)
 			{
 				noTaskSelections = true;
 				selCount = 0;
@@ -2796,7 +2793,7 @@ namespace IxteTix
 			}
 
 			// If this task doesn't have any task selections, clear the ID
-			if (!(taskCon < 0 & string.IsNullOrWhiteSpace(m_origConstraint)) && selCount == 0 & taskCon >= 0 | noTaskSelections)
+			if (!(taskCon < (int)OutlookLib.TASK_CONSTRAINT.START_ON & string.IsNullOrWhiteSpace(m_origConstraint)) && selCount == 0 & taskCon >= (int)OutlookLib.TASK_CONSTRAINT.START_ON | noTaskSelections)
 				m_TT.SetSeqID("", SetUDFcaller.SetUDF_22);
 
 			tsk = null;
@@ -2909,8 +2906,7 @@ namespace IxteTix
 
 			if (!Cancel)
 			{
-				var geeTC = (int)CurrentConstraint(false);
-				if (UpdateTaskSequence(geeTC))
+				if (UpdateTaskSequence((int)CurrentConstraint(false)))
 				{
 					m_thisSeqID = m_TT.SeqID;
 					m_task.Save();
@@ -2934,7 +2930,7 @@ namespace IxteTix
 			fmTxtTotalWork = textBox;
 
 			if (selMins >= 0 && selMins != thisMins)
-				m_task.TotalWork = (int)selMins;
+				m_task.TotalWork = selMins;
 			return selMins >= 0;
 		}
 
@@ -2948,7 +2944,7 @@ namespace IxteTix
 
 			if (selMins >= 0 && thisMins != selMins)
 			{
-				m_task.ActualWork = (int)selMins;
+				m_task.ActualWork = selMins;
 				PopulateStatus();
 			}
 			return selMins >= 0;
@@ -3005,12 +3001,10 @@ namespace IxteTix
 
 			if (OutlookLib.DateInTalnenoRange(dt))
 			{
-				DateTime oldDateTime = dt;
 				System.Windows.Forms.ComboBox timeCombo = cboActualStartTP;
 				DateTime newTime = GetTimeFromCombo(ref timeCombo);
 				cboActualStartTP = timeCombo;
-				DateTime newDateTime = DateTimeUtil.SetOrClearTime(oldDateTime, newTime);
-				m_TT.SetActualStart(newDateTime, SetUDFcaller.SetUDF_227);
+				m_TT.SetActualStart(DateTimeUtil.SetOrClearTime(dt, newTime), SetUDFcaller.SetUDF_227);
 			}
 			else
 			{
@@ -3089,7 +3083,7 @@ namespace IxteTix
 			SetFormState();
 		}
 
-		private void fmWorkToDate_ValueChanged(object sender, EventArgs e)
+		private void fmWorkToDTP_ValueChanged(object sender, EventArgs e)
 		{
 			if (m_initialised)
 				WorkToDate_DTPchanged();
@@ -3178,8 +3172,7 @@ namespace IxteTix
 					int pc = System.Convert.ToInt32(pcd);
 					if (pc >= 0 & pc <= 100)
 					{
-						int currPC = m_task.PercentComplete;
-						if (pc != currPC)
+						if (pc != m_task.PercentComplete)
 						{
 							m_task.PercentComplete = pc;
 							PopulateStatus();
@@ -3204,9 +3197,8 @@ namespace IxteTix
 
 		private void fmCboStatus_SelectedIndexChanged(System.Object sender, System.EventArgs e)
 		{
-			Outlook.OlTaskStatus taskstatus = m_task.Status;
 			var sel = (Outlook.OlTaskStatus)fmCboStatus.SelectedIndex;
-			if (sel != taskstatus)
+			if (sel != m_task.Status)
 			{
 				m_task.Status = sel;
 				PopulatePC();
@@ -3216,8 +3208,7 @@ namespace IxteTix
 
         private void fmCboShowAs_SelectedIndexChanged(System.Object sender, System.EventArgs e)
 		{
-			var str = fmCboShowAs.Text;
-			m_TT.SetShowAs(str, SetUDFcaller.SetUDF_242);
+			m_TT.SetShowAs(fmCboShowAs.Text, SetUDFcaller.SetUDF_242);
 		}
 
 		private bool UpdateMaxTimeDay(bool lostFocus)
@@ -3293,15 +3284,14 @@ namespace IxteTix
 
 		private void fmTxtA1_TextChanged(System.Object sender, System.EventArgs e)
 		{
-			string freq = "";
+			string letter = "";
 			int prio = 0;
-			if (OpenTask.SplitA1(fmTxtA1.Text, ref freq, ref prio))
+			if (OpenTask.SplitA1(fmTxtA1.Text, ref letter, ref prio))
 			{
-				string newFreq = OpenTask.FormA1(freq, prio);
-				string thisTLA1 = m_TT.A1;
-				if (Operators.CompareString(newFreq, thisTLA1, false) != 0)
+				string newA1 = OpenTask.FormA1(letter, prio);
+				if (Operators.CompareString(newA1, m_TT.A1, false) != 0)
 				{
-					m_TT.SetA1(newFreq, SetUDFcaller.SetUDF_246);
+					m_TT.SetA1(newA1, SetUDFcaller.SetUDF_246);
 				}
 			}
 		}

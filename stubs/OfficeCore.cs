@@ -58,7 +58,6 @@ namespace Microsoft.Office.Core
     /// <summary>Outlook's part of an add-in's ribbon (no such class in Office's library).</summary>
     public sealed class RibbonHost : IRibbonUI
     {
-        private static readonly XNamespace Ns2009 = "http://schemas.microsoft.com/office/2009/07/customui";
         private readonly IRibbonExtensibility m_ribbon;
         private readonly XDocument m_ui;
 

@@ -13,7 +13,7 @@ using System.Reflection;
 namespace Microsoft.Office.Tools
 {
     /// <summary>The document-cache host; add-ins have none (DataHost is null).</summary>
-    public interface ICachedDataHost
+    public interface ICachedDataProvider
     {
         bool IsCacheInitialized { get; }
         void FillCachedData(object hostObject);
@@ -30,14 +30,12 @@ namespace Microsoft.Office.Tools
         protected AddInBase(IServiceProvider serviceProvider, string primaryCookie, string identifier)
         {
             m_services = serviceProvider;
-            Identifier = identifier;
         }
 
         public event EventHandler Startup;
         public event EventHandler Shutdown;
 
-        public string Identifier { get; }
-        public ICachedDataHost DataHost => null;
+        public ICachedDataProvider DataHost => null;
 
         public void BeginInit() { }
         public void EndInit() { }
@@ -112,7 +110,7 @@ namespace Microsoft.Office.Tools.Outlook
         /// <summary>The form regions open in one window, as a collection of the given type.</summary>
         public object GetFormRegions(object window, Type collectionType) =>
             Activator.CreateInstance(collectionType, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null,
-                new object[] { (IList<IFormRegion>)m_regions.Where(r => r.Key == window).Select(r => r.Value).ToList() }, null);
+                new object[] { m_regions.Where(r => r.Key == window).Select(r => r.Value).ToList() }, null);
 
         internal void Connect(Interop.Outlook.Application outlook, string progId)
         {
@@ -169,7 +167,7 @@ namespace Microsoft.Office.Tools.Outlook
         Interop.Outlook.FormRegion OutlookFormRegion { get; }
     }
 
-    public enum FormRegionKindConstants { Ordinary = 0, WindowFormRegionCollection = 1 }
+    public enum FormRegionKindConstants { WindowsForms = 0, Ofs = 1 }
 
     public delegate void FormRegionInitializingEventHandler(object sender, FormRegionInitializingEventArgs e);
 

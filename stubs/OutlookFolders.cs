@@ -68,7 +68,7 @@ namespace Microsoft.Office.Interop.Outlook
                 var list = new System.Windows.Forms.ListBox { Dock = System.Windows.Forms.DockStyle.Fill };
                 var ok = new System.Windows.Forms.Button { Text = "OK", Dock = System.Windows.Forms.DockStyle.Bottom, DialogResult = System.Windows.Forms.DialogResult.OK };
                 List<MAPIFolder> folders = m_store.AllFolders().ToList();
-                list.Items.AddRange(folders.Select(f => (object)f.FolderPath).ToArray());
+                list.Items.AddRange(folders.Select(f => f.FolderPath).ToArray());
                 dialog.Controls.Add(list);
                 dialog.Controls.Add(ok);
                 dialog.AcceptButton = ok;
@@ -304,8 +304,7 @@ namespace Microsoft.Office.Interop.Outlook
 
         public object Find(string Filter)
         {
-            Func<ItemBase, bool> match = OutlookFilter.Compile(Filter, m_folder);
-            m_found = Current().Where(match).ToList();
+            m_found = Current().Where(OutlookFilter.Compile(Filter, m_folder)).ToList();
             m_foundPos = 0;
             return FindNext();
         }

@@ -617,7 +617,7 @@ namespace Microsoft.Office.Interop.Outlook
         public object GetProperty(string SchemaName)
         {
             if (m_item.m_mapiProps.TryGetValue(SchemaName, out object value)) return value;
-            throw new COMException("The property \"" + SchemaName + "\" is unknown or cannot be found.", unchecked((int)0x8004010F));
+            throw new COMException("The property \"" + SchemaName + "\" is unknown or cannot be found.", NameSpace.MAPI_E_NOT_FOUND);
         }
 
         public void SetProperty(string SchemaName, object Value)
