@@ -129,14 +129,14 @@ namespace IxteTix
             m_skipOccurrenceDetected = false;
             m_missingCTEsMsgDone = false;
 
-            int opnIndex = 0;
+            int stage = 0;
             m_task = task;
             m_valid = true;
             try
             {
                 GlobalLists.g_eventMgr.CancelIgnoreEvents(UI_EVENT.OPEN_TASK);
                 m_TT = new TalnenoTask(task, TalnenoTask.CreateID.CID_4);
-                opnIndex = 2;
+                stage = 2;
                 m_taskID = taskID;
                 m_inspector = inspector;
                 m_newItem = newTask;
@@ -144,7 +144,7 @@ namespace IxteTix
                 {
                     m_newItem = true;
                 }
-                opnIndex = 3;
+                stage = 3;
                 if (!m_TT.CheckOrAddUDFs())
                 {
                     m_task = null;
@@ -155,7 +155,7 @@ namespace IxteTix
                 }
                 if (m_newItem)
                 {
-                    opnIndex = 6;
+                    stage = 6;
                     if (m_task.TotalWork == 0)
                     {
                         // Be careful with where the default TotalWork is being applied !
@@ -171,20 +171,20 @@ namespace IxteTix
                         }
                         m_TT.SetTaskInit(TalnenoTask.TASK_INIT.TI_SPLIT_DONE, SetUDFcaller.SetUDF_80);
                     }
-                    opnIndex = 7;
+                    stage = 7;
                 }
 
-                opnIndex = 8;
+                stage = 8;
                 m_origTotalWork = m_task.TotalWork;
                 m_originalDue = m_task.DueDate;
                 m_prevStart = m_task.StartDate;
                 m_prevDue = m_originalDue;
-                m_prevCons = -2;
+                m_prevCons = (int)OutlookLib.TASK_CONSTRAINT.CON_NOT_SET;
                 m_currCons = (int)OutlookLib.CurrentConstraint(ref m_TT, false);
                 m_conDateSet = false;
                 DateTime conDate = m_TT.ConstraintDate;
                 DateTime workTo = m_TT.WorkTo;
-                if (m_currCons >= 0)
+                if (m_currCons >= (int)OutlookLib.TASK_CONSTRAINT.START_ON)
                 {
                     m_conDateSet = OutlookLib.DateInTalnenoRange(conDate);
                 }
@@ -201,21 +201,21 @@ namespace IxteTix
                 m_TotalWorkRestored = m_nullDate;
                 m_ignoreUnset = m_nullDate;
                 m_prevProj = m_TT.TaskProject;
-                opnIndex = 9;
+                stage = 9;
                 m_origCategories = m_task.Categories;
                 m_prevCats = m_origCategories;
                 m_origA1 = m_TT.A1;
-                opnIndex = 10;
+                stage = 10;
                 GetCalInfo();
                 SetWorkingHours(true);
-                opnIndex = 12;
+                stage = 12;
                 if (!m_task.IsRecurring)
                 {
                     SetWorkRemaining();                    
                 }
                 else if (m_task.Status == Outlook.OlTaskStatus.olTaskNotStarted)
                 {
-                    opnIndex = 14;
+                    stage = 14;
                     // Recurring tasks in the user's TaskList sometimes have TotalWork set to 0,
                     // which would mean that a recurring task never gets scheduled.
                     // This simply restores TotalWork - for recurring tasks only.
@@ -237,10 +237,10 @@ namespace IxteTix
             }
             catch(Exception ex)
             {
-                string fnname = "Stage: " + opnIndex.ToString() +
+                string message = "Stage: " + stage.ToString() +
                     ", newTask: " + newTask.ToString() + ", caller: " + caller;
-                string goname = "OpenTask::New";
-                MsgBoxFuncs.MsgBoxEx(ref goname, ref fnname, ex);
+                string procedure = "OpenTask::New";
+                MsgBoxFuncs.MsgBoxEx(ref procedure, ref message, ex);
                 m_valid = false;
             }
             GC.Collect();
@@ -370,7 +370,7 @@ namespace IxteTix
         {
             m_prevCons = m_currCons;
             m_currCons = (int)OutlookLib.CurrentConstraint(ref m_TT, true);
-            if (m_currCons >= 0)
+            if (m_currCons >= (int)OutlookLib.TASK_CONSTRAINT.START_ON)
             {
                 if (! OutlookLib.DateInTalnenoRange(m_TT.ConstraintDate))
                 {
@@ -690,17 +690,15 @@ namespace IxteTix
         private bool FCinstalledV5()
         {
             // PlanPlusOutlookCOMAddInShim.ConnectProxy
-            bool result = System.Convert.ToInt32(GlobalFuncs.GetRegistryValueLM(
+            return System.Convert.ToInt32(GlobalFuncs.GetRegistryValueLM(
                 "HKLM\\Software\\Microsoft\\Office\\Outlook\\Addins\\PlanPlusOutlookCOMAddInShim.ConnectProxy", "LoadBehavior", 0)) > 0;
-            return result;
         }
 
         private bool FCinstalledV6()
         {
             // PlanPlusSuiteCOMAddInShim.ConnectProxy
-            bool result = System.Convert.ToInt32(GlobalFuncs.GetRegistryValueLM(
+            return System.Convert.ToInt32(GlobalFuncs.GetRegistryValueLM(
                 "HKLM\\Software\\Microsoft\\Office\\Outlook\\Addins\\PlanPlusSuiteCOMAddInShim.ConnectProxy", "LoadBehavior", 0)) > 0;
-            return result;
         }
 
         private bool FCinstalled()
@@ -741,7 +739,7 @@ namespace IxteTix
                         CategoryCombo form = new CategoryCombo();
                         string newCat = "";
                         Outlook.Categories nameSpaceCats = GlobalLists.g_nameSpace.Categories;
-                        string[] vNames = new string[nameSpaceCats.Count - 1 + 1];
+                        string[] vNames = new string[nameSpaceCats.Count];
                         int iIndex = 0;
                         foreach (Outlook.Category cat in nameSpaceCats)
                         {
@@ -769,9 +767,9 @@ namespace IxteTix
             }
             catch (Exception ex)
             {
-                string goName = "CategoryIsOK";
-                string fnName = "";
-                MsgBoxFuncs.MsgBoxEx(ref goName, ref fnName, ex);
+                string procedure = "CategoryIsOK";
+                string message = "";
+                MsgBoxFuncs.MsgBoxEx(ref procedure, ref message, ex);
             }
 
             return result;
@@ -784,15 +782,15 @@ namespace IxteTix
                 const bool callProcessing = false;
                 if (GlobalLists.g_Outlook.ActiveExplorer() != null)
                 {
-                    WindowFormRegionCollection folderCollection = null;
+                    WindowFormRegionCollection formRegions = null;
                     Outlook.Inspector activeInspector = GlobalLists.g_Outlook.ActiveInspector();
                     if (activeInspector != null)
                     {
-                        folderCollection = Globals.FormRegions[activeInspector];
+                        formRegions = Globals.FormRegions[activeInspector];
                     }
-                    if (folderCollection != null)
+                    if (formRegions != null)
                     {
-                        folderCollection.Talneno_Form_Region.m_task_CustomPropertyChange(fieldName, callProcessing);
+                        formRegions.Talneno_Form_Region.m_task_CustomPropertyChange(fieldName, callProcessing);
                     }
                 }
             }
@@ -937,10 +935,10 @@ namespace IxteTix
             GetCalInfo();
             if (m_calInfo != null)
             {
-                int xi = SearchArray(m_calInfo, possibleCalName);
-                if (xi >= 0)
+                int calIndex = SearchArray(m_calInfo, possibleCalName);
+                if (calIndex >= 0)
                 {
-                    m_TT.SetWorkingHours(m_calInfo[xi], SetUDFcaller.SetUDF_69);
+                    m_TT.SetWorkingHours(m_calInfo[calIndex], SetUDFcaller.SetUDF_69);
                     result = true;
                 }
             }
@@ -1028,10 +1026,8 @@ namespace IxteTix
                         }
                         else
                         {
-                            string m_workHrs;
                             string sep = RegionalSettings.g_listSep + " ";
-                            m_workHrs= sep + m_prevCats + sep;
-                            if (Strings.InStr(1, m_workHrs, workHrs, Microsoft.VisualBasic.CompareMethod.Text) > 0)
+                            if (Strings.InStr(1, sep + m_prevCats + sep, workHrs, Microsoft.VisualBasic.CompareMethod.Text) > 0)
                             {
                                 if ((matchOption != TalnenoSetting.WKING_HRS_MATCH.MATCH_NONE) &&
                                     (matchOption != TalnenoSetting.WKING_HRS_MATCH.MATCH_PROJ_ONLY))
@@ -1066,8 +1062,7 @@ namespace IxteTix
 
         private void SetA1(string letter, string sNum, SetUDFcaller caller)
         {
-            int iNum = System.Convert.ToInt32(sNum);
-            SetA1(letter, iNum, caller);
+            SetA1(letter, System.Convert.ToInt32(sNum), caller);
         }
 
         public static bool SplitA1(string A1, ref string letter, ref int number)
@@ -1094,10 +1089,10 @@ namespace IxteTix
                 }
                 else if(A1_UC.Length >= 2)
                 {
-                    string sTemp = Strings.Trim(Strings.Mid(A1_UC, 2));
+                    string sNum = Strings.Trim(Strings.Mid(A1_UC, 2));
                     try
                     {
-                        number = Convert.ToInt32(sTemp);
+                        number = Convert.ToInt32(sNum);
                         if(number < 0 | number > 99)
                         {
                             result = false;
@@ -1254,20 +1249,9 @@ namespace IxteTix
 
             bool mustSetWorkRemaining = false;
 
-            const string g_TotalWork = "TotalWork";
-            const string g_ActualWork = "ActualWork";
-            const string g_PercentComplete = "PercentComplete";
-            const string g_Reminder = "Reminder";
-            const string g_ReminderTime = "ReminderTime";
-            const string g_StartDate = "StartDate";
-            const string g_DueDate = "DueDate";
-            const string g_Status = "Status";
-            const string g_Importance = "Importance";
-            const string g_Categories = "Categories";
-
             switch (Name)
             {
-                case g_TotalWork:
+                case TaskFields.TASK_FLD_TOTAL_WORK:
                     {
                         // The problem with this event and closing Outlook while editing a Talneno form: The
                         // subsequent behaviour is completely at the whim of what the Outlook tasks folder gets 
@@ -1284,8 +1268,7 @@ namespace IxteTix
                         {
                             // HOWEVER, the PrevTotalWork is ALSO set by the archiver and we cannot protect against it.
                             string entryID = m_task.EntryID;
-                            bool checkInsp = (TaskIsOpenInInspector(ref entryID) == OpenTask.InspOpenResult.IsOpen);
-                            if (checkInsp)
+                            if (TaskIsOpenInInspector(ref entryID) == OpenTask.InspOpenResult.IsOpen)
                             {
                                 if (m_TT.DontScheduleTask)
                                 {
@@ -1314,7 +1297,7 @@ namespace IxteTix
                     }
                     break;
 
-                case g_ActualWork:
+                case TaskFields.TASK_FLD_ACTUAL_WORK:
                     mustSetWorkRemaining = true;
                     SetStatusReActuals();
                     CheckCompletedCTE();
@@ -1322,7 +1305,7 @@ namespace IxteTix
 
                 // A phantom recalc of occurrence dates on recurring tasks is detected here via
                 // m_skipOccurrenceDetected; otherwise the completed cte check is done.
-                case g_PercentComplete:
+                case TaskFields.TASK_FLD_PC_COMPLETE:
                     if (m_DueDateAdvanced && m_task.IsRecurring && m_task.PercentComplete == 0)
                     {
                         m_skipOccurrenceDetected = true;
@@ -1334,16 +1317,16 @@ namespace IxteTix
                     }
                     break;
 
-                case g_Reminder:
-                case g_ReminderTime:
+                case TaskFields.TASK_FLD_REMINDER:
+                case TaskFields.TASK_FLD_REMINDER_TIME:
                     ProcessOutlookReminderChange();
                     break;
 
-                case g_StartDate:
+                case TaskFields.TASK_FLD_START:
                     ProcessStartDateChange();
                     break;
 
-                case g_DueDate:
+                case TaskFields.TASK_FLD_DUE:
                     if (DateTime.Compare(m_task.DueDate, m_originalDue) > 0)
                     {
                         m_DueDateAdvanced = true;
@@ -1354,16 +1337,16 @@ namespace IxteTix
                     }
                     break;
 
-                case g_Status:
+                case TaskFields.TASK_FLD_STATUS:
                     ProcessStatusChange();
                     mustSetWorkRemaining = true;
                     break;
 
-                case g_Importance:
+                case TaskFields.TASK_FLD_IMPORTANCE:
                     ProcessImportanceChange();
                     break;
 
-                case g_Categories:
+                case TaskFields.TASK_FLD_CATS:
                     SetWorkingHours(false);
                     if (TalnenoSetting.CopyCatsToProject > 0)
                     {
@@ -1474,7 +1457,6 @@ namespace IxteTix
             OutlookLib.TASK_CONSTRAINT constraint = OutlookLib.CurrentConstraint(ref m_TT, false);
             bool isRecurring = m_task.IsRecurring;
             bool scheduleTask = m_TT.ScheduleTask;
-            bool notScheduleTask = !scheduleTask;
             if ((constraint == OutlookLib.TASK_CONSTRAINT.CON_NOT_SET) || isRecurring || m_TT.IsFolderOrRootFolderTask())
             {
                 m_TT.ClearConstraintDate(SetUDFcaller.SetUDF_9);
@@ -1482,7 +1464,7 @@ namespace IxteTix
                 m_TT.SetWorkToTime(m_nullDate, SetUDFcaller.SetUDF_12);
                 if (!isRecurring) m_TT.ClearConstraintTime(SetUDFcaller.SetUDF_13);
             }
-            else if(notScheduleTask == false)
+            else if(scheduleTask)
             {
                 DateTime workTo = new DateTime();
                 if (constraint == OutlookLib.TASK_CONSTRAINT.INVALID_CONSTRAINT)
@@ -1635,12 +1617,11 @@ namespace IxteTix
             }
         }
 
-        private OpenTask.InspOpenResult TaskIsOpenInInspector(ref string taskID)
+        private OpenTask.InspOpenResult TaskIsOpenInInspector(ref string taskEntryID)
         {
             OpenTask.InspOpenResult iResult = OpenTask.InspOpenResult.IsNotOpen;
-            Outlook.Application taskApp = m_task.Application;
             int noEntryIDcount = 0;
-            foreach (Outlook.Inspector inspector in taskApp.Inspectors)
+            foreach (Outlook.Inspector inspector in m_task.Application.Inspectors)
             {
                 Outlook.TaskItem inspectorTask = inspector.CurrentItem as Outlook.TaskItem;
                 if(inspectorTask != null)
@@ -1650,14 +1631,14 @@ namespace IxteTix
                     {
                         ++noEntryIDcount;
                     }
-                    else if (OutlookLib.IsSameItem(ref taskID, ref thisID))
+                    else if (OutlookLib.IsSameItem(ref taskEntryID, ref thisID))
                     {
                         iResult = OpenTask.InspOpenResult.IsOpen;
                         break; // Success - quit this loop
                     }
                 }
             }
-            if(String.IsNullOrEmpty(taskID) && (iResult == OpenTask.InspOpenResult.IsNotOpen))
+            if(String.IsNullOrEmpty(taskEntryID) && (iResult == OpenTask.InspOpenResult.IsNotOpen))
             {
                 switch (noEntryIDcount)
                 {

@@ -63,7 +63,7 @@ namespace IxteTix
         public static DateTime ReadDateUDF(UserProperties UDFs, string UDFname, GetUDFcaller caller)
         {
             UserProperty UDF = GetUDF(UDFs, UDFname);
-            return UDF == null ? new DateTime(4501, 1, 1) : Convert.ToDateTime(UDF.Value);
+            return UDF == null ? MiscConstants.InvalidDateValue : Convert.ToDateTime(UDF.Value);
         }
 
         public static int ReadIntegerUDF(UserProperties UDFs, string UDFname, GetUDFcaller caller)

@@ -175,7 +175,7 @@ namespace IxteTix
             throw new ArgumentException(UDFname);
         }
 
-        private void CheckOrAddUDF2(ref UserProperties UDFs, ref string UDFname, OlUserPropertyType UDFtype, bool addUDF, object defaultValue = null, bool integerOK = false)
+        private void CheckOrAddTaskUDF(ref UserProperties UDFs, ref string UDFname, OlUserPropertyType UDFtype, bool addUDF, object defaultValue = null, bool integerOK = false)
         {
             // Add a user defined field on a task.
             string strRequiredMsg =
@@ -230,93 +230,93 @@ namespace IxteTix
                 var UDFs = folder.UserDefinedProperties;
                 if (UDFs["@FolderID"] == null | UDFs["Constraint"] == null | UDFs["Schedule Task"] == null)
                 {
-                    string @string;
-                    @string = "Week Commencing";
-                    AddFolderUDF(UDFs, ref @string, OlUserPropertyType.olDateTime);
-                    @string = "Scheduled Start";
-                    AddFolderUDF(UDFs, ref @string, OlUserPropertyType.olDateTime);
-                    @string = "Scheduled End";
-                    AddFolderUDF(UDFs, ref @string, OlUserPropertyType.olDateTime);
-                    @string = "Constraint";
-                    AddFolderUDF(UDFs, ref @string, OlUserPropertyType.olText);
-                    @string = "Constraint Date";
-                    AddFolderUDF(UDFs, ref @string, OlUserPropertyType.olDateTime);
-                    @string = "Missed Constraint";
-                    AddFolderUDF(UDFs, ref @string, OlUserPropertyType.olDuration);
-                    @string = "@ConTime";
-                    AddFolderUDF(UDFs, ref @string, OlUserPropertyType.olDateTime);
-                    @string = "@Prefix";
-                    AddFolderUDF(UDFs, ref @string, OlUserPropertyType.olText);
-                    @string = "Actual Start";
-                    AddFolderUDF(UDFs, ref @string, OlUserPropertyType.olDateTime);
-                    @string = "Work Remaining";
-                    AddFolderUDF(UDFs, ref @string, OlUserPropertyType.olDuration);
-                    @string = "Hours Remaining";
-                    AddFolderUDF(UDFs, ref @string, OlUserPropertyType.olNumber);
-                    @string = "Remind";
-                    AddFolderUDF(UDFs, ref @string, OlUserPropertyType.olYesNo);
-                    @string = "Remind Minutes";
-                    AddFolderUDF(UDFs, ref @string, OlUserPropertyType.olDuration);
-                    @string = "@PrevTotalWork";
-                    AddFolderUDF(UDFs, ref @string, OlUserPropertyType.olDuration);
-                    @string = "@Sequence";
-                    AddFolderUDF(UDFs, ref @string, OlUserPropertyType.olText);
-                    @string = "Schedule Task";
-                    AddFolderUDF(UDFs, ref @string, OlUserPropertyType.olYesNo);
-                    @string = "@TaskType";
-                    AddFolderUDF(UDFs, ref @string, OlUserPropertyType.olInteger);
-                    @string = "@Version";
-                    AddFolderUDF(UDFs, ref @string, OlUserPropertyType.olNumber);
-                    @string = "@DontWarnZeroWork";
-                    AddFolderUDF(UDFs, ref @string, OlUserPropertyType.olYesNo);
-                    @string = "Split";
-                    AddFolderUDF(UDFs, ref @string, OlUserPropertyType.olYesNo);
-                    @string = "Min Split";
-                    AddFolderUDF(UDFs, ref @string, OlUserPropertyType.olDuration);
-                    @string = "A1";
-                    AddFolderUDF(UDFs, ref @string, OlUserPropertyType.olText);
-                    @string = "ABC";
-                    AddFolderUDF(UDFs, ref @string, OlUserPropertyType.olText);
-                    @string = "@99";
-                    AddFolderUDF(UDFs, ref @string, OlUserPropertyType.olNumber);
-                    @string = "CC-TopicName";
-                    AddFolderUDF(UDFs, ref @string, OlUserPropertyType.olText);
-                    @string = "Project";
-                    AddFolderUDF(UDFs, ref @string, OlUserPropertyType.olText);
-                    @string = "Working Hours";
-                    AddFolderUDF(UDFs, ref @string, OlUserPropertyType.olText);
-                    @string = "@PrevAW";
-                    AddFolderUDF(UDFs, ref @string, OlUserPropertyType.olDuration);
-                    @string = "@PrevPCx";
-                    AddFolderUDF(UDFs, ref @string, OlUserPropertyType.olInteger);
-                    @string = "@CTEs";
-                    AddFolderUDF(UDFs, ref @string, OlUserPropertyType.olInteger);
-                    @string = "@AWviaCTE";
-                    AddFolderUDF(UDFs, ref @string, OlUserPropertyType.olYesNo);
-                    @string = "Show as";
-                    AddFolderUDF(UDFs, ref @string, OlUserPropertyType.olText);
-                    @string = "Task Priority";
-                    AddFolderUDF(UDFs, ref @string, OlUserPropertyType.olNumber);
-                    @string = "@InitialStart";
-                    AddFolderUDF(UDFs, ref @string, OlUserPropertyType.olNumber);
-                    @string = "@InitialDue";
-                    AddFolderUDF(UDFs, ref @string, OlUserPropertyType.olNumber);
-                    @string = "@Precedence";
-                    AddFolderUDF(UDFs, ref @string, OlUserPropertyType.olText);
-                    @string = "Max Time Per Day";
-                    AddFolderUDF(UDFs, ref @string, OlUserPropertyType.olDuration);
-                    @string = "Max Time Per Week";
-                    AddFolderUDF(UDFs, ref @string, OlUserPropertyType.olDuration);
-                    @string = "Work To";
-                    AddFolderUDF(UDFs, ref @string, OlUserPropertyType.olDateTime);
-                    @string = "@WorkToTime";
-                    AddFolderUDF(UDFs, ref @string, OlUserPropertyType.olDateTime);
-                    @string = "@TaskEntryID";
-                    AddFolderUDF(UDFs, ref @string, OlUserPropertyType.olText);
-                    @string = "@Init";
-                    AddFolderUDF(UDFs, ref @string, OlUserPropertyType.olNumber);
-                    @string = "@FolderID";
-                    AddFolderUDF(UDFs, ref @string, OlUserPropertyType.olText);
+                    string UDFname;
+                    UDFname = "Week Commencing";
+                    AddFolderUDF(UDFs, ref UDFname, OlUserPropertyType.olDateTime);
+                    UDFname = "Scheduled Start";
+                    AddFolderUDF(UDFs, ref UDFname, OlUserPropertyType.olDateTime);
+                    UDFname = "Scheduled End";
+                    AddFolderUDF(UDFs, ref UDFname, OlUserPropertyType.olDateTime);
+                    UDFname = "Constraint";
+                    AddFolderUDF(UDFs, ref UDFname, OlUserPropertyType.olText);
+                    UDFname = "Constraint Date";
+                    AddFolderUDF(UDFs, ref UDFname, OlUserPropertyType.olDateTime);
+                    UDFname = "Missed Constraint";
+                    AddFolderUDF(UDFs, ref UDFname, OlUserPropertyType.olDuration);
+                    UDFname = "@ConTime";
+                    AddFolderUDF(UDFs, ref UDFname, OlUserPropertyType.olDateTime);
+                    UDFname = "@Prefix";
+                    AddFolderUDF(UDFs, ref UDFname, OlUserPropertyType.olText);
+                    UDFname = "Actual Start";
+                    AddFolderUDF(UDFs, ref UDFname, OlUserPropertyType.olDateTime);
+                    UDFname = "Work Remaining";
+                    AddFolderUDF(UDFs, ref UDFname, OlUserPropertyType.olDuration);
+                    UDFname = "Hours Remaining";
+                    AddFolderUDF(UDFs, ref UDFname, OlUserPropertyType.olNumber);
+                    UDFname = "Remind";
+                    AddFolderUDF(UDFs, ref UDFname, OlUserPropertyType.olYesNo);
+                    UDFname = "Remind Minutes";
+                    AddFolderUDF(UDFs, ref UDFname, OlUserPropertyType.olDuration);
+                    UDFname = "@PrevTotalWork";
+                    AddFolderUDF(UDFs, ref UDFname, OlUserPropertyType.olDuration);
+                    UDFname = "@Sequence";
+                    AddFolderUDF(UDFs, ref UDFname, OlUserPropertyType.olText);
+                    UDFname = "Schedule Task";
+                    AddFolderUDF(UDFs, ref UDFname, OlUserPropertyType.olYesNo);
+                    UDFname = "@TaskType";
+                    AddFolderUDF(UDFs, ref UDFname, OlUserPropertyType.olInteger);
+                    UDFname = "@Version";
+                    AddFolderUDF(UDFs, ref UDFname, OlUserPropertyType.olNumber);
+                    UDFname = "@DontWarnZeroWork";
+                    AddFolderUDF(UDFs, ref UDFname, OlUserPropertyType.olYesNo);
+                    UDFname = "Split";
+                    AddFolderUDF(UDFs, ref UDFname, OlUserPropertyType.olYesNo);
+                    UDFname = "Min Split";
+                    AddFolderUDF(UDFs, ref UDFname, OlUserPropertyType.olDuration);
+                    UDFname = "A1";
+                    AddFolderUDF(UDFs, ref UDFname, OlUserPropertyType.olText);
+                    UDFname = "ABC";
+                    AddFolderUDF(UDFs, ref UDFname, OlUserPropertyType.olText);
+                    UDFname = "@99";
+                    AddFolderUDF(UDFs, ref UDFname, OlUserPropertyType.olNumber);
+                    UDFname = "CC-TopicName";
+                    AddFolderUDF(UDFs, ref UDFname, OlUserPropertyType.olText);
+                    UDFname = "Project";
+                    AddFolderUDF(UDFs, ref UDFname, OlUserPropertyType.olText);
+                    UDFname = "Working Hours";
+                    AddFolderUDF(UDFs, ref UDFname, OlUserPropertyType.olText);
+                    UDFname = "@PrevAW";
+                    AddFolderUDF(UDFs, ref UDFname, OlUserPropertyType.olDuration);
+                    UDFname = "@PrevPCx";
+                    AddFolderUDF(UDFs, ref UDFname, OlUserPropertyType.olInteger);
+                    UDFname = "@CTEs";
+                    AddFolderUDF(UDFs, ref UDFname, OlUserPropertyType.olInteger);
+                    UDFname = "@AWviaCTE";
+                    AddFolderUDF(UDFs, ref UDFname, OlUserPropertyType.olYesNo);
+                    UDFname = "Show as";
+                    AddFolderUDF(UDFs, ref UDFname, OlUserPropertyType.olText);
+                    UDFname = "Task Priority";
+                    AddFolderUDF(UDFs, ref UDFname, OlUserPropertyType.olNumber);
+                    UDFname = "@InitialStart";
+                    AddFolderUDF(UDFs, ref UDFname, OlUserPropertyType.olNumber);
+                    UDFname = "@InitialDue";
+                    AddFolderUDF(UDFs, ref UDFname, OlUserPropertyType.olNumber);
+                    UDFname = "@Precedence";
+                    AddFolderUDF(UDFs, ref UDFname, OlUserPropertyType.olText);
+                    UDFname = "Max Time Per Day";
+                    AddFolderUDF(UDFs, ref UDFname, OlUserPropertyType.olDuration);
+                    UDFname = "Max Time Per Week";
+                    AddFolderUDF(UDFs, ref UDFname, OlUserPropertyType.olDuration);
+                    UDFname = "Work To";
+                    AddFolderUDF(UDFs, ref UDFname, OlUserPropertyType.olDateTime);
+                    UDFname = "@WorkToTime";
+                    AddFolderUDF(UDFs, ref UDFname, OlUserPropertyType.olDateTime);
+                    UDFname = "@TaskEntryID";
+                    AddFolderUDF(UDFs, ref UDFname, OlUserPropertyType.olText);
+                    UDFname = "@Init";
+                    AddFolderUDF(UDFs, ref UDFname, OlUserPropertyType.olNumber);
+                    UDFname = "@FolderID";
+                    AddFolderUDF(UDFs, ref UDFname, OlUserPropertyType.olText);
                 } // Folder already has UDFs?
             } // Folder is not null
         } // AddUDfsToFolder
@@ -338,9 +338,9 @@ namespace IxteTix
             }
             catch (Exception ex)
             {
-                string hdr = Conversions.ToString("OpenTask::AddUDFsToFolder");
-                string capt = Conversions.ToString("Stage: " + stageCount);
-                MsgBoxFuncs.MsgBoxEx(ref hdr, ref capt, ex);
+                string procedure = Conversions.ToString("OpenTask::AddUDFsToFolder");
+                string message = Conversions.ToString("Stage: " + stageCount);
+                MsgBoxFuncs.MsgBoxEx(ref procedure, ref message, ex);
             }
         }
 
@@ -358,94 +358,94 @@ namespace IxteTix
                 GlobalLists.g_addingUDFsToNewTask = true;
                 m_UDFadded = false;
                 UDFname = "Week Commencing";
-                CheckOrAddUDF2(ref UDFs, ref UDFname, OlUserPropertyType.olDateTime, addUDF);
+                CheckOrAddTaskUDF(ref UDFs, ref UDFname, OlUserPropertyType.olDateTime, addUDF);
                 UDFname = "Scheduled Start";
-                CheckOrAddUDF2(ref UDFs, ref UDFname, OlUserPropertyType.olDateTime, addUDF);
+                CheckOrAddTaskUDF(ref UDFs, ref UDFname, OlUserPropertyType.olDateTime, addUDF);
                 UDFname = "Scheduled End";
-                CheckOrAddUDF2(ref UDFs, ref UDFname, OlUserPropertyType.olDateTime, addUDF);
+                CheckOrAddTaskUDF(ref UDFs, ref UDFname, OlUserPropertyType.olDateTime, addUDF);
                 UDFname = "Constraint";
-                CheckOrAddUDF2(ref UDFs, ref UDFname, OlUserPropertyType.olText, addUDF);
+                CheckOrAddTaskUDF(ref UDFs, ref UDFname, OlUserPropertyType.olText, addUDF);
                 UDFname = "Constraint Date";
-                CheckOrAddUDF2(ref UDFs, ref UDFname, OlUserPropertyType.olDateTime, addUDF);
+                CheckOrAddTaskUDF(ref UDFs, ref UDFname, OlUserPropertyType.olDateTime, addUDF);
                 UDFname = "Missed Constraint";
-                CheckOrAddUDF2(ref UDFs, ref UDFname, OlUserPropertyType.olDuration, addUDF);
+                CheckOrAddTaskUDF(ref UDFs, ref UDFname, OlUserPropertyType.olDuration, addUDF);
                 UDFname = "@ConTime";
-                CheckOrAddUDF2(ref UDFs, ref UDFname, OlUserPropertyType.olDateTime, addUDF);
+                CheckOrAddTaskUDF(ref UDFs, ref UDFname, OlUserPropertyType.olDateTime, addUDF);
                 UDFname = "@Prefix";
-                CheckOrAddUDF2(ref UDFs, ref UDFname, OlUserPropertyType.olText, addUDF);
+                CheckOrAddTaskUDF(ref UDFs, ref UDFname, OlUserPropertyType.olText, addUDF);
                 UDFname = "Actual Start";
-                CheckOrAddUDF2(ref UDFs, ref UDFname, OlUserPropertyType.olDateTime, addUDF);
+                CheckOrAddTaskUDF(ref UDFs, ref UDFname, OlUserPropertyType.olDateTime, addUDF);
                 UDFname = "Work Remaining";
-                CheckOrAddUDF2(ref UDFs, ref UDFname, OlUserPropertyType.olDuration, addUDF);
+                CheckOrAddTaskUDF(ref UDFs, ref UDFname, OlUserPropertyType.olDuration, addUDF);
                 UDFname = "Hours Remaining";
-                CheckOrAddUDF2(ref UDFs, ref UDFname, OlUserPropertyType.olNumber, addUDF);
+                CheckOrAddTaskUDF(ref UDFs, ref UDFname, OlUserPropertyType.olNumber, addUDF);
                 UDFname = "Remind";
-                CheckOrAddUDF2(ref UDFs, ref UDFname, OlUserPropertyType.olYesNo, addUDF);
+                CheckOrAddTaskUDF(ref UDFs, ref UDFname, OlUserPropertyType.olYesNo, addUDF);
                 UDFname = "Remind Minutes";
-                CheckOrAddUDF2(ref UDFs, ref UDFname, OlUserPropertyType.olDuration, addUDF);
+                CheckOrAddTaskUDF(ref UDFs, ref UDFname, OlUserPropertyType.olDuration, addUDF);
                 UDFname = "@PrevTotalWork";
-                CheckOrAddUDF2(ref UDFs, ref UDFname, OlUserPropertyType.olDuration, addUDF);
+                CheckOrAddTaskUDF(ref UDFs, ref UDFname, OlUserPropertyType.olDuration, addUDF);
                 UDFname = "@Sequence";
-                CheckOrAddUDF2(ref UDFs, ref UDFname, OlUserPropertyType.olText, addUDF);
+                CheckOrAddTaskUDF(ref UDFs, ref UDFname, OlUserPropertyType.olText, addUDF);
                 UDFname = "Schedule Task";
                 defaultValue = TalnenoSetting.DefaultScheduleTask;
-                CheckOrAddUDF2(ref UDFs, ref UDFname, OlUserPropertyType.olYesNo, addUDF, defaultValue);
+                CheckOrAddTaskUDF(ref UDFs, ref UDFname, OlUserPropertyType.olYesNo, addUDF, defaultValue);
                 UDFname = "@TaskType";
                 defaultValue = TALNENO_TASK_TYPE.TTT_NORMAL_TASK;
-                CheckOrAddUDF2(ref UDFs, ref UDFname, OlUserPropertyType.olInteger, addUDF, defaultValue);
+                CheckOrAddTaskUDF(ref UDFs, ref UDFname, OlUserPropertyType.olInteger, addUDF, defaultValue);
                 UDFname = "@Version";
                 defaultValue = 4;
-                CheckOrAddUDF2(ref UDFs, ref UDFname, OlUserPropertyType.olNumber, addUDF, defaultValue);
+                CheckOrAddTaskUDF(ref UDFs, ref UDFname, OlUserPropertyType.olNumber, addUDF, defaultValue);
                 UDFname = "@DontWarnZeroWork";
-                CheckOrAddUDF2(ref UDFs, ref UDFname, OlUserPropertyType.olYesNo, addUDF);
+                CheckOrAddTaskUDF(ref UDFs, ref UDFname, OlUserPropertyType.olYesNo, addUDF);
                 UDFname = "Split";
-                CheckOrAddUDF2(ref UDFs, ref UDFname, OlUserPropertyType.olYesNo, addUDF);
+                CheckOrAddTaskUDF(ref UDFs, ref UDFname, OlUserPropertyType.olYesNo, addUDF);
                 UDFname = "Min Split";
-                CheckOrAddUDF2(ref UDFs, ref UDFname, OlUserPropertyType.olDuration, addUDF);
+                CheckOrAddTaskUDF(ref UDFs, ref UDFname, OlUserPropertyType.olDuration, addUDF);
                 UDFname = "A1";
-                CheckOrAddUDF2(ref UDFs, ref UDFname, OlUserPropertyType.olText, addUDF);
+                CheckOrAddTaskUDF(ref UDFs, ref UDFname, OlUserPropertyType.olText, addUDF);
                 UDFname = "ABC";
-                CheckOrAddUDF2(ref UDFs, ref UDFname, OlUserPropertyType.olText, addUDF);
+                CheckOrAddTaskUDF(ref UDFs, ref UDFname, OlUserPropertyType.olText, addUDF);
                 UDFname = "@99";
                 bool integerOK = true;
-                CheckOrAddUDF2(ref UDFs, ref UDFname, OlUserPropertyType.olNumber, addUDF, null, integerOK);
+                CheckOrAddTaskUDF(ref UDFs, ref UDFname, OlUserPropertyType.olNumber, addUDF, null, integerOK);
                 UDFname = "CC-TopicName";
-                CheckOrAddUDF2(ref UDFs, ref UDFname, OlUserPropertyType.olText, addUDF);
+                CheckOrAddTaskUDF(ref UDFs, ref UDFname, OlUserPropertyType.olText, addUDF);
                 UDFname = "Project";
-                CheckOrAddUDF2(ref UDFs, ref UDFname, OlUserPropertyType.olText, addUDF);
+                CheckOrAddTaskUDF(ref UDFs, ref UDFname, OlUserPropertyType.olText, addUDF);
                 UDFname = "Working Hours";
-                CheckOrAddUDF2(ref UDFs, ref UDFname, OlUserPropertyType.olText, addUDF);
+                CheckOrAddTaskUDF(ref UDFs, ref UDFname, OlUserPropertyType.olText, addUDF);
                 UDFname = "@PrevAW";
-                CheckOrAddUDF2(ref UDFs, ref UDFname, OlUserPropertyType.olDuration, addUDF);
+                CheckOrAddTaskUDF(ref UDFs, ref UDFname, OlUserPropertyType.olDuration, addUDF);
                 UDFname = "@PrevPCx";
                 defaultValue = m_task.PercentComplete;
-                CheckOrAddUDF2(ref UDFs, ref UDFname, OlUserPropertyType.olInteger, addUDF, defaultValue);
+                CheckOrAddTaskUDF(ref UDFs, ref UDFname, OlUserPropertyType.olInteger, addUDF, defaultValue);
                 UDFname = "@CTEs";
-                CheckOrAddUDF2(ref UDFs, ref UDFname, OlUserPropertyType.olInteger, addUDF);
+                CheckOrAddTaskUDF(ref UDFs, ref UDFname, OlUserPropertyType.olInteger, addUDF);
                 UDFname = "@AWviaCTE";
-                CheckOrAddUDF2(ref UDFs, ref UDFname, OlUserPropertyType.olYesNo, addUDF);
+                CheckOrAddTaskUDF(ref UDFs, ref UDFname, OlUserPropertyType.olYesNo, addUDF);
                 UDFname = "Show as";
-                CheckOrAddUDF2(ref UDFs, ref UDFname, OlUserPropertyType.olText, addUDF);
+                CheckOrAddTaskUDF(ref UDFs, ref UDFname, OlUserPropertyType.olText, addUDF);
                 UDFname = "Task Priority";
-                CheckOrAddUDF2(ref UDFs, ref UDFname, OlUserPropertyType.olNumber, addUDF);
+                CheckOrAddTaskUDF(ref UDFs, ref UDFname, OlUserPropertyType.olNumber, addUDF);
                 UDFname = "@InitialStart";
-                CheckOrAddUDF2(ref UDFs, ref UDFname, OlUserPropertyType.olNumber, addUDF);
+                CheckOrAddTaskUDF(ref UDFs, ref UDFname, OlUserPropertyType.olNumber, addUDF);
                 UDFname = "@InitialDue";
-                CheckOrAddUDF2(ref UDFs, ref UDFname, OlUserPropertyType.olNumber, addUDF);
+                CheckOrAddTaskUDF(ref UDFs, ref UDFname, OlUserPropertyType.olNumber, addUDF);
                 UDFname = "@Precedence";
-                CheckOrAddUDF2(ref UDFs, ref UDFname, OlUserPropertyType.olText, addUDF);
+                CheckOrAddTaskUDF(ref UDFs, ref UDFname, OlUserPropertyType.olText, addUDF);
                 UDFname = "Max Time Per Day";
-                CheckOrAddUDF2(ref UDFs, ref UDFname, OlUserPropertyType.olDuration, addUDF);
+                CheckOrAddTaskUDF(ref UDFs, ref UDFname, OlUserPropertyType.olDuration, addUDF);
                 UDFname = "Max Time Per Week";
-                CheckOrAddUDF2(ref UDFs, ref UDFname, OlUserPropertyType.olDuration, addUDF);
+                CheckOrAddTaskUDF(ref UDFs, ref UDFname, OlUserPropertyType.olDuration, addUDF);
                 UDFname = "Work To";
-                CheckOrAddUDF2(ref UDFs, ref UDFname, OlUserPropertyType.olDateTime, addUDF);
+                CheckOrAddTaskUDF(ref UDFs, ref UDFname, OlUserPropertyType.olDateTime, addUDF);
                 UDFname = "@WorkToTime";
-                CheckOrAddUDF2(ref UDFs, ref UDFname, OlUserPropertyType.olDateTime, addUDF);
+                CheckOrAddTaskUDF(ref UDFs, ref UDFname, OlUserPropertyType.olDateTime, addUDF);
                 UDFname = "@TaskEntryID";
-                CheckOrAddUDF2(ref UDFs, ref UDFname, OlUserPropertyType.olText, addUDF);
+                CheckOrAddTaskUDF(ref UDFs, ref UDFname, OlUserPropertyType.olText, addUDF);
                 UDFname = "@Init";
-                CheckOrAddUDF2(ref UDFs, ref UDFname, OlUserPropertyType.olNumber, addUDF);
+                CheckOrAddTaskUDF(ref UDFs, ref UDFname, OlUserPropertyType.olNumber, addUDF);
                 // Also update in AddUDFsToFolder and CheckUserDefFields
                 // and UI1::CheckUDFs and SyncOp.IsProtectedUDF
                 // and Task - SetStandardProperties and GetStandardProperties
@@ -480,32 +480,27 @@ namespace IxteTix
 
         private string GetTextUDF(string fieldName, GetUDFcaller caller)
         {
-            string retVal = ReadTextUDF(UDFs, fieldName, caller);
-            return retVal;
+            return ReadTextUDF(UDFs, fieldName, caller);
         }
 
         private DateTime GetDateUDF(string fieldName, GetUDFcaller caller)
         {
-            DateTime retVal = ReadDateUDF(UDFs, fieldName, caller);
-            return retVal;
+            return ReadDateUDF(UDFs, fieldName, caller);
         }
 
         private int GetIntegerUDF(string fieldName, GetUDFcaller caller)
         {
-            int retVal = ReadIntegerUDF(UDFs, fieldName, caller);
-            return retVal;
+            return ReadIntegerUDF(UDFs, fieldName, caller);
         }
 
         private bool GetBoolUDF(string fieldName, GetUDFcaller caller)
         {
-            bool retVal = ReadBoolUDF(UDFs, fieldName, caller);
-            return retVal;
+            return ReadBoolUDF(UDFs, fieldName, caller);
         }
 
         private double GetDblUDF(string fieldName, GetUDFcaller caller)
         {
-            double retVal = ReadDblUDF(UDFs, fieldName, caller);
-            return retVal;
+            return ReadDblUDF(UDFs, fieldName, caller);
         }
 
         private bool SetUDF(string UDFname, OlUserPropertyType UDFtype, object newValue, bool addUDF, SetUDFcaller caller)
@@ -762,7 +757,7 @@ namespace IxteTix
 
         public void ClearActualStart(SetUDFcaller caller)
         {
-            SetActualStart(new DateTime(4501, 1, 1), caller);
+            SetActualStart(MiscConstants.InvalidDateValue, caller);
         }
 
         public DateTime ScheduledStart
@@ -780,7 +775,7 @@ namespace IxteTix
 
         public bool ClearScheduledStart(SetUDFcaller caller)
         {
-            return SetScheduledStart(new DateTime(4501, 1, 1), caller);
+            return SetScheduledStart(MiscConstants.InvalidDateValue, caller);
         }
 
         public DateTime ScheduledEnd
@@ -798,7 +793,7 @@ namespace IxteTix
 
         public bool ClearScheduledEnd(SetUDFcaller caller)
         {
-            return SetScheduledEnd(new DateTime(4501, 1, 1), caller);
+            return SetScheduledEnd(MiscConstants.InvalidDateValue, caller);
         }
 
         public bool SetInitialStart(int value, SetUDFcaller caller)
@@ -826,7 +821,7 @@ namespace IxteTix
 
         public bool ClearWeekCommencing(SetUDFcaller caller)
         {
-            return SetWeekCommencing(new DateTime(4501, 1, 1), caller);
+            return SetWeekCommencing(MiscConstants.InvalidDateValue, caller);
         }
 
         public DateTime ConstraintDate
@@ -844,7 +839,7 @@ namespace IxteTix
 
         public bool ClearConstraintDate(SetUDFcaller caller)
         {
-            return SetConstraintDate(new DateTime(4501, 1, 1), caller);
+            return SetConstraintDate(MiscConstants.InvalidDateValue, caller);
         }
 
         public DateTime ConstraintTime
@@ -862,7 +857,7 @@ namespace IxteTix
 
         public bool ClearConstraintTime(SetUDFcaller caller)
         {
-            return SetConstraintTime(new DateTime(4501, 1, 1), caller);
+            return SetConstraintTime(MiscConstants.InvalidDateValue, caller);
         }
 
         public DateTime WorkTo
@@ -880,7 +875,7 @@ namespace IxteTix
 
         public void ClearWorkTo(SetUDFcaller caller)
         {
-            SetWorkTo(new DateTime(4501, 1, 1), caller);
+            SetWorkTo(MiscConstants.InvalidDateValue, caller);
         }
 
         public DateTime WorkToTime
@@ -915,7 +910,7 @@ namespace IxteTix
             {
                 var retVal = TalnenoSetting.CTE_FORM.AS_INVALID;
                 int lval = GetIntegerUDF("@CTEs", GetUDFcaller.GetUDF_30);
-                if (lval >= 1 & lval <= 6)
+                if (lval >= (int)TalnenoSetting.CTE_FORM.AS_APPOINTMENTS & lval <= (int)TalnenoSetting.CTE_FORM.AS_ADE_DUE_CON)
                 {
                     retVal = (TalnenoSetting.CTE_FORM) lval;
                 }
@@ -926,8 +921,7 @@ namespace IxteTix
 
         public void SetCTEas(TalnenoSetting.CTE_FORM value, SetUDFcaller caller)
         {
-            int lval = (int) value;
-            SetUDF("@CTEs", OlUserPropertyType.olInteger, lval, true, caller);
+            SetUDF("@CTEs", OlUserPropertyType.olInteger, (int) value, true, caller);
         }
 
         public int WorkRemaining
@@ -1040,9 +1034,9 @@ namespace IxteTix
                 }
                 catch (Exception ex)
                 {
-                    string capt = Conversions.ToString("TaskType");
-                    string hdr = "";
-                    MsgBoxFuncs.MsgBoxEx(ref capt, ref hdr, ex);
+                    string procedure = Conversions.ToString("TaskType");
+                    string message = "";
+                    MsgBoxFuncs.MsgBoxEx(ref procedure, ref message, ex);
                 }
 
                 return retVal;
@@ -1094,8 +1088,7 @@ namespace IxteTix
         {
             get
             {
-                var folder = (Folder)m_task.Parent;
-                return folder.Name;
+                return ((Folder)m_task.Parent).Name;
             }
         }
 
@@ -1173,15 +1166,13 @@ namespace IxteTix
         {
             get
             {
-                double x = GetDblUDF("@Init", GetUDFcaller.GetUDF_39);
-                return (TASK_INIT) checked((int) Math.Round(x));
+                return (TASK_INIT) checked((int) Math.Round(GetDblUDF("@Init", GetUDFcaller.GetUDF_39)));
             }
         }
 
         public void SetTaskInit(TASK_INIT bit, SetUDFcaller caller)
         {
-            TASK_INIT newValue = TaskInit | bit;
-            SetUDF("@Init", OlUserPropertyType.olNumber, newValue, true, caller);
+            SetUDF("@Init", OlUserPropertyType.olNumber, TaskInit | bit, true, caller);
         }
     }
 }
