@@ -175,8 +175,7 @@ namespace IxteTix
         {
             string errCaller = "CreateCTEs";
             CopyStringToNote(ref errCaller,  ref CTEsAsText);
-            CTE_CREATOR CTEcreator = new CTE_CREATOR();
-            return CTEcreator.CreateCTEs(ref CTEsAsText);
+            return new CTE_CREATOR().CreateCTEs(ref CTEsAsText);
         }
 
 
@@ -198,25 +197,25 @@ namespace IxteTix
                         string id;
                         Outlook.AppointmentItem appt;
 
-                        string outputFolderID = TalnenoSetting.OutputCalFolderStoreID;
-                        string oldOutputFolderID = TalnenoSetting.PreviousOutputCalFolderStoreID;
+                        string outputStoreID = TalnenoSetting.OutputCalFolderStoreID;
+                        string oldOutputStoreID = TalnenoSetting.PreviousOutputCalFolderStoreID;
                         foreach (var CTE_entryID in allIDs)
                         {
                             id = CTE_entryID;
                             notDeletedCount += 1;
-                            string folderID = outputFolderID;
+                            string storeID = outputStoreID;
 
-                            appt = OutlookLib.SafeAppFromID(ref id, ref folderID);
+                            appt = OutlookLib.SafeAppFromID(ref id, ref storeID);
                             if (appt == null)
                             {
-                                folderID = oldOutputFolderID;   // if setting has been changed, check old setting for appointment
-                                appt = OutlookLib.SafeAppFromID(ref id, ref folderID);
+                                storeID = oldOutputStoreID;   // if setting has been changed, check old setting for appointment
+                                appt = OutlookLib.SafeAppFromID(ref id, ref storeID);
                             }
 
 
                             if (appt != null)
                             {
-                                if (OutlookLib.PermanentlyDelete(appt, ref id, folderID))
+                                if (OutlookLib.PermanentlyDelete(appt, ref id, storeID))
                                 {
                                   notDeletedCount -= 1;
                                   deletedCount += 1;
@@ -234,10 +233,10 @@ namespace IxteTix
                 }
             }
 
-            catch (SettingsException SettingsException)
+            catch (SettingsException ex)
             {
-                ProjectData.SetProjectError(SettingsException);
-                var SettingsEx = SettingsException;
+                ProjectData.SetProjectError(ex);
+                var SettingsEx = ex;
                 MsgBoxFuncs.MsgBoxOK("DeleteCTEs::SettingsException\r\nError deleting Calendar Task Entries\r\n" + SettingsEx.ExInfo, MessageBoxIcon.Asterisk);
                 ProjectData.ClearProjectError();
             }
@@ -246,9 +245,9 @@ namespace IxteTix
             catch (System.Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                string e2 = "DeleteCTEs";
-                string e1 = "Error deleting Calendar Task Entries";
-                MsgBoxFuncs.MsgBoxEx(ref e2, ref e1, ex);
+                string procedure = "DeleteCTEs";
+                string message = "Error deleting Calendar Task Entries";
+                MsgBoxFuncs.MsgBoxEx(ref procedure, ref message, ex);
                 ProjectData.ClearProjectError();
             }
 

@@ -47,8 +47,8 @@ namespace IxteTix
         public const string UDFWorkToTime = "@WorkToTime";      // T
         public const string UDFInit = "@Init";      // T
 
-        public const string UDF_TL_Project = "Project";      // T     UDF for non-ContextConnect Talnenos
-        public const string UDF_CC_Project = "CC-TopicName"; // T     UDF for Talnenos with ContextConnect PlugIn
+        public const string UDF_TL_Project = "Project";      // T     UDF for non-ClearContext Talnenos
+        public const string UDF_CC_Project = "CC-TopicName"; // T     UDF for Talnenos with ClearContext PlugIn
 
         public static string ProjectUDF()
         {

@@ -431,15 +431,15 @@ namespace IxteTix
 
         public static void UpdateCteSubjectAndColor(TalnenoTask TT)
         {
-            int workRemaining;
+            int workDone;
             List<AppointmentItem> CTEList;
 
             try
             {
                 CTEList = new List<AppointmentItem>();
-                workRemaining = OutlookLib.CalculatedActualWork(TT.Task.TotalWork, TT.Task.ActualWork,TT.Task.PercentComplete, TT.WorkRemaining);
+                workDone = OutlookLib.CalculatedActualWork(TT.Task.TotalWork, TT.Task.ActualWork,TT.Task.PercentComplete, TT.WorkRemaining);
 
-                TTTmodule.GetCTElist(TT.TaskEntryID, CTEList, INCLUDE_ADE.INCLUDE_ALL_DAY_EVENTS, CTE_LIST_SORT.CTE_SORT_NONE, workRemaining);
+                CTElistLib.GetCTElist(TT.TaskEntryID, CTEList, INCLUDE_ADE.INCLUDE_ALL_DAY_EVENTS, CTE_LIST_SORT.CTE_SORT_NONE, workDone);
 
                 foreach (var CTE in CTEList)
                 {
@@ -473,7 +473,7 @@ namespace IxteTix
             }
             catch (COMException ex)
             {
-                if (ex.ErrorCode != -2147467260)
+                if (ex.ErrorCode != (int)OutlookLib.HRESULTs.HR_OPERATION_ABORTED)
                 {
                     string procedure = "ChangeTrackerHelperLib::SaveTask " + SID.ToString();
                     string message = OutlookObjLib.SafeSubject(task);
@@ -523,13 +523,13 @@ namespace IxteTix
             return cteDur;
         }
 
-        public static TimeSpan DurationOfRemainingNotStartedCTEs(TalnenoApp CTE)
+        public static TimeSpan DurationOfRemainingNotStartedCTEs(TalnenoApp CTEprops)
         {
             TimeSpan cteDur = new TimeSpan(0);
 
             try
             {
-                cteDur = DurationOfRemainingNotStartedCTEs(CTE.TaskEntryID, (MAPIFolder)OutlookObjLib.GetParent(CTE.Appointment));
+                cteDur = DurationOfRemainingNotStartedCTEs(CTEprops.TaskEntryID, OutlookObjLib.GetParent(CTEprops.Appointment));
             }
             catch (System.Exception ex) when (!(ex is System.StackOverflowException))
             {
@@ -541,12 +541,12 @@ namespace IxteTix
             return cteDur;
         }
 
-        public static AppLabel.SetLabelResult UpdateCteSubjectColorBusyStatus(TalnenoTask taskProps, TalnenoApp CTEprops, TaskStatus taskType)
+        public static AppLabel.SetLabelResult UpdateCteSubjectColorBusyStatus(TalnenoTask taskProps, TalnenoApp CTEprops, TaskStatus taskStatus)
         {
-            return UpdateCteSubjectColorBusyStatus(taskProps, CTEprops, taskType, AppLabel.SetLabelUpdate.UPDATE_EVEN_IF_NO_LABEL_DEFNS, AppLabel.SetLabelDelete.DO_NOT_DELETE_CTE);
+            return UpdateCteSubjectColorBusyStatus(taskProps, CTEprops, taskStatus, AppLabel.SetLabelUpdate.UPDATE_EVEN_IF_NO_LABEL_DEFNS, AppLabel.SetLabelDelete.DO_NOT_DELETE_CTE);
         }
 
-        public static AppLabel.SetLabelResult UpdateCteSubjectColorBusyStatus(TalnenoTask taskProps, TalnenoApp CTEprops, TaskStatus taskType, AppLabel.SetLabelUpdate updateMode, AppLabel.SetLabelDelete deleteMode)
+        public static AppLabel.SetLabelResult UpdateCteSubjectColorBusyStatus(TalnenoTask taskProps, TalnenoApp CTEprops, TaskStatus taskStatus, AppLabel.SetLabelUpdate updateMode, AppLabel.SetLabelDelete deleteMode)
         {
             AppLabel.SetLabelResult res;
 
@@ -556,7 +556,7 @@ namespace IxteTix
             {
                 CTEChangeTracker.UpdateCTEBusyStatus(ref taskProps, CTEprops.Appointment, CTEprops.Completed);
 
-                if (UpdateCteSubject(taskProps, CTEprops, taskType))
+                if (UpdateCteSubject(taskProps, CTEprops, taskStatus))
                 {
                     res = AppLabel.SetLabelResult.SL_CHANGES;
                 }
@@ -565,7 +565,7 @@ namespace IxteTix
             return res;
         }
 
-        public static AppLabel.SetLabelResult UpdateCteSubjectAndColor(TalnenoTask taskProps, TalnenoApp CTEprops, TaskStatus taskType)
+        public static AppLabel.SetLabelResult UpdateCteSubjectAndColor(TalnenoTask taskProps, TalnenoApp CTEprops, TaskStatus taskStatus)
         {
             AppLabel.SetLabelResult res;
 
@@ -573,7 +573,7 @@ namespace IxteTix
 
             if (res != AppLabel.SetLabelResult.SL_CTE_DELETED)
             {
-                if (UpdateCteSubject(taskProps, CTEprops, taskType))
+                if (UpdateCteSubject(taskProps, CTEprops, taskStatus))
                 {
                     res = AppLabel.SetLabelResult.SL_CHANGES;
                 }
@@ -582,7 +582,7 @@ namespace IxteTix
             return res;
         }
 
-        public static bool UpdateCteSubject(TalnenoTask taskProps, TalnenoApp CTEprops, TaskStatus taskType)
+        public static bool UpdateCteSubject(TalnenoTask taskProps, TalnenoApp CTEprops, TaskStatus taskStatus)
         {
             bool subjectChanged = false;
             string newSubject = "";
@@ -699,7 +699,7 @@ namespace IxteTix
 
         public static int UpdateTasks(string taskList)
         {
-            DateTime sub = default(DateTime);
+            DateTime dueDate = default(DateTime);
             int updatedCount = 0;
             string storeID = OutlookLib.GetTasksFolder().StoreID;
             string setting = "";
@@ -711,7 +711,7 @@ namespace IxteTix
 
                 secSettings.ParseTextIntoSettings();
                 SETTINGS settings = secSettings.GetFirst();
-                bool multipleStartDatesFound = true;
+                bool warnUnexpectedSetting = true;
 
                 while (settings != null)
                 {
@@ -721,7 +721,7 @@ namespace IxteTix
                     if (task != null)
                     {
                         TalnenoTask taskTT = new TalnenoTask(task, TalnenoTask.CreateID.CID_23);
-                        bool secondStartDate = false;
+                        bool dueDateRead = false;
 
                         taskTT.SetTaskEntryID(taskEntryID, SetUDFcaller.SetUDF_200);
 
@@ -736,18 +736,18 @@ namespace IxteTix
                                     // Must set StartDate & DueDate in an order
                                     // that avoids possible alerts from Outlook
 
-                                    if (secondStartDate)
+                                    if (dueDateRead)
                                     {
                                         task.StartDate = DateTimeUtil.DateTimeFromStandardString(value);
-                                        task.DueDate = sub;
+                                        task.DueDate = dueDate;
                                     }
 
                                     break;
                                 }
                                 case "DueDate":
                                 {
-                                    sub = DateTimeUtil.DateTimeFromStandardString(value);
-                                    secondStartDate = true;
+                                    dueDate = DateTimeUtil.DateTimeFromStandardString(value);
+                                    dueDateRead = true;
                                     break;
                                 }
                                 case "Subject":
@@ -852,9 +852,9 @@ namespace IxteTix
                                 }
                                 default:
                                 {
-                                    if (multipleStartDatesFound == true)
+                                    if (warnUnexpectedSetting == true)
                                     {
-                                        multipleStartDatesFound = false;
+                                        warnUnexpectedSetting = false;
 
                                         MsgBoxFuncs.MsgBoxOK("AddIn::UpdateTasks - Unexpected setting:\r\n" + setting + " [" + value + "]", MessageBoxIcon.Information);
                                     }

@@ -60,14 +60,14 @@ namespace IxteTix
         }
 
 
-        private void CheckTracking(MAPIFolder cFolder)
+        private void CheckTracking(MAPIFolder currentFolder)
         {
-            if (cFolder != null)
+            if (currentFolder != null)
             {
-                Microsoft.Office.Interop.Outlook.OlItemType tracked = cFolder.DefaultItemType;
+                Microsoft.Office.Interop.Outlook.OlItemType itemType = currentFolder.DefaultItemType;
 
-                m_taskTrackingOn = (tracked == OlItemType.olTaskItem);
-                m_CTEtrackingOn = (tracked == OlItemType.olAppointmentItem);
+                m_taskTrackingOn = (itemType == OlItemType.olTaskItem);
+                m_CTEtrackingOn = (itemType == OlItemType.olAppointmentItem);
             }
         }
 
@@ -84,9 +84,9 @@ namespace IxteTix
             catch (System.Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                string e2 = "m_Explorer_Close";
-                string e1 = "";
-                MsgBoxFuncs.MsgBoxEx(ref e2, ref e1, ex);
+                string procedure = "m_Explorer_Close";
+                string message = "";
+                MsgBoxFuncs.MsgBoxEx(ref procedure, ref message, ex);
                 ProjectData.ClearProjectError();
             }
         }
@@ -103,9 +103,9 @@ namespace IxteTix
             catch (System.Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                string e2 = "m_Explorer_FolderSwitch";
-                string e1 = "";
-                MsgBoxFuncs.MsgBoxEx(ref e2, ref e1, ex);
+                string procedure = "m_Explorer_FolderSwitch";
+                string message = "";
+                MsgBoxFuncs.MsgBoxEx(ref procedure, ref message, ex);
                 ProjectData.ClearProjectError();
             }
        }
@@ -132,11 +132,11 @@ namespace IxteTix
                 else if (this.m_CTEtrackingOn  == true)
                 {
 
-                    object o1 = this.m_explorer.CurrentView;
+                    object viewObj = this.m_explorer.CurrentView;
                     lineSeg = 5;    // for debugging
-                    if ((o1 != null))
+                    if ((viewObj != null))
                     {
-                        Microsoft.Office.Interop.Outlook.View cView = (Microsoft.Office.Interop.Outlook.View)o1;
+                        Microsoft.Office.Interop.Outlook.View cView = (Microsoft.Office.Interop.Outlook.View)viewObj;
                         lineSeg = 7;    // for debugging
                         if (cView.ViewType == OlViewType.olTableView)
                         {
@@ -149,9 +149,9 @@ namespace IxteTix
             catch (System.Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                string e2 = "m_Explorer_SelectionChange";
-                string e1 = lineSeg.ToString();
-                MsgBoxFuncs.MsgBoxEx(ref e2, ref e1, ex);
+                string procedure = "m_Explorer_SelectionChange";
+                string message = lineSeg.ToString();
+                MsgBoxFuncs.MsgBoxEx(ref procedure, ref message, ex);
                 ProjectData.ClearProjectError();
             }
         }
@@ -171,7 +171,7 @@ namespace IxteTix
     {
         //  Holds the state of open explorers (Task items/CTE tracking states)
 
-        // assert for duplicate explorer ? I think each instance has a unique key, which does not change in any operation (from rust docs on ExplorerCollection object)
+        // assert for duplicate explorer ? I think each instance has a unique key, which does not change in any operation (from Microsoft's docs on the Outlook Explorers collection)
         // I think that the unique key is the getHashCode value
 
         private Microsoft.Office.Interop.Outlook.Application m_Outlook;  // needed to regenerate list when reset
@@ -185,7 +185,7 @@ namespace IxteTix
             m_Outlook = OL;
         }
   
-        public void AddEx(Microsoft.Office.Interop.Outlook.Explorer Explorer)
+        public void AddExplorer(Microsoft.Office.Interop.Outlook.Explorer Explorer)
         {
            m_expList.Add(sm_expID, new ExplorerTracker(this.m_Outlook, Explorer, sm_expID));
            sm_expID += 1;

@@ -59,12 +59,12 @@ namespace IxteTix
 
         public OpenTask LookupTask(string taskEntryID)
         {
-            OpenTask dummy = null;
+            OpenTask openTask = null;
             if (StringLib.IsNotNullOrEmpty(ref taskEntryID))
             {
-                m_openTaskList.TryGetValue(taskEntryID, value: out dummy);
+                m_openTaskList.TryGetValue(taskEntryID, value: out openTask);
             }
-            return dummy;
+            return openTask;
         }
 
         public enum AddTaskCallerID
@@ -79,16 +79,15 @@ namespace IxteTix
         public OpenTask AddTask(ref Interop.Outlook.TaskItem task, AddTaskCallerID AddID, Interop.Outlook.Inspector inspector = null)
         {
             Assert.AssertFalse(task is null, Assert.AssertIDs.ASSERT_758);
-            OpenTask dummy = null;
+            OpenTask openTask = null;
             var stage = 0;
             {
-                var withBlock = task;
                 try
                 {
                     // OUTLOOK 2007 EntryID and Empty tasks fails, but I haven't noticed this in Outlook 2010 
                     // when we are trying to open a new task we get the entry ID as empty.
                     // temporarily put in an id which we will change after the save. 
-                    string entryID = withBlock.EntryID;
+                    string entryID = task.EntryID;
                     stage = 2;
                     if (string.IsNullOrEmpty(entryID))
                     {
@@ -96,36 +95,35 @@ namespace IxteTix
                         sm_ID += 1L;
                     }
                     stage = 3;
-                    dummy = LookupTask(entryID);
+                    openTask = LookupTask(entryID);
                     stage = 4;
-                    if (dummy is object)
+                    if (openTask is object)
                     {
                         stage = 5;
                         if (inspector is object)
                         {
-                            dummy.Inspector = inspector;
+                            openTask.Inspector = inspector;
                         }
                     }
                     else
                     {
                         // this is reached when a new task is opened.
                         stage = 7;
-                        dummy = new OpenTask(task, inspector, entryID, newTask: false, caller: "OpenTaskList::AddTask");
+                        openTask = new OpenTask(task, inspector, entryID, newTask: false, caller: "OpenTaskList::AddTask");
                         stage = 8;
-                        var dummyObj = dummy;
-                        if (dummyObj.isValid)
+                        if (openTask.isValid)
                         {
-                            m_openTaskList.Add(entryID, dummy);
+                            m_openTaskList.Add(entryID, openTask);
                         }
                         else
                         {
-                            dummy = null;
+                            openTask = null;
                         }
                     }
                 }
                 catch (ArgumentException ex)
                 {
-                    VBExt.ProjectData.SetProjectError((Exception)ex);
+                    VBExt.ProjectData.SetProjectError(ex);
                     var errMsg = ex;
                     VBExt.ProjectData.ClearProjectError();
                 }
@@ -133,15 +131,15 @@ namespace IxteTix
                 {
                     VBExt.ProjectData.SetProjectError(ex1);
                     Exception errMsg = ex1;
-                    string s, s1;
-                    s = "OpenTaskList::AddTask";
-                    s1 = "Stage: " + Conversions.ToString(stage) + ", CallerID: " + AddID.ToString();
-                    MsgBoxFuncs.MsgBoxEx(ref s, ref s1, errMsg);
+                    string procedure, message;
+                    procedure = "OpenTaskList::AddTask";
+                    message = "Stage: " + Conversions.ToString(stage) + ", CallerID: " + AddID.ToString();
+                    MsgBoxFuncs.MsgBoxEx(ref procedure, ref message, errMsg);
                     VBExt.ProjectData.ClearProjectError();
                 }
             }
 
-            return dummy;
+            return openTask;
         }
 
 
@@ -170,18 +168,18 @@ namespace IxteTix
         // REFLECTS WHAT IS IN oldList AND WHAT IS IN newList - so that the to do list is updated to shows new system tasks
         public void DetermineNewAndDeleted(HashSet<string> oldList, HashSet<string> newList, HashSet<string> IDsAdded, HashSet<string> IDsDeleted)
         {
-            var involedInBoth = new HashSet<string>();
+            var involvedInBoth = new HashSet<string>();
 
             foreach (var key in oldList)
             {
                 if (newList.Contains(key))
                 {
-                    involedInBoth.Add(key);
+                    involvedInBoth.Add(key);
                 }
             }
 
-            SubtractSets(ref IDsAdded, ref newList, ref involedInBoth);
-            SubtractSets(ref IDsDeleted, ref oldList, ref involedInBoth);
+            SubtractSets(ref IDsAdded, ref newList, ref involvedInBoth);
+            SubtractSets(ref IDsDeleted, ref oldList, ref involvedInBoth);
         }
 
         private void AddToListIfTaskHasEntryID(Interop.Outlook.TaskItem task, HashSet<string> activeTasks)
@@ -223,19 +221,19 @@ namespace IxteTix
 
                 if (explorers != null)
                 {
-                    foreach (Interop.Outlook.Explorer eT in explorers)
+                    foreach (Interop.Outlook.Explorer explorer in explorers)
                     {
                         {
-                            parentFolder = eT.CurrentFolder;
+                            parentFolder = explorer.CurrentFolder;
                             if (parentFolder != null)
                             {
                                 if (parentFolder.DefaultItemType == Interop.Outlook.OlItemType.olTaskItem)
                                 {
-                                    var explorerFolder = eT.Selection;
+                                    var selection = explorer.Selection;
                                     bool gotOne = false;
-                                    if (explorerFolder != null)
+                                    if (selection != null)
                                     {
-                                        foreach (var item in explorerFolder)
+                                        foreach (var item in selection)
                                         {
                                             Interop.Outlook.TaskItem task = TaskOfInterest(item, TOI_CALLER_ID.TOI_3_RegenerateList, parentFolder, FolderTasksTreatment.ExcludeFolderTasks, explorerFolderOverridesParentFolder: true);
                                             if (task is object)
@@ -320,17 +318,17 @@ namespace IxteTix
                     try
                     {
                         string entryID = id;
-                        object dummyObj;
-                        dummyObj = ItemFromIDignoreNotFound(MAPI, ref entryID);
-                        if (dummyObj is object)
+                        object foundItem;
+                        foundItem = ItemFromIDignoreNotFound(MAPI, ref entryID);
+                        if (foundItem is object)
                         {
-                            Interop.Outlook.TaskItem taskItem = (Interop.Outlook.TaskItem)dummyObj;
+                            Interop.Outlook.TaskItem taskItem = (Interop.Outlook.TaskItem)foundItem;
                             AddTask(ref taskItem, AddTaskCallerID.AddTask3);
                         }
                     }
                     catch (System.Runtime.InteropServices.COMException ex)
                     {
-                        VBExt.ProjectData.SetProjectError((Exception)ex);
+                        VBExt.ProjectData.SetProjectError(ex);
                         var ex2 = ex;
                         Assert.Unreachable(ex2.ToString(), Assert.AssertIDs.ASSERT_703);
                         VBExt.ProjectData.ClearProjectError();
@@ -372,16 +370,16 @@ namespace IxteTix
 
         public static object SafeItemFromID(Interop.Outlook.NameSpace MAPI, ref string entryID, string storeID = "")
         {
-            object dummy = null;
+            object item = null;
             try
             {
                 if (string.IsNullOrEmpty(storeID))
                 {
-                    dummy = MAPI.GetItemFromID(entryID);
+                    item = MAPI.GetItemFromID(entryID);
                 }
                 else
                 {
-                    dummy = MAPI.GetItemFromID(entryID, storeID);
+                    item = MAPI.GetItemFromID(entryID, storeID);
                 }
             }
             catch (Exception ex)
@@ -391,26 +389,26 @@ namespace IxteTix
                 VBExt.ProjectData.ClearProjectError();
             }
 
-            return dummy;
+            return item;
         }
 
         public object ItemFromIDignoreNotFound(Interop.Outlook.NameSpace MAPI, ref string entryID, string storeID = "")
         {
-            object dummy = null;
+            object item = null;
             try
             {
                 if (string.IsNullOrEmpty(storeID))
                 {
-                    dummy = MAPI.GetItemFromID(entryID);
+                    item = MAPI.GetItemFromID(entryID);
                 }
                 else
                 {
-                    dummy = MAPI.GetItemFromID(entryID, storeID);
+                    item = MAPI.GetItemFromID(entryID, storeID);
                 }
             }
             catch (System.Runtime.InteropServices.COMException ex)
             {
-                VBExt.ProjectData.SetProjectError((Exception)ex);
+                VBExt.ProjectData.SetProjectError(ex);
                 var ex2 = ex;
                 if (OutlookLib.ObjectNotFound(ex2))
                 {
@@ -424,7 +422,7 @@ namespace IxteTix
                 VBExt.ProjectData.ClearProjectError();
             }
 
-            return dummy;
+            return item;
         }
 
         #region TaskOfInterest
@@ -496,12 +494,12 @@ namespace IxteTix
             InterestLevel result = InterestLevel.WrongMsgClass;
 
 
-            string s = (OutlookObjLib.SafeSubject(oItem));
-            if (s.Length == 0)
+            string quotedSubject = (OutlookObjLib.SafeSubject(oItem));
+            if (quotedSubject.Length == 0)
             {
-                s = "(No subject)";
+                quotedSubject = "(No subject)";
             }
-            s = "\"" + s + "\"";
+            quotedSubject = "\"" + quotedSubject + "\"";
 
             msgClass = Conversions.ToString(Microsoft.VisualBasic.CompilerServices.NewLateBinding.LateGet(oItem, null, "MessageClass", new object[] { }, null, null, null));
 
@@ -523,11 +521,11 @@ namespace IxteTix
                     }
                     else
                     {
-                        Interop.Outlook.Folder deletedItemsFolder;
-                        deletedItemsFolder = null;
+                        Interop.Outlook.Folder defaultTasksFolder;
+                        defaultTasksFolder = null;
                         err = 3;
                         result = InterestLevel.NotTaskOfInterest;
-                        if (OutlookLib.SettingsTask(retval))
+                        if (OutlookLib.IsSettingsTask(retval))
                         {
                             retval = null;
                             result = InterestLevel.NotTaskOfInterest;
@@ -559,11 +557,11 @@ namespace IxteTix
                             if (parentFolder == null)
                             {
                                 err = 4;
-                                deletedItemsFolder = (Microsoft.Office.Interop.Outlook.Folder)GlobalLists.g_nameSpace.GetDefaultFolder(Microsoft.Office.Interop.Outlook.OlDefaultFolders.olFolderTasks);
+                                defaultTasksFolder = (Microsoft.Office.Interop.Outlook.Folder)GlobalLists.g_nameSpace.GetDefaultFolder(Microsoft.Office.Interop.Outlook.OlDefaultFolders.olFolderTasks);
 
                                 // can this occur?
                                 err = 5;
-                                parentFolder = deletedItemsFolder;
+                                parentFolder = defaultTasksFolder;
                             }
 
                             if (parentFolder is object)
@@ -582,15 +580,15 @@ namespace IxteTix
                                     if (string.IsNullOrEmpty(talnenoFolderID))
                                     {
                                         err = 10;
-                                        if (deletedItemsFolder is null)
+                                        if (defaultTasksFolder is null)
                                         {
-                                            deletedItemsFolder = (Microsoft.Office.Interop.Outlook.Folder)GlobalLists.g_nameSpace.GetDefaultFolder(Microsoft.Office.Interop.Outlook.OlDefaultFolders.olFolderTasks);
+                                            defaultTasksFolder = (Microsoft.Office.Interop.Outlook.Folder)GlobalLists.g_nameSpace.GetDefaultFolder(Microsoft.Office.Interop.Outlook.OlDefaultFolders.olFolderTasks);
                                         }
 
                                         err = 12;
-                                        if (deletedItemsFolder is object)
+                                        if (defaultTasksFolder is object)
                                         {
-                                            talnenoFolderID = deletedItemsFolder.EntryID;
+                                            talnenoFolderID = defaultTasksFolder.EntryID;
                                         }
 
                                         err = 14;
@@ -647,7 +645,7 @@ namespace IxteTix
                                         {
                                             int taskType;
                                             taskType = Conversions.ToInteger(oProp.Value);
-                                            if (taskType == 16 | taskType == 4)
+                                            if (taskType == (int)TalnenoTask.TALNENO_TASK_TYPE.TTT_FOLDER_TASK | taskType == (int)TalnenoTask.TALNENO_TASK_TYPE.TTT_ROOT_FOLDER_TASK)
                                             {
                                                 result = InterestLevel.FolderTask;
                                                 if (folderTasks == FolderTasksTreatment.ExcludeFolderTasks)
@@ -660,12 +658,12 @@ namespace IxteTix
                                 }
                                 catch (System.Runtime.InteropServices.COMException ex)
                                 {
-                                    VBExt.ProjectData.SetProjectError((Exception)ex);
+                                    VBExt.ProjectData.SetProjectError(ex);
                                     var ex2 = ex;
                                     if (!((CID == TOI_CALLER_ID.TOI_3_RegenerateList | CID == TOI_CALLER_ID.TOI_6_m_taskItems_ItemChange | CID == TOI_CALLER_ID.TOI_5_m_taskItems_ItemAdd) & OutlookLib.ObjectNotFound(ex2)))
                                     {
                                         string title, msg;
-                                        title = "[5] TaskOfInterest: [" + CID.ToString() + "] " + s + " " + Conversions.ToString(err);
+                                        title = "[5] TaskOfInterest: [" + CID.ToString() + "] " + quotedSubject + " " + Conversions.ToString(err);
                                         msg = "Outlook reported an error reading User Defined Fields on this task. ";
                                         MsgBoxFuncs.MsgBoxEx(ref title, ref msg, ex2);
                                     }
@@ -691,13 +689,13 @@ namespace IxteTix
                                 }
                                 catch (System.Runtime.InteropServices.COMException ex)
                                 {
-                                    VBExt.ProjectData.SetProjectError((Exception)ex);
+                                    VBExt.ProjectData.SetProjectError(ex);
                                     var ex2 = ex;
                                     // m_taskItems contains tasks which have been deleted
                                     if (!OutlookLib.ObjectNotFound(ex2))
                                     {
                                         string title, msg;
-                                        title = "[2] TaskOfInterest: [" + CID.ToString() + "] " + s;
+                                        title = "[2] TaskOfInterest: [" + CID.ToString() + "] " + quotedSubject;
                                         msg = "Outlook reported an error reading this task. ";
                                         MsgBoxFuncs.MsgBoxEx(ref title, ref msg, ex2);
                                     }

@@ -61,7 +61,7 @@ namespace IxteTix
             if (theDate > MinDateValue)
             {
                 // 1-Jan-4501 is what Outlook uses for no date
-                DateIsSet_ = (theDate != new DateTime(4501, 1, 1));
+                DateIsSet_ = (theDate != MiscConstants.InvalidDateValue);
             }
 
             return DateIsSet_;
@@ -74,8 +74,7 @@ namespace IxteTix
 
         public static bool TimeIsUnset(System.DateTime theTime)
         {
-            DateTime aDateTime = new DateTime(1992, 9, 12);
-            return (theTime.TimeOfDay == aDateTime.TimeOfDay);
+            return (theTime.TimeOfDay == TimeSpan.Zero);
         }
 
         public static bool TimeIsSet(System.DateTime theTime)
@@ -221,9 +220,9 @@ namespace IxteTix
         public static string ParentFolderPath(object oItem)
         {
             string pStr = "";
-            outl.Folder Folder = OutlookObjLib.GetParent(oItem);
-            if ((Folder != null))
-                pStr = SafeFolderPath(Folder);
+            outl.Folder folder = OutlookObjLib.GetParent(oItem);
+            if ((folder != null))
+                pStr = SafeFolderPath(folder);
             return pStr;
         }
 
@@ -444,13 +443,10 @@ namespace IxteTix
 
         public static success IsInDeletedItemsFolder(outl.Folder folder)
         {
-            outl.Folder folder1 = folder;
             string deletedItemsFolderEntryID = GetDeletedItemsFolderEntryID(folder);
 
-            return OutlookObjLib.ItemInDeletedItemsFolder(folder1, ref deletedItemsFolderEntryID);
+            return OutlookObjLib.ItemInDeletedItemsFolder(folder, ref deletedItemsFolderEntryID);
         }
-
-        ////////////////////////////// NO REFACTORING DONE BELOW HERE
 
         ////////////////////////////////////////////////////////////////////////////
         // Outlook Items check
@@ -591,7 +587,7 @@ namespace IxteTix
                     outl.UserDefinedProperty UDF = UDFs.Find(UDFname);
                     if ((UDF == null))
                     {
-                        UDF = (outl.UserDefinedProperty)(UDFs.Add(UDFname, UDFtype));
+                        UDF = UDFs.Add(UDFname, UDFtype);
                         UDF = null;
                     }
                     else
@@ -732,7 +728,7 @@ namespace IxteTix
         // 16-Jun-2013i-11d added
         public static int CalculatedWorkRemaining(int totalWork, int actualWork, int percentComplete)
         {
-            int calculedWorkRemaining = 0; // zero
+            int calculatedWorkRemaining = 0; // zero
 
             // 15-April-2014a-N56 - use full precision percentages
             double pc;
@@ -772,31 +768,31 @@ namespace IxteTix
                 if ((Math.Abs(Convert.ToDouble(implWorkRemaining) - workRemainingEst) < oneHundredthTotalWork))
                 {
                     // more accurate result, typically where OL works are 60, 120, etc - typical in OL meetings
-                    calculedWorkRemaining = implWorkRemaining;
+                    calculatedWorkRemaining = implWorkRemaining;
                 }
                 else
                 {
-                    calculedWorkRemaining = Math.Min(implWorkRemaining, Convert.ToInt32(workRemainingEst));
+                    calculatedWorkRemaining = Math.Min(implWorkRemaining, Convert.ToInt32(workRemainingEst));
                 }
             }
 
-            // at this point calculedWorkRemaining is => 0
-            return calculedWorkRemaining;
+            // at this point calculatedWorkRemaining is => 0
+            return calculatedWorkRemaining;
         }
 
         // 24-Jan-2013g-g51 added MRULst code
-        public static int CalculatedWorkRemaining(ref TalnenoTask m_TT)
+        public static int CalculatedWorkRemaining(ref TalnenoTask TT)
         {
-            int WorkRemaining;
-            if (m_TT.IsNormalTask())
+            int workRemaining;
+            if (TT.IsNormalTask())
             {
-                WorkRemaining = CalculatedWorkRemaining(m_TT.Task.TotalWork, m_TT.Task.ActualWork, m_TT.Task.PercentComplete);
+                workRemaining = CalculatedWorkRemaining(TT.Task.TotalWork, TT.Task.ActualWork, TT.Task.PercentComplete);
             }
             else
             {
-                WorkRemaining = m_TT.WorkRemaining;
+                workRemaining = TT.WorkRemaining;
             }
-            return WorkRemaining;
+            return workRemaining;
         }
 
         ///////////////////////////////////////
@@ -930,7 +926,7 @@ namespace IxteTix
 
 
         // check that it's our fake Talneno settings task
-        public static success SettingsTask(outl.TaskItem task)
+        public static success IsSettingsTask(outl.TaskItem task)
         {
             success success = false;
             if ((Operators.CompareString(task.Subject, "Talneno Settings", false) == 0))
@@ -947,11 +943,11 @@ namespace IxteTix
             outl.AppointmentItem app = null;
             try
             {
-                object MailItem = GlobalLists.g_nameSpace.GetItemFromID(entryID, storeID);
+                object item = GlobalLists.g_nameSpace.GetItemFromID(entryID, storeID);
                 // safely cast it
-                if ((MailItem != null))
+                if ((item != null))
                 {
-                    app = (outl.AppointmentItem)(MailItem);
+                    app = (outl.AppointmentItem)(item);
                 }
             }
             catch (System.Exception ex)
@@ -994,16 +990,14 @@ namespace IxteTix
 
         public static success PermanentlyDelete(outl.AppointmentItem app)
         {
-            outl.AppointmentItem app1 = app;
             string entryID = app.EntryID;
-            return PermanentlyDelete(app1, ref entryID, "");
+            return PermanentlyDelete(app, ref entryID, "");
         }
 
         // 04-Sep-2013fa-jPg created
         public static String NewSequenceID(outl.TaskItem task)
         {
-            Guid newGuid = Guid.NewGuid();
-            return newGuid.ToString();
+            return Guid.NewGuid().ToString();
         }
 
         // 29-Sep-2013ga-jTr created

@@ -126,9 +126,9 @@ namespace IxteTix
             if (regKey != null)
             {
                 // default is 8 hrs = 480 mins
-                minsPerDay = (int)VBExt.Conversions.ToInteger(regKey.GetValue("UnitsPerDay", (object)(480)));
+                minsPerDay = VBExt.Conversions.ToInteger(regKey.GetValue("UnitsPerDay", 480));
                 // default is 5 days
-                minsPerWeek = (int)VBExt.Conversions.ToInteger(regKey.GetValue("UnitsPerWeek", (object)(2400)));
+                minsPerWeek = VBExt.Conversions.ToInteger(regKey.GetValue("UnitsPerWeek", 2400));
                 if (minsPerDay == -858993460)
                     minsPerDay = 480;
                 if (minsPerWeek == -858993460)
@@ -143,14 +143,14 @@ namespace IxteTix
         /// <returns></returns>
         public static int GetMinsPerDay()
         {
-            int l1 = 0, l2 = 0;
-            GetMinsPerDayWeek(ref l1, ref l2);
-            return l1;
+            int minsPerDay = 0, minsPerWeek = 0;
+            GetMinsPerDayWeek(ref minsPerDay, ref minsPerWeek);
+            return minsPerDay;
         }
 
         public static int GetCalRemindDefault()
         {
-            return GetOutlookSettingInteger(CalOptionsRegKey, "RemindDefault", OUTLOOK_2013);
+            return GetOutlookSettingInteger(CalOptionsRegKey, "RemindDefault", 15);
         }
         private static int GetOutlookSettingInteger(string regKey, string regValueName, int defaultVal)
         {
@@ -159,7 +159,7 @@ namespace IxteTix
             Microsoft.Win32.RegistryKey oReg = Microsoft.Win32.Registry.CurrentUser.OpenSubKey(regKey);
             if (oReg != null)
             {
-                retVal = (int)VBExt.Conversions.ToInteger(oReg.GetValue(regValueName, (object)(defaultVal)));
+                retVal = VBExt.Conversions.ToInteger(oReg.GetValue(regValueName, defaultVal));
                 if (retVal == -858993460) { retVal = defaultVal; }
                 oReg.Close();
             }

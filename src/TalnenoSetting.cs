@@ -211,11 +211,11 @@ namespace IxteTix
         private static bool m_TalnenoTabAllFolders = false;
         private static bool m_TalnenoTabAllFoldersInvalid = true;
 
-        private static bool m_regFavourClearContext = false;
-        private static bool m_regFavourClearContextInvalid = true;
+        private static bool m_favourClearContext = false;
+        private static bool m_favourClearContextInvalid = true;
 
-        private static bool m_regOpenTaskAfterCreateTask = true;
-        private static bool m_regOpenTaskAfterCreateTaskInvalid = true;
+        private static bool m_openTaskAfterCreateTask = true;
+        private static bool m_openTaskAfterCreateTaskInvalid = true;
 
         private static bool m_useToDoList = false;
         private static bool m_useToDoListInvalid = true;
@@ -229,17 +229,17 @@ namespace IxteTix
 
         private static string GetAppPathValue(String valueName=null)
         {
-            string _TalnenoPath = (string)Microsoft.Win32.Registry.GetValue("HKEY_LOCAL_MACHINE"+regAppPaths + regExe, valueName, "");
-            if (StringLib.IsNotNullOrEmpty(ref _TalnenoPath) && GlobalFuncs.FileDoesNotExist(ref _TalnenoPath))
+            string appPathValue = (string)Microsoft.Win32.Registry.GetValue("HKEY_LOCAL_MACHINE"+regAppPaths + regExe, valueName, "");
+            if (StringLib.IsNotNullOrEmpty(ref appPathValue) && GlobalFuncs.FileDoesNotExist(ref appPathValue))
             {
-                _TalnenoPath = "";
+                appPathValue = "";
             }
-            if (string.IsNullOrWhiteSpace(_TalnenoPath))
+            if (string.IsNullOrWhiteSpace(appPathValue))
             {
                 // fallback to current user for non-admin user
-                _TalnenoPath = (string)Microsoft.Win32.Registry.GetValue("HKEY_CURRENT_USER" + regAppPaths + regExe, valueName, "");
+                appPathValue = (string)Microsoft.Win32.Registry.GetValue("HKEY_CURRENT_USER" + regAppPaths + regExe, valueName, "");
             }
-            return _TalnenoPath;
+            return appPathValue;
         }
             
         public static string TalnenoExePath
@@ -319,7 +319,7 @@ namespace IxteTix
                 string sectionName = SECTION_OPTIONS;
                 string settingName = regAlertStatus;
                 uint defVal = 0;
-                return TalnenoSettingsTask.GetTalnenoOptionUint64(ref sectionName, ref settingName, defVal);
+                return TalnenoSettingsTask.GetTalnenoOptionUInt64(ref sectionName, ref settingName, defVal);
             }
 
             set
@@ -575,7 +575,7 @@ namespace IxteTix
                 string settingName = regFavourClearContext;
                 bool defVal = false;
 
-                return BoolSetting(ref sectionName, ref settingName, ref m_regFavourClearContext, ref m_regFavourClearContextInvalid, defVal);
+                return BoolSetting(ref sectionName, ref settingName, ref m_favourClearContext, ref m_favourClearContextInvalid, defVal);
             }
         }
 
@@ -587,7 +587,7 @@ namespace IxteTix
                 string settingName = regOpenTaskAfterCreateTask;
                 bool defVal = true;
 
-                return BoolSetting(ref sectionName, ref settingName, ref m_regOpenTaskAfterCreateTask, ref m_regOpenTaskAfterCreateTaskInvalid, defVal);
+                return BoolSetting(ref sectionName, ref settingName, ref m_openTaskAfterCreateTask, ref m_openTaskAfterCreateTaskInvalid, defVal);
             }
         }
 
@@ -669,10 +669,10 @@ namespace IxteTix
         {
             get
             {
+                string calEntryId = "";
                 string calStoreId = "";
-                string calFolderId = "";
-                OutlookLib.FolderIDsFromString(OutputCalFolder, ref calStoreId, ref calFolderId);
-                return calFolderId;
+                OutlookLib.FolderIDsFromString(OutputCalFolder, ref calEntryId, ref calStoreId);
+                return calStoreId;
             }
         }
 
@@ -680,14 +680,14 @@ namespace IxteTix
         {
             get
             {
-                string calStoreId = "";
-                string previousCalFolderId = "";
+                string previousCalEntryId = "";
+                string previousCalStoreId = "";
                 string sectionName = SECTION_CTE;
                 string settingName = TalnenoSetting.stgPreviousOutputCalFolder;
                 OutlookLib.FolderIDsFromString(TalnenoSettingsTask.GetTalnenoOptionString(ref sectionName, ref settingName, ""),
-                                           ref calStoreId, ref previousCalFolderId);
+                                           ref previousCalEntryId, ref previousCalStoreId);
 
-                return previousCalFolderId;
+                return previousCalStoreId;
              
             }
         }
@@ -1114,9 +1114,9 @@ namespace IxteTix
 
             m_TalnenoTabAllFoldersInvalid = true;
 
-            m_regFavourClearContextInvalid = true;
+            m_favourClearContextInvalid = true;
 
-            m_regOpenTaskAfterCreateTaskInvalid = true;
+            m_openTaskAfterCreateTaskInvalid = true;
 
             m_useToDoListInvalid = true;
 

@@ -51,7 +51,7 @@ namespace IxteTix {
             return m_settings.ReadSettingInt(ref sectionName, ref settingName, defaultVal);
         }
 
-        public static ulong GetTalnenoOptionUint64(ref string sectionName, ref string settingName, uint defaultVal) {
+        public static ulong GetTalnenoOptionUInt64(ref string sectionName, ref string settingName, uint defaultVal) {
             return m_settings.ReadSettingUintHex64(ref sectionName, ref settingName, defaultVal);
         }
 

@@ -110,7 +110,7 @@ namespace IxteTix
 
 
 	[StandardModule]
-	public sealed class TTTmodule
+	public sealed class CTElistLib
 	{
 		private static string m_prevTaskEntryIDgettingArchived;
 
@@ -200,12 +200,11 @@ namespace IxteTix
 			int workDone = OutlookLib.CalculatedActualWork(task.TotalWork, task.ActualWork, task.PercentComplete, TT.WorkRemaining);
 
 			
-			Folder calendar = TTTmodule.GetCTElist(TT.TaskEntryID, CTElist, INCLUDE_ADE.INCLUDE_ALL_DAY_EVENTS, CTE_LIST_SORT.CTE_SORT_ASCENDING, workDone);
+			CTElistLib.GetCTElist(TT.TaskEntryID, CTElist, INCLUDE_ADE.INCLUDE_ALL_DAY_EVENTS, CTE_LIST_SORT.CTE_SORT_ASCENDING, workDone);
 
             foreach (var CTE in CTElist)
             {
-                _AppointmentItem tempLoopVar_CTE = CTE;
-                tempLoopVar_CTE.Display(Missing.Value);
+                CTE.Display(Missing.Value);
             }
 
 
@@ -278,22 +277,22 @@ namespace IxteTix
 		private void m_taskItems_ItemAdd(object oItem)
 		{
 			
-			TaskItem recurItem = oItem as TaskItem;
-			if (recurItem != null)
+			TaskItem addedTask = oItem as TaskItem;
+			if (addedTask != null)
 			{
-				if (recurItem.IsRecurring)
+				if (addedTask.IsRecurring)
 				{
 					// create a new instance of a recurring task, so ignore this event set.
 					GlobalLists.g_eventMgr.CancelIgnoreEvents(UI_EVENT.TASK_NEW_TASK);
 				}
-				recurItem = null;
+				addedTask = null;
 			}
 			
 			if (GlobalLists.g_eventMgr.EventProcessingIsOn())
 			{
 				TaskItem task = OpenTaskList.TaskOfInterest(RuntimeHelpers.GetObjectValue(oItem), 
 																					OpenTaskList.TOI_CALLER_ID.TOI_5_m_taskItems_ItemAdd,
-																					(MAPIFolder)m_tasksFolder, 
+																					m_tasksFolder, 
 																					OpenTaskList.FolderTasksTreatment.ExcludeFolderTasks, 
 																					explorerFolderOverridesParentFolder: true);
                 // can return NULL if the new item is not a task.
@@ -359,11 +358,11 @@ namespace IxteTix
 				{
 					TalnenoTask TT = new TalnenoTask(task, TalnenoTask.CreateID.CID_6);
 					
-					TimeSpan tSsinceNewCte = System.DateTime.Now - GlobalLists.g_ignoreNextTaskItemChangeEventTime;
+					TimeSpan tsSinceIgnoreSet = System.DateTime.Now - GlobalLists.g_ignoreNextTaskItemChangeEventTime;
 
 					string taskEntryID = TT.TaskEntryID;
 
-					if (!(task.IsRecurring & (tSsinceNewCte.TotalSeconds < 4) 
+					if (!(task.IsRecurring & (tsSinceIgnoreSet.TotalSeconds < 4) 
 										  & OutlookLib.IsSameItem(ref GlobalLists.g_ignoreNextTaskItemChangeEventID, ref taskEntryID)))
 					{
 						//  presume it is not a filtered notification. Look at the changes and act on it
@@ -386,11 +385,11 @@ namespace IxteTix
             TaskItem task = TT.Task;
             
 			bool fSave = false;
-			OlTaskStatus TaskStatus = task.Status;
+			OlTaskStatus taskStatus = task.Status;
 
             bool schedTask = TT.ScheduleTask;
 
-			if (TaskStatus == OlTaskStatus.olTaskDeferred || TaskStatus == OlTaskStatus.olTaskWaiting || !schedTask)
+			if (taskStatus == OlTaskStatus.olTaskDeferred || taskStatus == OlTaskStatus.olTaskWaiting || !schedTask)
 			{
 				string ignorePfx = TT.Prefix;
 				if (StringLib.IsNotBlank(ignorePfx))
@@ -412,7 +411,7 @@ namespace IxteTix
                         {
                             if (DateTime.Compare(task.StartDate, OutlookLib.ZeroTime(TT.ScheduledStart)) == 0)
                             {
-                                task.StartDate = new System.DateTime(4501, 1, 1);
+                                task.StartDate = MiscConstants.InvalidDateValue;
                                 fSave = true;
                             }
                         }
@@ -421,7 +420,7 @@ namespace IxteTix
                         {
                             if (DateTime.Compare(task.DueDate, OutlookLib.ZeroTime(TT.ScheduledEnd)) == 0)
                             {
-                                task.DueDate = new System.DateTime(4501, 1, 1);
+                                task.DueDate = MiscConstants.InvalidDateValue;
                                 fSave = true;
                             }
 						}
@@ -429,9 +428,9 @@ namespace IxteTix
 
                     bool removedWC = TT.ClearWeekCommencing(SetUDFcaller.SetUDF_92);
                     bool clearedScheduledStart = TT.ClearScheduledStart(SetUDFcaller.SetUDF_93);
-                    bool clearedScheculedEnd = TT.ClearScheduledEnd(SetUDFcaller.SetUDF_94);
+                    bool clearedScheduledEnd = TT.ClearScheduledEnd(SetUDFcaller.SetUDF_94);
 
-                    if (removedWC || clearedScheduledStart || clearedScheculedEnd)
+                    if (removedWC || clearedScheduledStart || clearedScheduledEnd)
 					{
 						fSave = true;
 					}
@@ -442,16 +441,15 @@ namespace IxteTix
 			{
 				
                 // check for change to complete, ensure used now set to 100%!
-                if (TaskStatus == OlTaskStatus.olTaskComplete)
+                if (taskStatus == OlTaskStatus.olTaskComplete)
                 {
                     task.PercentComplete = 100;
                 }
-                else if (TaskStatus == OlTaskStatus.olTaskNotStarted)
+                else if (taskStatus == OlTaskStatus.olTaskNotStarted)
                 {
                     task.PercentComplete = 0;
                 }
 
-				bool fWorkDone = false;
 				int prevPC = TT.PrevPC;
 				int prevActualWork = TT.PrevActualWork;
 
@@ -468,10 +466,8 @@ namespace IxteTix
 					
 					if (unprocessedInstance != null)
 					{
-						OpenTask UI = unprocessedInstance;
-
-                        string m_enteringMethod = "ProcessTalnenoTaskChange";
-                        UI.UnknownProgressRelatedChange(ref m_enteringMethod);
+                        string caller = "ProcessTalnenoTaskChange";
+                        unprocessedInstance.UnknownProgressRelatedChange(ref caller);
 						// This action may now have adjusted the Actual work value.
 						aw = task.ActualWork;
 					}
@@ -489,7 +485,7 @@ namespace IxteTix
 					System.DateTime actualStart = TT.ActualStart;
 					
 					// if task was started since this event triggered, check for a completed recurring instance
-					if (isTaskRecurring && (TaskStatus == OlTaskStatus.olTaskNotStarted))
+					if (isTaskRecurring && (taskStatus == OlTaskStatus.olTaskNotStarted))
 					{
 						LookForCompletedRecuringTaskInstance(task);
 					}
@@ -504,7 +500,7 @@ namespace IxteTix
 						else
 						{
 							List<AppointmentItem> CTElist = new List<AppointmentItem>();
-							TTTmodule.GetCTElist(taskEntryID, CTElist, INCLUDE_ADE.INCLUDE_ALL_DAY_EVENTS, CTE_LIST_SORT.CTE_SORT_ASCENDING, workDone);
+							CTElistLib.GetCTElist(taskEntryID, CTElist, INCLUDE_ADE.INCLUDE_ALL_DAY_EVENTS, CTE_LIST_SORT.CTE_SORT_ASCENDING, workDone);
 							if (CTElist.Count > 0)
 							{
 								actualStart = CTElist.First().Start;
@@ -561,13 +557,13 @@ namespace IxteTix
 						{
 							UpdateCTEsFromTask(TT, taskEntryID, newTaskEntryID, 1, actualStart, taskComplete, taskWasNotStarted);
 						}
-						else if (TaskStatus == OlTaskStatus.olTaskNotStarted)
+						else if (taskStatus == OlTaskStatus.olTaskNotStarted)
 						{
 							UpdateCTEsFromTask(TT, taskEntryID, newTaskEntryID, 0, actualStart, taskComplete, taskWasNotStarted);
 						}
 					}
 				}
-				else if (isTaskRecurring && (TaskStatus == OlTaskStatus.olTaskNotStarted))
+				else if (isTaskRecurring && (taskStatus == OlTaskStatus.olTaskNotStarted))
 				{
 					
 					if (OutlookLib.DateInTalnenoRange(TT.ActualStart))
@@ -646,9 +642,9 @@ namespace IxteTix
 			{
 				ProjectData.SetProjectError(ex);
 				System.Exception e = ex;
-				string m_enteringMethod = "LookForCompletedRecuringTaskInstance";
-				string m_calledFromMethod = "";
-                MsgBoxFuncs.MsgBoxEx(ref m_enteringMethod, ref m_calledFromMethod, ex);
+				string procedure = "LookForCompletedRecuringTaskInstance";
+				string message = "";
+                MsgBoxFuncs.MsgBoxEx(ref procedure, ref message, ex);
 				ProjectData.ClearProjectError();
 			}
 			return functionReturnValue;
@@ -658,11 +654,11 @@ namespace IxteTix
 		{
 
 			CTE.Start = newStart;
-			System.DateTime tempLoopVar_CTEend = CTE.End;
+			System.DateTime newEnd = CTE.End;
 			TalnenoApp CTEprops = new TalnenoApp(CTE: CTE, createIfNotPresent: false);
 
 			CTEprops.SetPrevAppStart(newStart, SetUDFcaller.SetUDF_51);
-            CTEprops.SetPrevAppEnd(tempLoopVar_CTEend, SetUDFcaller.SetUDF_52);
+            CTEprops.SetPrevAppEnd(newEnd, SetUDFcaller.SetUDF_52);
 
             CTEprops.Destruct();
 		}
@@ -675,15 +671,15 @@ namespace IxteTix
 			
 			AppointmentItem CTE;
 			
-			TimeSpan workUnits, workSoFar = new TimeSpan(0l);
-			TimeSpan appSpan = new TimeSpan(0l);
-			TimeSpan workDone = new TimeSpan(0l);
+			TimeSpan workUnits, workSoFar = TimeSpan.Zero;
+			TimeSpan appSpan = TimeSpan.Zero;
+			TimeSpan workDone = TimeSpan.Zero;
 			TimeSpan targetApps = new TimeSpan(0, iWorkDone, 0);
 			
 			try
 			{
 				List<AppointmentItem> CTElist = new List<AppointmentItem>();
-				Folder calendar = TTTmodule.GetCTElist(taskEntryID, CTElist, INCLUDE_ADE.INCLUDE_ALL_DAY_EVENTS,
+				Folder calendar = CTElistLib.GetCTElist(taskEntryID, CTElist, INCLUDE_ADE.INCLUDE_ALL_DAY_EVENTS,
 													   CTE_LIST_SORT.CTE_SORT_ASCENDING, iWorkDone);
 				int numCTEs = CTElist.Count;
 				
@@ -702,7 +698,7 @@ namespace IxteTix
 					CTE = CTE_;
 
                     bool changedCTE = false;
-					appSpan = new TimeSpan(0l);
+					appSpan = TimeSpan.Zero;
 
 					TalnenoApp CTEprops = new TalnenoApp(CTE: CTE, createIfNotPresent: false);
 			
@@ -717,7 +713,7 @@ namespace IxteTix
 
 					if (workDone >= targetApps)
 					{
-						workUnits = new TimeSpan(0l);
+						workUnits = TimeSpan.Zero;
 					}
 					else
 					{
@@ -823,9 +819,9 @@ namespace IxteTix
 			{
 				ProjectData.SetProjectError(ex);
 				System.Exception e = ex;
-				string m_enteringMethod = "UpdateCTEsFromTask";
-                string m_calledFromMethod = "";
-                MsgBoxFuncs.MsgBoxEx(ref m_enteringMethod, ref m_calledFromMethod, ex);
+				string procedure = "UpdateCTEsFromTask";
+                string message = "";
+                MsgBoxFuncs.MsgBoxEx(ref procedure, ref message, ex);
 				ProjectData.ClearProjectError();
 			}
 		}
@@ -846,8 +842,6 @@ namespace IxteTix
                 {
                     AppointmentItem CTE = CTEprops.Appointment;
                     
-                    string cteEntryID = CTE.EntryID;
-                    
                     CTEprops.SetCompleted(nowComplete, SetUDFcaller.SetUDF_63);
                     CTEprops.SetPrevCompleted(nowComplete, SetUDFcaller.SetUDF_64);
 
@@ -866,9 +860,9 @@ namespace IxteTix
 			{
 				ProjectData.SetProjectError(ex);
 				System.Exception e = ex;
-				string m_enteringMethod = "SetCTEasCompleteOrNotStartedAndSave";
-                string m_calledFromMethod = "";
-                MsgBoxFuncs.MsgBoxEx(ref m_enteringMethod, ref m_calledFromMethod, ex);
+				string procedure = "SetCTEasCompleteOrNotStartedAndSave";
+                string message = "";
+                MsgBoxFuncs.MsgBoxEx(ref procedure, ref message, ex);
 				ProjectData.ClearProjectError();
 			}
 		}

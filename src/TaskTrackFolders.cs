@@ -52,10 +52,9 @@ namespace IxteTix
 
         private string FolderTaskSearchString()
         {
-             // [@TaskType] = olErrorFolderTask (enum is +16)
+             // [@TaskType] = TTT_FOLDER_TASK (16)
              //  Based on EmailModule.m_moveAttachments.FolderSearchString();
-            int taskType = (int) TalnenoTask.TALNENO_TASK_TYPE.TTT_FOLDER_TASK; 
-             return "[" + TaskUDFs.UDFTaskType + "] = " + taskType;
+             return "[" + TaskUDFs.UDFTaskType + "] = " + (int)TalnenoTask.TALNENO_TASK_TYPE.TTT_FOLDER_TASK;
         }
 
 
@@ -70,7 +69,7 @@ namespace IxteTix
             // Search subfolders at this level for a folder task with a Folder ID 
             if (folderToSearch != null)
             {
-                Outlook.Table tasksInFolder = ((Outlook.MAPIFolder)folderToSearch).GetTable(FolderTaskSearchString());
+                Outlook.Table tasksInFolder = folderToSearch.GetTable(FolderTaskSearchString());
 
             if ( tasksInFolder != null  && tasksInFolder.GetRowCount() > 0)
             {
@@ -158,9 +157,9 @@ namespace IxteTix
             catch (Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                string errInfo = "SearchForAndMoveExistsingFolderTask";
-                string ignore = "";
-                MsgBoxFuncs.MsgBoxEx(ref errInfo, ref ignore, ex);
+                string procedure = "SearchForAndMoveExistsingFolderTask";
+                string message = "";
+                MsgBoxFuncs.MsgBoxEx(ref procedure, ref message, ex);
                 ProjectData.ClearProjectError();
             }
 
@@ -201,8 +200,8 @@ namespace IxteTix
                             if (string.IsNullOrEmpty(folderTaskEntryID))
                             {
                                 OutlookLib.CreateFolderTask(folder);
-                                Globals.ThisAddIn.Add1TaskFoldersEventHandler((Outlook.Folder)folder);
-                                Globals.ThisAddIn.AddTasksEventHandler((Outlook.Folder)folder, "m_taskFolders_FolderAdd");
+                                Globals.ThisAddIn.AddTaskFoldersEventHandler(folder);
+                                Globals.ThisAddIn.AddTasksEventHandler(folder, "m_taskFolders_FolderAdd");
                             }
                         }
                     }
@@ -212,9 +211,9 @@ namespace IxteTix
             catch (Exception ex)
             {
                 ProjectData.SetProjectError( ex);
-                string e2 = "m_taskFolders_FolderAdd";
-                string e1 = "";
-                MsgBoxFuncs.MsgBoxEx(ref e2, ref e1, ex);
+                string procedure = "m_taskFolders_FolderAdd";
+                string message = "";
+                MsgBoxFuncs.MsgBoxEx(ref procedure, ref message, ex);
                 ProjectData.ClearProjectError();
             }
         }
@@ -228,7 +227,7 @@ namespace IxteTix
                 Outlook.Folder parentFolder = (Outlook.Folder)m_taskFolders.Parent;   // the tasks folder the folder is being removed from
                 if ((parentFolder != null))
                 {
-                    Outlook.Table foldersInFolderTasks = ((Outlook.MAPIFolder)parentFolder).GetTable(FolderTaskSearchString());
+                    Outlook.Table foldersInFolderTasks = parentFolder.GetTable(FolderTaskSearchString());
                     if (foldersInFolderTasks != null && foldersInFolderTasks.GetRowCount() > 0)
                     {
                         Outlook.Columns cols = foldersInFolderTasks.Columns;
@@ -278,9 +277,9 @@ namespace IxteTix
             catch (Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                string e2 = "m_taskFolders_FolderRemove";
-                string e1 = "";
-                MsgBoxFuncs.MsgBoxEx(ref e2, ref e1, ex);
+                string procedure = "m_taskFolders_FolderRemove";
+                string message = "";
+                MsgBoxFuncs.MsgBoxEx(ref procedure, ref message, ex);
                 ProjectData.ClearProjectError();
             }
         }

@@ -72,7 +72,7 @@ namespace IxteTix
 
                     if (this.Application.ActiveExplorer() != null)
                     {
-                        GlobalLists.g_explorerList.AddEx(this.Application.ActiveExplorer());
+                        GlobalLists.g_explorerList.AddExplorer(this.Application.ActiveExplorer());
                     }
                 }
 
@@ -82,8 +82,8 @@ namespace IxteTix
             catch (Exception ex)
             {
                 string caller = "ThisAddIn_Startup";
-                string p1 = "";
-                MsgBoxFuncs.MsgBoxEx(ref caller, ref p1, ex);
+                string message = "";
+                MsgBoxFuncs.MsgBoxEx(ref caller, ref message, ex);
             }
         }
 
@@ -195,7 +195,7 @@ namespace IxteTix
 
         private void AddTaskFoldersEventHandlersBranch(Outlook.Folder tasksFolder)
         {
-            Add1TaskFoldersEventHandler(tasksFolder);
+            AddTaskFoldersEventHandler(tasksFolder);
 
             if (TalnenoSetting.IncludeTaskSubfolders)
             {
@@ -210,7 +210,7 @@ namespace IxteTix
             }
         }
 
-        public void Add1TaskFoldersEventHandler(Outlook.Folder tasksFolder)
+        public void AddTaskFoldersEventHandler(Outlook.Folder tasksFolder)
         {
             if (tasksFolder != null)
             {
@@ -269,9 +269,9 @@ namespace IxteTix
 
                 bool alreadyAdded = false;
                 string calFolderEntryID = calFolder.EntryID;
-                foreach (CTEChangeTracker calFolderEvent in m_CTEChangeTrackerList)
+                foreach (CTEChangeTracker CTEtracker in m_CTEChangeTrackerList)
                 {
-                    if (calFolderEvent.EntryIDEquals(ref calFolderEntryID))
+                    if (CTEtracker.EntryIDEquals(ref calFolderEntryID))
                     {
                         alreadyAdded = true;
                         break;
@@ -300,9 +300,9 @@ namespace IxteTix
 
                 bool alreadyAdded = false;
                 string tasksFolderEntryID = tasksFolder.EntryID;
-                foreach (TaskChangeTracker tasksFolderEvent in m_taskChangeTrackerList)
+                foreach (TaskChangeTracker taskTracker in m_taskChangeTrackerList)
                 {
-                    if (tasksFolderEvent.EntryIDEquals(ref tasksFolderEntryID))
+                    if (taskTracker.EntryIDEquals(ref tasksFolderEntryID))
                     {
                         alreadyAdded = true;
                         break;
@@ -336,7 +336,7 @@ namespace IxteTix
 
         public void UpdateCTElabels(bool updateEvenIfNoColorDefinitions)
         {
-            AppLabel.SetLabelUpdate updateCTE = AppLabel.SetLabelUpdate.ONLY_UPDATE_IF_LABEL_DEFNS;
+            AppLabel.SetLabelUpdate updateMode = AppLabel.SetLabelUpdate.ONLY_UPDATE_IF_LABEL_DEFNS;
             AppLabel.SetLabelResult result = default;
 
             try
@@ -346,7 +346,7 @@ namespace IxteTix
                 {
                     if (updateEvenIfNoColorDefinitions == true)
                     {
-                        updateCTE = AppLabel.SetLabelUpdate.UPDATE_EVEN_IF_NO_LABEL_DEFNS;
+                        updateMode = AppLabel.SetLabelUpdate.UPDATE_EVEN_IF_NO_LABEL_DEFNS;
                     }
 
                     Outlook.Items outputCalItems = OutlookLib.GetOutputCalFolder().Items;
@@ -355,16 +355,16 @@ namespace IxteTix
                     while (AI != null)
                     {
                         result = AppLabel.SetLabelResult.SL_NO_CHANGES;
-                        TalnenoApp task1 = new TalnenoApp(AI, false);
-                        Outlook.TaskItem outlookTask = ChangeTrackerHelperLib.GetTask(task1, ChangeTrackerHelperLib.FindTaskID.FT_NO_ALERT_IF_TASK_NOT_FOUND);
+                        TalnenoApp CTEprops = new TalnenoApp(AI, false);
+                        Outlook.TaskItem outlookTask = ChangeTrackerHelperLib.GetTask(CTEprops, ChangeTrackerHelperLib.FindTaskID.FT_NO_ALERT_IF_TASK_NOT_FOUND);
 
                         if (outlookTask != null) //** No need to check the time field, is the task is specified, then it is existing task or a tasklist CTE.
                         {
-                            TalnenoTask Task2 = new TalnenoTask(outlookTask, TalnenoTask.CreateID.CID_10);
+                            TalnenoTask TT = new TalnenoTask(outlookTask, TalnenoTask.CreateID.CID_10);
 
-                            result = ChangeTrackerHelperLib.UpdateCteSubjectColorBusyStatus(Task2, task1, ChangeTrackerHelperLib.TaskStatus.EXISTING_TASK, updateCTE, AppLabel.SetLabelDelete.OK_TO_DELETE_CTE);
+                            result = ChangeTrackerHelperLib.UpdateCteSubjectColorBusyStatus(TT, CTEprops, ChangeTrackerHelperLib.TaskStatus.EXISTING_TASK, updateMode, AppLabel.SetLabelDelete.OK_TO_DELETE_CTE);
 
-                            Task2.Destruct(TalnenoTask.DestructID.DID_10);
+                            TT.Destruct(TalnenoTask.DestructID.DID_10);
                         }
 
                         if (result == AppLabel.SetLabelResult.SL_CHANGES)
@@ -372,7 +372,7 @@ namespace IxteTix
                             AI.Save();
                         }
 
-                        task1.Destruct();
+                        CTEprops.Destruct();
                         AI = outputCalItems.FindNext() as Outlook.AppointmentItem;
                     }
                 }
@@ -401,12 +401,12 @@ namespace IxteTix
                 {
                     Outlook.AppointmentItem appItem = (Outlook.AppointmentItem)(currentItem);
 
-                    TalnenoApp app1 = new TalnenoApp(appItem, false);
-                    if (app1.IsCTE() == true)
+                    TalnenoApp CTEprops = new TalnenoApp(appItem, false);
+                    if (CTEprops.IsCTE() == true)
                     {
                         AddAppointmentsEventHandler(OutlookObjLib.GetParent(currentItem), "m_Inspectors_NewInspector");
                     }
-                    app1.Destruct();
+                    CTEprops.Destruct();
                     appItem = null;
 
                     GlobalLists.g_eventMgr.CancelIgnoreEvents(UI_EVENT.CTE_OPEN);
@@ -435,9 +435,9 @@ namespace IxteTix
                     {
                         try
                         {
-                            TalnenoTask unscheduledTask = new TalnenoTask(m_currentTask, TalnenoTask.CreateID.CID_11);
-                            schedTask = unscheduledTask.ScheduleTask;
-                            unscheduledTask.Destruct(TalnenoTask.DestructID.DID_11);
+                            TalnenoTask TT = new TalnenoTask(m_currentTask, TalnenoTask.CreateID.CID_11);
+                            schedTask = TT.ScheduleTask;
+                            TT.Destruct(TalnenoTask.DestructID.DID_11);
                         }
                         catch (Exception)
                         {
@@ -447,21 +447,21 @@ namespace IxteTix
                     if (schedTask == true)
                     {
                         bool doit = false;
-                        TalnenoSetting.INITIAL_TOP_PAGE ip = TalnenoSetting.InitialPage;
-                        bool alreadyDissociatedTask = false;
+                        TalnenoSetting.INITIAL_TOP_PAGE initialPage = TalnenoSetting.InitialPage;
+                        bool isNewTask = false;
 
                         if (string.IsNullOrWhiteSpace(m_currentTask.EntryID) && m_currentTask.Attachments.Count == 0)
                         {
-                            alreadyDissociatedTask = true; //** This is not really "dissociate", but for this routine it mark the task to be ignored. But what it is being markes as iis "new" task, not "dissociated".
+                            isNewTask = true;
                         }
 
-                        if (alreadyDissociatedTask == false)
+                        if (isNewTask == false)
                         {
-                            if (ip == TalnenoSetting.INITIAL_TOP_PAGE.TP_TALNENO)
+                            if (initialPage == TalnenoSetting.INITIAL_TOP_PAGE.TP_TALNENO)
                             {
                                 doit = true;
                             }
-                            else if (ip == TalnenoSetting.INITIAL_TOP_PAGE.TP_TASK_IF_NOTES && (m_currentTask.Attachments.Count == 0 && string.IsNullOrWhiteSpace(m_currentTask.Body)))
+                            else if (initialPage == TalnenoSetting.INITIAL_TOP_PAGE.TP_TASK_IF_NOTES && (m_currentTask.Attachments.Count == 0 && string.IsNullOrWhiteSpace(m_currentTask.Body)))
                             {
                                 doit = true;
                             }
@@ -480,8 +480,8 @@ namespace IxteTix
             catch (Exception e)
             {
                 string caller = "m_currentTaskInspector_Activate";
-                string p1 = "";
-                MsgBoxFuncs.MsgBoxEx(ref caller, ref p1, e);
+                string message = "";
+                MsgBoxFuncs.MsgBoxEx(ref caller, ref message, e);
             }
         }
 
@@ -489,13 +489,13 @@ namespace IxteTix
         {
             try
             {
-                GlobalLists.g_explorerList.AddEx(Explorer);
+                GlobalLists.g_explorerList.AddExplorer(Explorer);
             }
             catch (Exception ex)
             {
                 string caller = "m_Explorers_NewExplorer";
-                string p1 = "";
-                MsgBoxFuncs.MsgBoxEx(ref caller, ref p1, ex);
+                string message = "";
+                MsgBoxFuncs.MsgBoxEx(ref caller, ref message, ex);
             }
         }
 
