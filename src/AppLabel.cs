@@ -36,14 +36,14 @@ namespace IxteTix
             // library function for version compatability
             // - see SetAppLabel() for version history
 
-            int L = -1;
-            object vL = app.PropertyAccessor.GetProperty(LabelPropertySchema());
-            if (vL != null && vL.GetType() == typeof(int))
+            int label = -1;
+            object propValue = app.PropertyAccessor.GetProperty(LabelPropertySchema());
+            if (propValue != null && propValue.GetType() == typeof(int))
             {
-                L = Conversions.ToInteger(vL);
+                label = Conversions.ToInteger(propValue);
             }
 
-            return L;
+            return label;
         }
 
         public static void SetAppLabel(AppointmentItem app, int label)
@@ -63,7 +63,7 @@ namespace IxteTix
 
             if (label != -1)
             {
-                Assert.AssertTrue((label >= 0) & (label <= 10), ASSERT_726);
+                Assert.AssertTrue((label >= LabelConstants.MIN_LABEL) & (label <= LabelConstants.MAX_LABEL_EXCL_NO_CTE), ASSERT_726);
                 app.PropertyAccessor.SetProperty(LabelPropertySchema(), label);
             }
         }
@@ -111,8 +111,7 @@ namespace IxteTix
 
             m_taskAtts = "<Not Started>;<Completed>;<Low Priority>;<Normal Priority>;<High Priority>;<Milestones>;<Overdue>;<Pinned>;<Waiting>;<Recurring>".ToLowerInvariant().Split(Conversions.ToChar(";")); // DO NOT CHANGE THESE WITHOUT CHANGING GetLabel() AS WELL
 
-            string labelMap = TalnenoSetting.LabelMap;
-            ParseLabelMap(labelMap);
+            ParseLabelMap(TalnenoSetting.LabelMap);
         }
 
         /////////////////////////////////////////////////////
@@ -144,17 +143,16 @@ namespace IxteTix
                         numLabels = numLabels - 1;
                     }
 
-                    m_catMap = new string[numLabels / 2 - 1 + 1];
-                    m_labelMap = new int[numLabels / 2 - 1 + 1];
+                    m_catMap = new string[numLabels / 2];
+                    m_labelMap = new int[numLabels / 2];
 
                     for (int i = numLabels - 2, n = 0; n <= i; n += 2)
                     {
-                        if (int.TryParse(labels[n + 1], out int CN))
+                        if (int.TryParse(labels[n + 1], out int labelNum))
                         {
-                            Assert.AssertTrue((CN >= 0) & (CN <= 11), ASSERT_723);
-                            string strCategory = labels[n].ToLowerInvariant();
-                            m_catMap[n / 2] = strCategory;
-                            m_labelMap[n / 2] = CN;
+                            Assert.AssertTrue((labelNum >= LabelConstants.MIN_LABEL) & (labelNum <= LabelConstants.MAX_LABEL_INCL_NO_CTE), ASSERT_723);
+                            m_catMap[n / 2] = labels[n].ToLowerInvariant();
+                            m_labelMap[n / 2] = labelNum;
 
                         }
                     }
@@ -170,7 +168,7 @@ namespace IxteTix
         public int GetLabel(TalnenoTask TT, TalnenoApp CTEprops)
         {
             // derive the label from the current settings
-            int Label = -1;
+            int label = -1;
             if (m_labelMap != null)
             {
                 int defColors = m_labelMap.Length;
@@ -180,7 +178,7 @@ namespace IxteTix
                 for (int i = defColors - 1, n = 0; n <= i; n++)
                 {
                     string mapLabel = m_catMap[n];
-                    Label = m_labelMap[n];
+                    label = m_labelMap[n];
 
                     // 1.	Categories
                     if (((Strings.StrComp(Strings.Left(mapLabel, m_catPrefix.Length), m_catPrefix, CompareMethod.Text) == 0) && taskCategories.IndexOf(mapLabel.Substring(m_catPrefix.Length) + RegionalSettings.g_listSep) >= 0)
@@ -224,19 +222,19 @@ namespace IxteTix
                     }
                     else
                     {
-                        Label = 0;
+                        label = 0;
                     }
                 }
-                Assert.AssertTrue((Label >= 0) & (Label <= 11), ASSERT_724);
+                Assert.AssertTrue((label >= LabelConstants.MIN_LABEL) & (label <= LabelConstants.MAX_LABEL_INCL_NO_CTE), ASSERT_724);
             }
 
-            return Label;
+            return label;
         }
 
         public int GetLabel(TalnenoApp CTEprops)
         {
             // derive the label from the current settings (for a non-task)
-            int Label = -1;
+            int label = -1;
             if (m_labelMap != null)
             {
 
@@ -245,7 +243,7 @@ namespace IxteTix
                 for (int i = defColors - 1, n = 0; n <= i; n++)
                 {
                     string mapLabel = m_catMap[n];
-                    Label = m_labelMap[n];
+                    label = m_labelMap[n];
 
                     // Standard Attributes 
                     // You CANNOT change the order here either
@@ -257,13 +255,13 @@ namespace IxteTix
                     }
                     else
                     {
-                        Label = 0;
+                        label = 0;
                     }
                 }
-                Assert.AssertTrue((Label >= 0) & (Label <= 11), ASSERT_725);
+                Assert.AssertTrue((label >= LabelConstants.MIN_LABEL) & (label <= LabelConstants.MAX_LABEL_INCL_NO_CTE), ASSERT_725);
             }
 
-            return Label;
+            return label;
         }
 
         public int GetAppLabel(TalnenoTask TT, TalnenoApp CTEprops)
@@ -296,7 +294,7 @@ namespace IxteTix
                 }
 
 
-                if (appLabel == 11) // delete it
+                if (appLabel == LabelConstants.MAX_LABEL_INCL_NO_CTE) // delete it
                 {
                     if (deleteMode == SetLabelDelete.OK_TO_DELETE_CTE)
                     {

@@ -122,15 +122,15 @@ namespace IxteTix
                     }
                 }
             }
-            catch (COMException COME)
+            catch (COMException ex)
             {
-                ProjectData.SetProjectError(COME);
-                COMException comex = COME;
+                ProjectData.SetProjectError(ex);
+                COMException comex = ex;
                 if (!OutlookLib.ObjectNotFound(comex))
                 {
-                    string PEJ = OutlookObjLib.SafeSubject(Item) + ": Stage " + stage.ToString();
+                    string extra = OutlookObjLib.SafeSubject(Item) + ": Stage " + stage.ToString();
                     string caller = "m_calendarItems_ItemChange";
-                    MsgBoxFuncs.MsgBoxEx(ref caller, ref PEJ, comex);
+                    MsgBoxFuncs.MsgBoxEx(ref caller, ref extra, comex);
                 }
                 ProjectData.ClearProjectError();
             }
@@ -138,9 +138,9 @@ namespace IxteTix
             {
                 ProjectData.SetProjectError(ex);
                 System.Exception ex2 = ex;
-                string PEJ = OutlookObjLib.SafeSubject(Item) + ": Stage " + stage.ToString();
+                string extra = OutlookObjLib.SafeSubject(Item) + ": Stage " + stage.ToString();
                 string caller = "m_calendarItems_ItemChange";
-                MsgBoxFuncs.MsgBoxEx(ref caller, ref PEJ, ex2);
+                MsgBoxFuncs.MsgBoxEx(ref caller, ref extra, ex2);
                 ProjectData.ClearProjectError();
             }
 
@@ -188,8 +188,8 @@ namespace IxteTix
                 string subj = "";
                 DateTime CTEstart = CTE.Start;
                 DateTime CTEend = CTE.End;
-                bool complte = CTEprops.Completed;
-                bool prevCmplte = CTEprops.PrevCompleted;
+                bool completed = CTEprops.Completed;
+                bool prevCompleted = CTEprops.PrevCompleted;
                 DateTime prevStart = CTEprops.PrevAppStart;
                 DateTime prevEnd = CTEprops.PrevAppEnd;
                 TimeSpan prevDuration = prevEnd - prevStart;
@@ -197,7 +197,7 @@ namespace IxteTix
                 bool allDay = CTE.AllDayEvent;
                 bool durationChanged = (prevDuration != cteDuration);
                 bool cteChanged = false;
-                if (complte != prevCmplte)
+                if (completed != prevCompleted)
                 {
                     // Update the % complete of the task
                     task = ChangeTrackerHelperLib.GetTask(CTEprops, ChangeTrackerHelperLib.FindTaskID.FT2);
@@ -221,7 +221,7 @@ namespace IxteTix
                             // ... and the percent complete and the actual start
                             OlTaskStatus newStatus = OlTaskStatus.olTaskNotStarted;
                             int newPC = 0;
-                            if (complte)
+                            if (completed)
                             {
                                 if (OutlookLib.DateIsUnset(TT.ActualStart))
                                 {
@@ -245,26 +245,26 @@ namespace IxteTix
                             {
                                 timeChange = (CTE.End - CTE.Start);
                             }
-                            if (!complte)
+                            if (!completed)
                             {
                                 timeChange = -timeChange;
                             }
                             AdjustTaskProgress(ref TT, ref CTEprops, timeChange, ChangeTrackerHelperLib.SaveTaskID.ST8);
                         }
                     }
-                    UpdateCTEBusyStatus(ref TT, CTE, complte);
+                    UpdateCTEBusyStatus(ref TT, CTE, completed);
 
                     CTE_STATUS newStatus2 = CTE_STATUS.CTE_NOT_STARTED;
-                    if ((complte & TalnenoSetting.KeepProgressRecord))
+                    if ((completed & TalnenoSetting.KeepProgressRecord))
                     {
                         newStatus2 = CTE_STATUS.CTE_COMPLETED;
                     }
                     CTEprops.SetCreatedByTalneno(newStatus2, SetUDFcaller.SetUDF_27);
-                    CTEprops.SetPrevCompleted(complte, SetUDFcaller.SetUDF_28);
+                    CTEprops.SetPrevCompleted(completed, SetUDFcaller.SetUDF_28);
                     cteChanged = true;
                     returnVal = true;
                 }
-                else if ((complte & durationChanged) && !(allDay))
+                else if ((completed & durationChanged) && !(allDay))
                 {
                     returnVal = true;
 

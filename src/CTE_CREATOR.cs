@@ -64,29 +64,29 @@ namespace IxteTix
             // Create a calendar task entry from the collection of supplied settings
             string strVal = "";
 
-            bool isAllDayEvent = CTEsettings.get_ReadSettingBool("ADE");
+            bool isAllDayEvent = CTEsettings.ReadSettingBool("ADE");
 
             AppointmentItem cte = (AppointmentItem)m_outputCalFolder.Items.Add(Missing.Value);
             TalnenoApp CTEprops = new TalnenoApp(cte, true);
             CTEprops.AddUDFsToNewItem(isAllDayEvent);
 
-            DateTime taskStart = CTEsettings.get_ReadSettingDate("Start");
-            DateTime taskEnd = CTEsettings.get_ReadSettingDate("End");
+            DateTime taskStart = CTEsettings.ReadSettingDate("Start");
+            DateTime taskEnd = CTEsettings.ReadSettingDate("End");
 
             cte.Start = taskStart;
             cte.End = taskEnd;
-            cte.BusyStatus = (OlBusyStatus)CTEsettings.get_ReadSettingInt("BusyStatus");
+            cte.BusyStatus = (OlBusyStatus)CTEsettings.ReadSettingInt("BusyStatus");
 
             // Importance (1 = normal) and Sensitivity (0 = normal)
 
-            int iImportance = CTEsettings.get_ReadSettingInt("Imp", 1);
-            if (iImportance != 1)
+            int iImportance = CTEsettings.ReadSettingInt("Imp", (int)OlImportance.olImportanceNormal);
+            if (iImportance != (int)OlImportance.olImportanceNormal)
             {
                 cte.Importance = (OlImportance)iImportance;
             }
 
-            int iSensitivity = CTEsettings.get_ReadSettingInt("Sens", 0);
-            if (iSensitivity != 0)
+            int iSensitivity = CTEsettings.ReadSettingInt("Sens", (int)OlSensitivity.olNormal);
+            if (iSensitivity != (int)OlSensitivity.olNormal)
             {
                 cte.Sensitivity = (OlSensitivity)iSensitivity;
             }
@@ -103,10 +103,10 @@ namespace IxteTix
                 cte.Body = strVal;
             }
 
-            bool reminderSet = CTEsettings.get_ReadSettingBool("ReminderSet");
+            bool reminderSet = CTEsettings.ReadSettingBool("ReminderSet");
             if (reminderSet)
             {
-                int remMins = CTEsettings.get_ReadSettingInt("RemMins");
+                int remMins = CTEsettings.ReadSettingInt("RemMins");
                 cte.ReminderSet = reminderSet;
                 cte.ReminderMinutesBeforeStart = remMins;
             }
@@ -140,12 +140,12 @@ namespace IxteTix
             if (isAllDayEvent)
             {
                 cte.AllDayEvent = true;
-                CTEprops.SetTaskStart(CTEsettings.get_ReadSettingDate("@TaskStart"), SetUDFcaller.SetUDF_400);
-                CTEprops.SetTaskEnd(CTEsettings.get_ReadSettingDate("@TaskEnd"), SetUDFcaller.SetUDF_400);
+                CTEprops.SetTaskStart(CTEsettings.ReadSettingDate("@TaskStart"), SetUDFcaller.SetUDF_400);
+                CTEprops.SetTaskEnd(CTEsettings.ReadSettingDate("@TaskEnd"), SetUDFcaller.SetUDF_400);
                 settingName = "Work";
                 if (CTEsettings.SettingExists(ref settingName))
                 {
-                    CTEprops.SetAppWork(CTEsettings.get_ReadSettingInt("Work"), SetUDFcaller.SetUDF_400);
+                    CTEprops.SetAppWork(CTEsettings.ReadSettingInt("Work"), SetUDFcaller.SetUDF_400);
                 }
             }
 
@@ -165,8 +165,7 @@ namespace IxteTix
             }
             cte.Subject = strSubject;
 
-            int cteLabel = CTEsettings.get_ReadSettingInt("Color");
-            AppLabelProperty.SetAppLabel(cte, cteLabel); // only works in Outlook 2010+
+            AppLabelProperty.SetAppLabel(cte, CTEsettings.ReadSettingInt("Color")); // only works in Outlook 2010+
 
             cte.Save();
             cte = null;

@@ -24,11 +24,10 @@ public sealed class ContextMenuHelper {
 
         return selectionInfo;
     }
-    public static string ToString(OlBusyStatus busyStatus) {
+    public static string BusyStatusToString(OlBusyStatus busyStatus) {
         string text = "";
         string[] array = Strings.Split(TranslatableStrings.strShowAsValues(), ",");
-        OlBusyStatus olBusyStatus = busyStatus;
-        switch (olBusyStatus) {
+        switch (busyStatus) {
             case OlBusyStatus.olFree:
                 text = array[0];
                 break;
@@ -54,7 +53,7 @@ public sealed class ContextMenuHelper {
             if (outputTaskFolder != null) {
                 MailItem mailItem = GlobalLists.g_Outlook.ActiveExplorer().Selection[1] as MailItem;
                 if (mailItem != null) {
-                    TaskItem taskItem = (TaskItem)outputTaskFolder.Items.Add(RuntimeHelpers.GetObjectValue(Missing.Value));
+                    TaskItem taskItem = (TaskItem)outputTaskFolder.Items.Add(Missing.Value);
                     taskItem.Subject = OutlookLib.SafeTopic(mailItem);
                     taskItem.TotalWork = TalnenoSetting.DefTotalWork;
                     taskItem.Importance = mailItem.Importance;
@@ -96,9 +95,8 @@ public sealed class ContextMenuHelper {
             if (outputTaskFolder != null) {
                 NoteItem noteItem = GlobalLists.g_Outlook.ActiveExplorer().Selection[1] as NoteItem;
                 if (noteItem != null) {
-                    TaskItem taskItem = (TaskItem)outputTaskFolder.Items.Add(RuntimeHelpers.GetObjectValue(Missing.Value));
-                    string Subj = OutlookObjLib.SafeSubject(noteItem);
-                    taskItem.Subject = Subj;
+                    TaskItem taskItem = (TaskItem)outputTaskFolder.Items.Add(Missing.Value);
+                    taskItem.Subject = OutlookObjLib.SafeSubject(noteItem);
                     taskItem.TotalWork = TalnenoSetting.DefTotalWork;
                     taskItem.Categories = noteItem.Categories;
                     taskItem.Body = noteItem.Body;
@@ -129,7 +127,7 @@ public sealed class ContextMenuHelper {
             if (outputTaskFolder != null) {
                 ContactItem contactItem = GlobalLists.g_Outlook.ActiveExplorer().Selection[1] as ContactItem;
                 if (contactItem != null) {
-                    TaskItem taskItem = (TaskItem)outputTaskFolder.Items.Add(RuntimeHelpers.GetObjectValue(Missing.Value));
+                    TaskItem taskItem = (TaskItem)outputTaskFolder.Items.Add(Missing.Value);
                     string Subj = OutlookObjLib.SafeSubject(contactItem);
                     string CompName = contactItem.CompanyName;
                     if (StringLib.IsNotNullOrEmpty(ref CompName)) {
@@ -175,8 +173,8 @@ public sealed class ContextMenuHelper {
 
     // Creates a new Task from an Appointment (or change) containing UDFs updated appropriately, and links the new Task to the App.
     public static void DoCreateTaskFromAppContextMenu(bool pinned) {
-            // CTE
-        TaskItem CTE = null;
+            // Task
+        TaskItem taskItem = null;
         AppointmentItem app = null;
         bool appInCalFolder = true;
         try {
@@ -193,14 +191,14 @@ public sealed class ContextMenuHelper {
             if (app != null) {
                 Folder outputTaskFolder = OutlookLib.GetTasksFolder();
                 if (outputTaskFolder != null) {
-                    TalnenoSetting.CTE_FORM formDone=TalnenoSetting.CTE_FORM.AS_APPOINTMENTS;
+                    TalnenoSetting.CTE_FORM outputFormat=TalnenoSetting.CTE_FORM.AS_APPOINTMENTS;
                     DateTime appStart = app.Start;
                     DateTime appEnd = app.End;
                     TimeSpan appDuration = appEnd - appStart;
                     string SourceCategories= app.Categories;
-                    CTE = (TaskItem)outputTaskFolder.Items.Add(RuntimeHelpers.GetObjectValue(Missing.Value));
-                    CTE.Subject = app.Subject;
-                    CTE.Importance = app.Importance;
+                    taskItem = (TaskItem)outputTaskFolder.Items.Add(Missing.Value);
+                    taskItem.Subject = app.Subject;
+                    taskItem.Importance = app.Importance;
                     if (!TalnenoSetting.SetCTEcategoryFromTask) {
                         if (StringLib.IsBlank(SourceCategories)) {
                             SourceCategories = TalnenoSetting.CalCategory;
@@ -209,35 +207,35 @@ public sealed class ContextMenuHelper {
                         }
                     }
 
-                    CTE.Categories = SourceCategories;
-                    OutlookLib.CopyBody(CTE, app);
+                    taskItem.Categories = SourceCategories;
+                    OutlookLib.CopyBody(taskItem, app);
                     if (app.Links != null) {
                         foreach (Link ll in app.Links) {
                             if (ll != null) {
                                 object tempItem = RuntimeHelpers.GetObjectValue(ll.Item);
                                 if (tempItem != null)
-                                    CTE.Links.Add(RuntimeHelpers.GetObjectValue(tempItem));
+                                    taskItem.Links.Add(RuntimeHelpers.GetObjectValue(tempItem));
                             }
                         }
                     }
                     if (app.AllDayEvent) {
-                        formDone = TalnenoSetting.CTE_FORM.AS_ADE_BOTH;
-                        CTE.TotalWork = checked((int)Math.Round((appDuration.TotalDays * OutlookSetting.GetMinsPerDay())));
+                        outputFormat = TalnenoSetting.CTE_FORM.AS_ADE_BOTH;
+                        taskItem.TotalWork = checked((int)Math.Round((appDuration.TotalDays * OutlookSetting.GetMinsPerDay())));
                     } else
-                        CTE.TotalWork = checked((int)Math.Round(appDuration.TotalMinutes));
+                        taskItem.TotalWork = checked((int)Math.Round(appDuration.TotalMinutes));
 
                     if (TalnenoSetting.UpdateStartAndDue) {
-                        CTE.StartDate = appStart;
-                        CTE.DueDate = appEnd;
+                        taskItem.StartDate = appStart;
+                        taskItem.DueDate = appEnd;
                     }
-                    CTE.Save();
-                    TalnenoTask TT = new TalnenoTask(CTE, TalnenoTask.CreateID.CID_13);
+                    taskItem.Save();
+                    TalnenoTask TT = new TalnenoTask(taskItem, TalnenoTask.CreateID.CID_13);
                     if (appDuration.TotalMinutes > 0.0) {
                         TT.SetScheduleTask(true, SetUDFcaller.SetUDF_103);
                     }
-                    TT.SetWorkRemaining(CTE.TotalWork, SetUDFcaller.SetUDF_59);
-                    TT.SetCTEas(formDone, SetUDFcaller.SetUDF_116);
-                    TT.SetTaskEntryID(CTE.EntryID, SetUDFcaller.SetUDF_117);
+                    TT.SetWorkRemaining(taskItem.TotalWork, SetUDFcaller.SetUDF_59);
+                    TT.SetCTEas(outputFormat, SetUDFcaller.SetUDF_116);
+                    TT.SetTaskEntryID(taskItem.EntryID, SetUDFcaller.SetUDF_117);
                     TalnenoApp tempApp = new TalnenoApp(app, false);
                     string tempProject = tempApp.Project;
                     if (StringLib.IsNotNullOrEmpty(ref tempProject)) {
@@ -255,46 +253,46 @@ public sealed class ContextMenuHelper {
                     tempApp.Destruct();
                     
 
-                    CTE.Save();
+                    taskItem.Save();
                     TT.Destruct(TalnenoTask.DestructID.DID_13);
                     TT = null;
                     if (TalnenoSetting.OpenTaskAfterCreateTask)
-                        CTE.Display(Missing.Value);
+                        taskItem.Display(Missing.Value);
                 }
 
             }
         } catch (Exception ex) {
             ProjectData.SetProjectError(ex);
             Exception e = ex;
-            string temp = "";
-            if (CTE == null) {
-                temp = "Task is Nothing.  ";
+            string extra = "";
+            if (taskItem == null) {
+                extra = "Task is Nothing.  ";
             } else {
-                temp = "Task is set.  ";
+                extra = "Task is set.  ";
             }
             if (app == null) {
-                temp += "App is Nothing.  ";
+                extra += "App is Nothing.  ";
             } else {
-                temp += "App is set.  ";
+                extra += "App is set.  ";
             }
             string module = "DoCreateTaskFromAppContextMenu";
-            MsgBoxFuncs.MsgBoxEx(ref module, ref temp, e);
+            MsgBoxFuncs.MsgBoxEx(ref module, ref extra, e);
             ProjectData.ClearProjectError();
         }
 
-        CTE = null;
+        taskItem = null;
         app = null;
         GC.Collect();
     }
 
     // Adds UDFs settings to a newly-created Task object.
     private static void AddCTE_UDFs(TalnenoApp CTEprops, TalnenoTask TT, string tasksStoreID, bool pinned) {
-        TaskItem CTE = TT.Task;
+        TaskItem task = TT.Task;
         AppointmentItem app = CTEprops.Appointment;
         CTEprops.AddUDFsToFolder();
         CTEprops.AddUDFsToItem(true);
         CTEprops.SetCreatedByTalneno(CTE_STATUS.CTE_NOT_STARTED,SetUDFcaller.SetUDF_104);
-        CTEprops.SetTaskEntryID(CTE.EntryID, SetUDFcaller.SetUDF_105);
+        CTEprops.SetTaskEntryID(task.EntryID, SetUDFcaller.SetUDF_105);
         CTEprops.SetTaskStoreID(tasksStoreID, SetUDFcaller.SetUDF_106);
         CTEprops.SetCompleted(false, SetUDFcaller.SetUDF_107);
         CTEprops.SetPrevCompleted(false, SetUDFcaller.SetUDF_108);
@@ -304,27 +302,27 @@ public sealed class ContextMenuHelper {
         CTEprops.SetPrevAppEnd(app.End, SetUDFcaller.SetUDF_112);
 
         if (app.AllDayEvent) {
-            CTEprops.SetAppWork(CTE.TotalWork, SetUDFcaller.SetUDF_113);
+            CTEprops.SetAppWork(task.TotalWork, SetUDFcaller.SetUDF_113);
             CTEprops.SetTaskStart(TT.ScheduledStart, SetUDFcaller.SetUDF_114);
             CTEprops.SetTaskEnd(TT.ScheduledEnd, SetUDFcaller.SetUDF_115);
         }
     }
     // Opens any Task(s) associated with Appointment(s) (actually, CTE) that have been selected.
     public static void DoOpenTasksContextMenu() {
-        int sw = 2;
+        int stage = 2;
         try {
             List<TalnenoApp> CTElist = new List<TalnenoApp>();
-            sw = 3;
+            stage = 3;
             CreateSelectedCTEList(ref CTElist);
-            sw = 4;
+            stage = 4;
             OpenTasks(ref CTElist);
-            sw = 5;
+            stage = 5;
             DestructCTEList(ref CTElist);
         } catch (Exception ex) {
             ProjectData.SetProjectError(ex);
             Exception e = ex;
             string module = "DoOpenTasksContextMenu";
-            string extra = "" + sw;
+            string extra = "" + stage;
             MsgBoxFuncs.MsgBoxEx(ref module, ref extra, e);
             ProjectData.ClearProjectError();
         }
@@ -354,22 +352,22 @@ public sealed class ContextMenuHelper {
     }
     // Actually does Complete for either CTEs or Tasks.
     public static void DoCompleteContextMenu(WhichCompleteItem itemType) {
-        string someCTEsComplete = "";
+        string completedWhichCTEs = "";
         SelectionInfo selInfo = new SelectionInfo();
         var CTElist = new List<TalnenoApp>();
         CreateSelectedCTEList(ref CTElist, ref selInfo);
         if (selInfo.completedCTEs && selInfo.notStartedCTEs) {
-            someCTEsComplete = "M";
+            completedWhichCTEs = "M";
         } else if (selInfo.completedCTEs) {
-            someCTEsComplete = "A";
+            completedWhichCTEs = "A";
         } else if (selInfo.notStartedCTEs) {
-            someCTEsComplete = "N";
+            completedWhichCTEs = "N";
         }
 
         if (itemType == WhichCompleteItem.CTEcomplete) {
-            ProcessComplete_Click(ref CTElist, someCTEsComplete);
+            ProcessComplete_Click(ref CTElist, completedWhichCTEs);
         } else {
-            ProcessTaskComplete_Click(ref CTElist, someCTEsComplete);
+            ProcessTaskComplete_Click(ref CTElist, completedWhichCTEs);
         }
         DestructCTEList(ref CTElist);
     }
@@ -396,8 +394,8 @@ public sealed class ContextMenuHelper {
             ProjectData.SetProjectError(ex);
             Exception e = ex;
             string debugStr = "ProcessComplete_Click";
-            string temp = "";
-            MsgBoxFuncs.MsgBoxEx(ref debugStr, ref temp, e);
+            string extra = "";
+            MsgBoxFuncs.MsgBoxEx(ref debugStr, ref extra, e);
             ProjectData.ClearProjectError();
         }
     }
@@ -463,8 +461,8 @@ public sealed class ContextMenuHelper {
             ProjectData.SetProjectError(ex);
             Exception e = ex;
             string debugStr = "ProcessTaskComplete_Click";
-            string temp = "";
-            MsgBoxFuncs.MsgBoxEx(ref debugStr, ref temp, e);
+            string extra = "";
+            MsgBoxFuncs.MsgBoxEx(ref debugStr, ref extra, e);
             ProjectData.ClearProjectError();
         }
     }
@@ -513,8 +511,8 @@ public sealed class ContextMenuHelper {
             ProjectData.SetProjectError(ex);
             Exception e = ex;
             string debugStr = "ProcessPinned_Click";
-            string temp = "";
-            MsgBoxFuncs.MsgBoxEx(ref debugStr, ref temp, e);
+            string extra = "";
+            MsgBoxFuncs.MsgBoxEx(ref debugStr, ref extra, e);
             ProjectData.ClearProjectError();
         }
     }
@@ -573,10 +571,10 @@ public sealed class ContextMenuHelper {
                             sInfo.unpinnedCTEs = true;
                         }
 
-                        TaskItem tempCTE = ChangeTrackerHelperLib.GetTask(CTEprops, ChangeTrackerHelperLib.FindTaskID.FT5);
-                        if (tempCTE != null) {
-                            long PercentComplete = tempCTE.PercentComplete;
-                            if (tempCTE.Status == OlTaskStatus.olTaskWaiting) {
+                        TaskItem task = ChangeTrackerHelperLib.GetTask(CTEprops, ChangeTrackerHelperLib.FindTaskID.FT5);
+                        if (task != null) {
+                            long PercentComplete = task.PercentComplete;
+                            if (task.Status == OlTaskStatus.olTaskWaiting) {
                                 waitingCTE = true;
                             }
                             if (PercentComplete >= 100L) {
@@ -587,7 +585,7 @@ public sealed class ContextMenuHelper {
                                 sInfo.partCompletedTasks = true;
                             }
                         }
-                        tempCTE = null;
+                        task = null;
                     }
                     CTEprops = null;
                 }

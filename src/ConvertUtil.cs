@@ -19,14 +19,14 @@ namespace IxteTix
             }
             return retVal;
         }
-        public static bool TryConvertStringToBool(string bInt, bool defaultVal)
+        public static bool TryConvertStringToBool(string sBool, bool defaultVal)
         {
             bool retVal = defaultVal;
             try
             {
-                if (StringLib.IsNotNullOrEmpty(ref bInt))
+                if (StringLib.IsNotNullOrEmpty(ref sBool))
                 {
-                    retVal = Convert.ToBoolean(bInt);
+                    retVal = Convert.ToBoolean(sBool);
                 }
             }
             catch (Exception e)

@@ -9,13 +9,13 @@ public static class CREATE_TASK_INFO
 
   public static void DontTellMeOK()
   {
-    ulong dontTellMask = 0x04000000;
+    ulong dontTellMask = (ulong)DONT_TELL_ME.AS_CREATE_TASK_INFO;
     if (((TalnenoSetting.AlertStatus & dontTellMask) == 0))
     {
       var DIALOG = new CreateTaskInfo();
       DIALOG.Init();
       DIALOG.Text = "IxteTix";
-      DIALOG.pictIcon.Image = (Image)SystemIcons.Information.ToBitmap();
+      DIALOG.pictIcon.Image = SystemIcons.Information.ToBitmap();
       DIALOG.ShowDialog();
       if (DIALOG.chkDontTell.Checked) DONT_TELL.OrAlertStatus(dontTellMask);
     }

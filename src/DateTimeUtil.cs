@@ -45,7 +45,7 @@ namespace IxteTix
         /// <returns>Inialised datetype</returns>
         public static DateTime DateTimeFromStandardString(string sDate)
         {
-            DateTime date = Microsoft.VisualBasic.DateAndTime.DateSerial(4501, 01, 01);
+            DateTime date = MiscConstants.InvalidDateValue;
             if (StringLib.IsNotNullOrEmpty(ref sDate))
             {
                 if ((sDate.Length == 12) | (sDate.Length == 8))
@@ -96,9 +96,7 @@ namespace IxteTix
 
         public static DateTime SetTime(DateTime dt, DateTime time)
         {
-            DateTime retVal;
-            retVal = new DateTime(dt.Year, dt.Month, dt.Day, time.Hour, time.Minute, 0);
-            return retVal;
+            return new DateTime(dt.Year, dt.Month, dt.Day, time.Hour, time.Minute, 0);
         }
 
         public static DateTime SetOrClearTime(DateTime dt, DateTime time)

@@ -39,7 +39,7 @@ public static class GlobalFuncs
     public static bool DblNotEqZero(double x) => !DblEqZero(x);
 
     // Tests vals for tolerance against floating point rounding errors
-    public static bool DblEqZero(object val1, object val2) => DblEqZero(Conversions.ToDouble(val1) - Conversions.ToDouble(val2));
+    public static bool DblEqual(object val1, object val2) => DblEqZero(Conversions.ToDouble(val1) - Conversions.ToDouble(val2));
 
     public static bool IsOdd(int x) => ((x % 2) == 1);
 
@@ -54,7 +54,7 @@ public static class GlobalFuncs
         return dateToRound;
     }
 
-    public static int DivRound(int operand, int divisor) => (int)((operand + (divisor / 2)) / divisor);
+    public static int DivRound(int operand, int divisor) => (operand + (divisor / 2)) / divisor;
 
     public static string DurationAsWorkingString(int duration, bool roundToWholeHours, int minsPerDay, int minsPerWeek)
     {
@@ -214,8 +214,7 @@ public static class GlobalFuncs
                 if (StringLib.IsNotNullOrEmpty(ref pathname))
                 {
                     pathname = StringLib.ReplaceString(pathname, "Talneno.exe", "TalnenoAddInHelper.exe");
-                    bool noErrMsg = true;
-                    StartEXE(ref pathname, noErrMsg);
+                    StartEXE(ref pathname, noErrMsg: true);
                 }
             }
 
@@ -325,8 +324,7 @@ public static class GlobalFuncs
             }
             else
             {
-                var noErrMsg = false;
-                StartEXE(ref pathname, noErrMsg, cmdLineParams);
+                StartEXE(ref pathname, noErrMsg: false, cmdLineParams);
             }
         }
         catch (Exception ex)

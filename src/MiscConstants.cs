@@ -6,7 +6,7 @@ namespace IxteTix
     public static class MiscConstants
     {
 
-        public static readonly DateTime InvalidDateValue = DateTime.FromBinary((Int64)1420062624000000000);
+        public static readonly DateTime InvalidDateValue = DateTime.FromBinary(1420062624000000000);
 
         public const string TALNENO_SETTINGS_TASK = "Talneno Settings";
         public const string TaskFormRegionInternalName = "TalnenoFormRegion";

@@ -47,8 +47,7 @@ namespace IxteTix
 
         public void Add(Outlook.TaskItem task)
         {
-            string entryID = task.EntryID;
-            m_formRegionList.Add(new OpenFormRegion(task, entryID));
+            m_formRegionList.Add(new OpenFormRegion(task, task.EntryID));
         }
 
         public void Remove(Outlook.TaskItem task)
@@ -69,20 +68,19 @@ namespace IxteTix
 
         public bool TaskInList(FindByIDType findType, ref string ID)
         {
-            int foundIndex = FindTask(findType, ref ID);
-            return (foundIndex >= 0);
+            return FindTask(findType, ref ID) >= 0;
         }
 
         public int FindTask(FindByIDType findType, ref string ID)
         {
             Boolean found = false;
-            int count = -1;
+            int index = -1;
 
             if (findType == FindByIDType.USE_ENTRY_ID)
             {
                 foreach (OpenFormRegion region in m_formRegionList)
                 {
-                    count++;
+                    index++;
                     string entryID = region.TaskEntryID;
                     if (OutlookLib.IsSameItem(ref entryID, ref ID))
                     {
@@ -95,7 +93,7 @@ namespace IxteTix
             {
                 foreach (OpenFormRegion region in m_formRegionList)
                 {
-                    count++;
+                    index++;
 
                     if (String.IsNullOrEmpty(region.TaskEntryID))
                     {
@@ -114,10 +112,10 @@ namespace IxteTix
             }
             if (!found)
             {
-                count = -1;
+                index = -1;
             }
 
-            return count;
+            return index;
         }
     }
 }

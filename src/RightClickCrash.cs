@@ -11,12 +11,12 @@ public static class RIGHT_CLICK_CRASH
   public static bool DontTellMeOK()
   {
     bool result = true;
-    ulong dontTellMask = 0x010000000000;
+    ulong dontTellMask = (ulong)DONT_TELL_ME.AS_RIGHT_CLICK_CRASH;
     if (((TalnenoSetting.AlertStatus & dontTellMask) == 0))
     {
       result = false;
       var DIALOG = new RightClickCrash();
-      DIALOG.PictureBox1.Image = (Image)SystemIcons.Warning.ToBitmap();
+      DIALOG.PictureBox1.Image = SystemIcons.Warning.ToBitmap();
       DIALOG.Text = "IxteTix";
       DIALOG.ShowDialog();
       DONT_TELL.OrAlertStatus(dontTellMask);

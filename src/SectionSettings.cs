@@ -156,19 +156,19 @@ namespace IxteTix
                
         public SETTINGS FindNamedSection(SectionSearchFunc searchFunc)
         {
-            SETTINGS foundSetting = null;
+            SETTINGS foundSection = null;
 
             foreach (KeyValuePair<string, SETTINGS> kvp in m_sections)
             {
                 SETTINGS section = kvp.Value;
                 if ( searchFunc(ref section) )
                 {
-                    foundSetting =  section;
+                    foundSection =  section;
                     break;
                 }
             }
 
-            return foundSetting;
+            return foundSection;
         }
 
 
@@ -371,7 +371,7 @@ namespace IxteTix
             int iValue = 0;
             SETTINGS section = GetOrAddSection(ref sectionName);
             if ( section != null )
-                iValue = section.get_ReadSettingInt(settingName, defaultVal);
+                iValue = section.ReadSettingInt(settingName, defaultVal);
             return iValue;
         }
 
@@ -380,7 +380,7 @@ namespace IxteTix
             UInt64 uValue = 0;
             SETTINGS section = GetOrAddSection(ref sectionName);
             if (section != null)
-                uValue = section.get_ReadSettingUintHex64(settingName, defaultVal);
+                uValue = section.ReadSettingUintHex64(settingName, defaultVal);
             return uValue;
         }
 
@@ -389,7 +389,7 @@ namespace IxteTix
             bool bValue = false;
             SETTINGS section = GetOrAddSection(ref sectionName);
             if (section != null)
-                bValue = section.get_ReadSettingBool(settingName, defaultVal);
+                bValue = section.ReadSettingBool(settingName, defaultVal);
             return bValue;
         }
 

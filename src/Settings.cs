@@ -92,13 +92,13 @@ namespace IxteTix
 
         public int AddLines(ref string[] lines, int fromIdx, int toIdx)
         {
-            int settingsList = 0;
+            int linesAdded = 0;
             for (int idx = fromIdx; idx <= toIdx; idx++)
             {
                 if (AddLine(ref lines[idx] ))
-                    settingsList++;
+                    linesAdded++;
             }
-            return settingsList;
+            return linesAdded;
         }
 
         public void Clear()
@@ -137,21 +137,20 @@ namespace IxteTix
 
         public bool ReadOptionalSettingString(ref string setting, ref string value, string defaultValue = "")
         {
-            bool bValue = m_settingsList.TryGetValue(setting, out value);
-            if (!bValue)
+            bool bFound = m_settingsList.TryGetValue(setting, out value);
+            if (!bFound)
             {
                 value = defaultValue;
             }
-            return bValue;
+            return bFound;
         }
 
-        public int get_ReadSettingInt(string setting, int defaultVal) 
+        public int ReadSettingInt(string setting, int defaultVal) 
         {
-            string sVal = this[setting];
-            return ConvertUtil.TryConvertStringToInt(sVal, defaultVal);
+            return ConvertUtil.TryConvertStringToInt(this[setting], defaultVal);
         } 
 
-        public int get_ReadSettingInt(string setting)
+        public int ReadSettingInt(string setting)
         {
             int rc;
             string sVal = "";
@@ -176,7 +175,7 @@ namespace IxteTix
             }
         }
 
-        public System.Drawing.Rectangle get_ReadSettingRect(string setting)
+        public System.Drawing.Rectangle ReadSettingRect(string setting)
         {
             Rectangle rc = new Rectangle();
             string sVal = this[setting];
@@ -205,7 +204,7 @@ namespace IxteTix
             return rc ;
         }
 
-        public UInt64 get_ReadSettingUintHex64(string setting, UInt64 defaultVal)
+        public UInt64 ReadSettingUintHex64(string setting, UInt64 defaultVal)
         {
             UInt64 rc = defaultVal;
             string sVal = this[setting];
@@ -225,25 +224,25 @@ namespace IxteTix
 
 
 
-        public bool get_ReadSettingBool(string setting, bool defaultVal)
+        public bool ReadSettingBool(string setting, bool defaultVal)
         {
-            int iVal = get_ReadSettingInt(setting, defaultVal ? 1 : 0);
+            int iVal = ReadSettingInt(setting, defaultVal ? 1 : 0);
             bool rc = true;
             if (iVal == 0)
                 rc = false;
             return rc;
         }
 
-        public bool get_ReadSettingBool(string setting)
+        public bool ReadSettingBool(string setting)
         {
-            int iVal = get_ReadSettingInt(setting);
+            int iVal = ReadSettingInt(setting);
             bool rc = true;
             if (iVal == 0)
                 rc = false;
             return rc;
         }
 
-        public double get_ReadSettingDbl(string setting, double defaultVal) 
+        public double ReadSettingDbl(string setting, double defaultVal) 
         {
             double rc = defaultVal;
 
@@ -261,7 +260,7 @@ namespace IxteTix
             return rc;
         }
 
-        public double get_ReadSettingDbl(string setting)
+        public double ReadSettingDbl(string setting)
         {
             double rc;
 
@@ -279,7 +278,7 @@ namespace IxteTix
             return rc;
         }
 
-        public System.DateTime get_ReadSettingDate(string setting)
+        public System.DateTime ReadSettingDate(string setting)
         {
             
             DateTime rc;
@@ -306,14 +305,14 @@ namespace IxteTix
             return rc;
         }
 
-        public System.DateTime get_ReadSettingDate(string setting, DateTime defaultVal) 
+        public System.DateTime ReadSettingDate(string setting, DateTime defaultVal) 
         {
             DateTime rc = defaultVal;
 
             string sVal = this[setting];
             if (StringLib.IsNotNullOrEmpty(ref sVal))
             {
-               rc = get_ReadSettingDate( setting );
+               rc = ReadSettingDate( setting );
             }
             return rc;
 

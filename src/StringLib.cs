@@ -799,14 +799,11 @@ namespace IxteTix
 
         public static int BitConverterToInt32(byte[] bytes, int startIndex)
         {
-            int retVal;
             int numBytes = 4;
             byte[] dest = new byte[numBytes];
 
             ByteArraySubArray(bytes, dest, startIndex, numBytes);
-            retVal = BitConverter.ToInt32(dest, 0);
-
-            return retVal;
+            return BitConverter.ToInt32(dest, 0);
         }
 
         public static string ByteArrayToString(byte[] ba, int startIndex=0)
@@ -816,7 +813,7 @@ namespace IxteTix
 
         public static string ByteArrayToString(byte[] ba, int startIndex, int nBytes)
         {
-            byte[] subArray = new byte[nBytes-1+1];
+            byte[] subArray = new byte[nBytes];
             StringLib.ByteArraySubArray(ba, subArray, startIndex, nBytes);
             return (ByteArrayToString(subArray));
         }

@@ -16,7 +16,7 @@ namespace IxteTix
 		{
 			string TLX_ORDER_VIEW_NAME = "TLX Nat Order";
 
-			string udfFieldName;
+			string fieldName;
 
 			TableView tasksView;
 
@@ -34,25 +34,25 @@ namespace IxteTix
 				ViewLib.ClearView(tasksView);
 				ViewFieldsHelper fields = new ViewFieldsHelper(tasksView);
 
-				udfFieldName = "Icon";
-				fields.Add(ref udfFieldName);
+				fieldName = "Icon";
+				fields.Add(ref fieldName);
 
-				udfFieldName = "Complete";
-				fields.Add(ref udfFieldName);
-				udfFieldName = "Subject";
-				fields.Add(ref udfFieldName, 16);
+				fieldName = "Complete";
+				fields.Add(ref fieldName);
+				fieldName = "Subject";
+				fields.Add(ref fieldName, 16);
 
-				udfFieldName = "A1";
-				fields.Add(ref udfFieldName, 3);
+				fieldName = "A1";
+				fields.Add(ref fieldName, 3);
 
-				udfFieldName = "TotalWork";
-				fields.Add(ref udfFieldName, 7);
-				udfFieldName = "Work Remaining";
-				fields.Add(ref udfFieldName, 7);
+				fieldName = "TotalWork";
+				fields.Add(ref fieldName, 7);
+				fieldName = "Work Remaining";
+				fields.Add(ref fieldName, 7);
 
-				udfFieldName = "PercentComplete";
+				fieldName = "PercentComplete";
 				string percLabel = "%";
-				fields.Add(ref udfFieldName, ref percLabel, 2);
+				fields.Add(ref fieldName, ref percLabel, 2);
 
 				string clmName = "Scheduled Start";
 				fields.Add(ref clmName);
@@ -86,8 +86,7 @@ namespace IxteTix
 			Outlook.View TLXView = OutlookLib.DefaultFolder(OlDefaultFolders.olFolderTasks).Views[viewName];
 			if (TLXView == null)
 			{
-				string msg = "View " + viewName + " not found!";
-				MsgBoxFuncs.MsgBoxOK(msg, MessageBoxIcon.Asterisk);
+				MsgBoxFuncs.MsgBoxOK("View " + viewName + " not found!", MessageBoxIcon.Asterisk);
 			}
 			else
 			{

@@ -34,26 +34,26 @@ namespace IxteTix
             string returnTS = "?";
             string spacer = " ";
             string decSep = RegionalSettings.g_decimalSeparator;
-            int m = checked((int)Math.Round(TS.TotalMinutes));
+            int totalMins = checked((int)Math.Round(TS.TotalMinutes));
             int mins = TS.Minutes;
-            int h = m / 60;
-            int d = m / this.m_minsPerDay;
-            int r1 = checked(m - d * this.m_minsPerDay);
-            int W = m / this.m_minsPerWeek;
-            int r2 = checked(m - W * this.m_minsPerWeek);
-            if (m == 0)
+            int h = totalMins / 60;
+            int d = totalMins / this.m_minsPerDay;
+            int remDayMins = checked(totalMins - d * this.m_minsPerDay);
+            int W = totalMins / this.m_minsPerWeek;
+            int remWeekMins = checked(totalMins - W * this.m_minsPerWeek);
+            if (totalMins == 0)
             {
                 returnTS = "0" + spacer + DATETIME_STRINGS.strHours(0, 0);
             }
-            else if (W > 0 & r2 == 0)
+            else if (W > 0 & remWeekMins == 0)
             {
                 returnTS = W.ToString() + spacer + DATETIME_STRINGS.strWeeks(W);
             }
-            else if (d > 0 & r1 == 0)
+            else if (d > 0 & remDayMins == 0)
             {
                 returnTS = d.ToString() + spacer + DATETIME_STRINGS.strDays(d);
             }
-            else if (r1 == this.m_minsPerDay / 2)
+            else if (remDayMins == this.m_minsPerDay / 2)
             {
                 returnTS = d.ToString() + RegionalSettings.g_decimalSeparator + "5" + spacer + DATETIME_STRINGS.strDays(2);   // d.5 is never one day: plural
             }
@@ -86,7 +86,7 @@ namespace IxteTix
                             returnTS = h.ToString() + decSep + decimalBit + spacer + DATETIME_STRINGS.strHours(h, mins);
                             break;
                         default:
-                            returnTS = m.ToString() + spacer + DATETIME_STRINGS.strMins(m);
+                            returnTS = totalMins.ToString() + spacer + DATETIME_STRINGS.strMins(totalMins);
                             break;
                     }
                 }
@@ -116,9 +116,9 @@ namespace IxteTix
             // This removes the "thousands" separator, if it exists, from a 1000+ number in a global setting
             int maxPos = str.Length;
 
-            int num1 = checked(maxPos - 1);
+            int lastPos = checked(maxPos - 1);
             int n = startPos;
-            while (n <= num1)
+            while (n <= lastPos)
             {
                 char c = str[n];
                 if (!(c == dec) & (c < '0' | c > '9'))

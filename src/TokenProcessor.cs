@@ -120,27 +120,27 @@ namespace IxteTix
 
 			string token = null;
 			int tokenStart = 0;
-			int tokenEnd = 0;
+			int tokenLength = 0;
 			bool tokenFound;
 
 			string replacement = null;
 
 			newSubject = sourceTemplate;
 
-			tokenFound = StringLib.StringBetween(newSubject, "<", ">", ref token, ref tokenStart, ref tokenEnd, 0);
+			tokenFound = StringLib.StringBetween(newSubject, "<", ">", ref token, ref tokenStart, ref tokenLength, 0);
 			while (tokenFound)
 			{
 				replacement = "";
 				if (ReplaceToken(token, ref replacement))
 				{
-					newSubject = StringLib.ReplaceString(newSubject, tokenStart, tokenEnd, replacement);
+					newSubject = StringLib.ReplaceString(newSubject, tokenStart, tokenLength, replacement);
 					tokensProcessed = checked(tokensProcessed + 1);
 				}
 				else
 				{
 					tokenStart = checked(tokenStart + 1);
 				}
-				tokenFound = StringLib.StringBetween(newSubject, "<", ">", ref token, ref tokenStart, ref tokenEnd, checked(tokenStart + replacement.Length));
+				tokenFound = StringLib.StringBetween(newSubject, "<", ">", ref token, ref tokenStart, ref tokenLength, checked(tokenStart + replacement.Length));
 			}
 
 			return tokensProcessed;

@@ -9,11 +9,11 @@ public static class UNBLOCK_HELP
 
   public static void DontTellMeOK()
   {
-    ulong dontTellMask = 0x40000000000;
+    ulong dontTellMask = (ulong)DONT_TELL_ME.AS_UNBLOCK_HELP;
     if (((TalnenoSetting.AlertStatus & dontTellMask) == 0))
     {
       var DIALOG = new UnblockCHM();
-      DIALOG.PictIcon.Image = (Image)SystemIcons.Information.ToBitmap();
+      DIALOG.PictIcon.Image = SystemIcons.Information.ToBitmap();
       DIALOG.ShowDialog();
       if (DIALOG.chkDontTell.Checked) DONT_TELL.OrAlertStatus(dontTellMask);
     }

@@ -6,9 +6,9 @@ namespace IxteTix
 	public class ViewFieldsHelper
 	{
 		private ViewFields m_fields;
-		public ViewFieldsHelper(TableView tableVIew)
+		public ViewFieldsHelper(TableView tableView)
 		{
-			m_fields = tableVIew.ViewFields;
+			m_fields = tableView.ViewFields;
 		}
 		
 		public ViewField Add(ref string fieldName)

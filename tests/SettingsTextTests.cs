@@ -17,7 +17,7 @@ namespace IxteTixTests
             Assert.Equal("5", settings.GetUnnamedSection()["Version"]);
             string tasks = "Tasks", cte = "CTE";
             SETTINGS tasksSection = settings.GetNamedSection(ref tasks);
-            Assert.Equal(60, tasksSection.get_ReadSettingInt("DefTotalWork"));
+            Assert.Equal(60, tasksSection.ReadSettingInt("DefTotalWork"));
             Assert.Equal("two\r\nlines, \"quoted\"", tasksSection["Note"]);
             Assert.Equal("<Completed>,3", settings.GetNamedSection(ref cte)["LabelMap"]);
         }
@@ -72,10 +72,10 @@ namespace IxteTixTests
             string name = "CTE1";
             SETTINGS cte = settings.GetNamedSection(ref name);
 
-            Assert.Equal(1, cte.get_ReadSettingInt("Imp", 1));
-            Assert.Equal(2, cte.get_ReadSettingInt("BusyStatus", 2));
-            Assert.Throws<SettingsException>(() => cte.get_ReadSettingInt("BusyStatus"));
-            Assert.Equal(new System.DateTime(2015, 1, 5, 10, 0, 0), cte.get_ReadSettingDate("Start"));
+            Assert.Equal(1, cte.ReadSettingInt("Imp", 1));
+            Assert.Equal(2, cte.ReadSettingInt("BusyStatus", 2));
+            Assert.Throws<SettingsException>(() => cte.ReadSettingInt("BusyStatus"));
+            Assert.Equal(new System.DateTime(2015, 1, 5, 10, 0, 0), cte.ReadSettingDate("Start"));
         }
     }
 }
