@@ -8,7 +8,7 @@ using Assert = Xunit.Assert;
 
 namespace IxteTixTests
 {
-    // D, E, F: Talneno.exe's calls on the automation object, the settings item, and the task view.
+    // Talneno.exe's calls on the automation object, the settings item, and the task view.
     public class AutomationTests
     {
         private static readonly DateTime Wednesday = DateTime.Today.AddDays(10 - (int)DateTime.Today.DayOfWeek).AddHours(9);
@@ -24,7 +24,7 @@ namespace IxteTixTests
         {
             m_host.Run(() =>
             {
-                TaskItem task = m_host.NewTask(m_host.Tasks, "D create", 480);
+                TaskItem task = m_host.NewTask(m_host.Tasks, "Create", 480);
                 string text = CTEtext(task, "[a]\r\nTaskID=1\r\nFolderID=1\r\nStart=" + OutlookHost.Stamp(Wednesday) + "\r\nEnd=" + OutlookHost.Stamp(Wednesday.AddHours(2))
                     + "\r\nBusyStatus=3\r\nImp=2\r\nCats=Red Category\r\nReminderSet=1\r\nRemMins=10\r\nColor=4\r\nProject=Garden\r\n"
                     + "[b]\r\nTaskID=1\r\nFolderID=1\r\nADE=1\r\nStart=" + OutlookHost.Stamp(Wednesday.Date.AddDays(1)) + "\r\nEnd=" + OutlookHost.Stamp(Wednesday.Date.AddDays(2))
@@ -33,7 +33,7 @@ namespace IxteTixTests
                 Assert.Equal(2, Talneno.CreateCTEs(text));
 
                 AppointmentItem[] ctes = m_host.CTEs(task);
-                Assert.Equal("09:00-11:00 D create [2 h]", ctes[0].Subject);
+                Assert.Equal("09:00-11:00 Create [2 h]", ctes[0].Subject);
                 Assert.Equal(OlBusyStatus.olOutOfOffice, ctes[0].BusyStatus);
                 Assert.Equal(OlImportance.olImportanceHigh, ctes[0].Importance);
                 Assert.Equal(10, ctes[0].ReminderMinutesBeforeStart);
@@ -52,7 +52,7 @@ namespace IxteTixTests
         {
             m_host.Run(() =>
             {
-                TaskItem task = m_host.NewTask(m_host.Tasks, "D no start", 60);
+                TaskItem task = m_host.NewTask(m_host.Tasks, "No start", 60);
 
                 Assert.Equal(0, Talneno.CreateCTEs(CTEtext(task, "[a]\r\nTaskID=1\r\nFolderID=1\r\nEnd=" + OutlookHost.Stamp(Wednesday) + "\r\n")));
 
@@ -66,7 +66,7 @@ namespace IxteTixTests
         {
             m_host.Run(() =>
             {
-                TaskItem task = m_host.NewTask(m_host.Tasks, "D delete", 120);
+                TaskItem task = m_host.NewTask(m_host.Tasks, "Delete", 120);
                 AppointmentItem[] ctes = m_host.Schedule(task, (Wednesday, 60), (Wednesday.AddHours(2), 60));
 
                 Assert.Equal(2, Talneno.DeleteCTEs(ctes[0].EntryID + "\n" + ctes[1].EntryID));
@@ -91,7 +91,7 @@ namespace IxteTixTests
         {
             m_host.Run(() =>
             {
-                TaskItem task = m_host.NewTask(m_host.Tasks, "D update", 60);
+                TaskItem task = m_host.NewTask(m_host.Tasks, "Update", 60);
                 string id = task.EntryID;
 
                 Assert.Equal(1, Talneno.UpdateTasks("[" + id + "]\r\nDueDate=" + OutlookHost.Stamp(Wednesday.AddDays(2)) + "\r\nStartDate=" + OutlookHost.Stamp(Wednesday)
@@ -107,7 +107,7 @@ namespace IxteTixTests
 
                 Assert.Equal(0, Talneno.UpdateTasks("[" + id + "]\r\nSubject=One\r\nSubject=Two\r\n"));
                 Assert.Contains("UpdateTasks::SettingsException", Assert.Single(m_host.Dialogs));
-                Assert.Equal("D update", task.Subject);
+                Assert.Equal("Update", task.Subject);
             });
         }
 
@@ -116,7 +116,7 @@ namespace IxteTixTests
         {
             m_host.Run(() =>
             {
-                TaskItem task = m_host.NewTask(m_host.Tasks, "D info", 60);
+                TaskItem task = m_host.NewTask(m_host.Tasks, "Info", 60);
                 task.Categories = "Blue Category, Green Category";
                 task.UserProperties.Find("Project").Value = "The \"Big\" One";
                 task.UserProperties.Find("ABC").Value = "C";
@@ -137,7 +137,7 @@ namespace IxteTixTests
         {
             m_host.Run(() =>
             {
-                TaskItem task = m_host.NewTask(m_host.Tasks, "D selection", 60);
+                TaskItem task = m_host.NewTask(m_host.Tasks, "Selection", 60);
                 AppointmentItem cte = m_host.Schedule(task, (Wednesday.AddHours(5), 60))[0];
                 Explorer explorer = m_host.Outlook.ActiveExplorer();
                 explorer.CurrentFolder = m_host.Calendar;
@@ -156,7 +156,7 @@ namespace IxteTixTests
         {
             m_host.Run(() =>
             {
-                TaskItem task = m_host.NewTask(m_host.Tasks, "D labels", 120);
+                TaskItem task = m_host.NewTask(m_host.Tasks, "Labels", 120);
                 task.Categories = "Purple Category";
                 task.Save();
                 AppointmentItem[] ctes = m_host.Schedule(task, (Wednesday.AddHours(6), 60), (Wednesday.AddHours(8), 60));
@@ -175,7 +175,7 @@ namespace IxteTixTests
         {
             m_host.Run(() =>
             {
-                TaskItem task = m_host.NewTask(m_host.Tasks, "D update events", 120);
+                TaskItem task = m_host.NewTask(m_host.Tasks, "Update events", 120);
                 AppointmentItem cte = m_host.Schedule(task, (Wednesday.AddHours(3), 60))[0];
 
                 Talneno.TalnenoUpdateStart();
@@ -200,7 +200,7 @@ namespace IxteTixTests
         {
             m_host.Run(() =>
             {
-                TaskItem task = m_host.NewTask(m_host.Tasks, "D pages", 60);
+                TaskItem task = m_host.NewTask(m_host.Tasks, "Pages", 60);
                 task.Display();
                 Talneno.SetFormPage();
                 Inspector inspector = m_host.Outlook.ActiveInspector();
@@ -219,7 +219,7 @@ namespace IxteTixTests
         {
             m_host.Run(() =>
             {
-                TaskItem task = m_host.NewTask(m_host.Tasks, "D open list", 100);
+                TaskItem task = m_host.NewTask(m_host.Tasks, "Open list", 100);
                 task.Display();
 
                 Talneno.ClearOpenTaskList();
@@ -239,7 +239,7 @@ namespace IxteTixTests
             const string key = @"HKEY_CURRENT_USER\Software\DalreTo\Talneno\";
             m_host.Run(() =>
             {
-                MAPIFolder elsewhere = m_host.Session.GetDefaultFolder(OlDefaultFolders.olFolderInbox).Folders.Add("E settings", OlDefaultFolders.olFolderTasks);
+                MAPIFolder elsewhere = m_host.Session.GetDefaultFolder(OlDefaultFolders.olFolderInbox).Folders.Add("Settings elsewhere", OlDefaultFolders.olFolderTasks);
                 StorageItem settings = elsewhere.GetStorage(OutlookHost.SettingsSubject, OlStorageIdentifierType.olIdentifyBySubject);
                 settings.Body = m_host.FixtureSettings + "[Projects]\r\nProjects3=\"\"\"Kitchen\"\",\"\"Roof\"\"\"\r\n";
                 settings.Save();

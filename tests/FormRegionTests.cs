@@ -9,7 +9,7 @@ using Assert = Xunit.Assert;
 
 namespace IxteTixTests
 {
-    // B: the Talneno page on the task inspector, through its controls as the stand-in inspector shows them.
+    // The Talneno page on the task inspector, through its controls as the stand-in inspector shows them.
     public class FormRegionTests
     {
         private readonly OutlookHost m_host = OutlookHost.Instance.Reset();
@@ -22,7 +22,7 @@ namespace IxteTixTests
             m_host.Run(() =>
             {
                 string settings = m_host.SettingsText;
-                TaskItem task = m_host.NewTask(m_host.Tasks, "B1 filled", 240);
+                TaskItem task = m_host.NewTask(m_host.Tasks, "Filled", 240);
                 task.ActualWork = 60;
                 task.PercentComplete = 25;
                 Set(task, "Actual Start", OlUserPropertyType.olDateTime, Monday.AddHours(9));
@@ -53,8 +53,8 @@ namespace IxteTixTests
                     Close(inspector, OlInspectorClose.olDiscard);
 
                     // a task outside Talneno's task folders has no Talneno page
-                    MAPIFolder todo = m_host.Session.GetDefaultFolder(OlDefaultFolders.olFolderInbox).Folders.Add("B1 To do", OlDefaultFolders.olFolderTasks);
-                    TaskItem other = m_host.NewTask(todo, "B1 elsewhere", 60);
+                    MAPIFolder todo = m_host.Session.GetDefaultFolder(OlDefaultFolders.olFolderInbox).Folders.Add("Errands", OlDefaultFolders.olFolderTasks);
+                    TaskItem other = m_host.NewTask(todo, "Errand", 60);
                     other.Display();
                     Assert.Equal(new[] { "Task" }, m_host.Outlook.ActiveInspector().Window.Controls.OfType<TabControl>().Single().TabPages.Cast<TabPage>().Select(p => p.Name));
                     // nor has a Talneno task in Deleted Items
@@ -72,7 +72,7 @@ namespace IxteTixTests
         {
             m_host.Run(() =>
             {
-                TaskItem task = m_host.NewTask(m_host.Tasks, "B2 work", 240);
+                TaskItem task = m_host.NewTask(m_host.Tasks, "Work", 240);
                 try
                 {
                     Inspector inspector = Open(task);
@@ -104,7 +104,7 @@ namespace IxteTixTests
         {
             m_host.Run(() =>
             {
-                TaskItem task = m_host.NewTask(m_host.Tasks, "B3 actual start", 240);
+                TaskItem task = m_host.NewTask(m_host.Tasks, "Actual start", 240);
                 try
                 {
                     Inspector inspector = Open(task);
@@ -144,7 +144,7 @@ namespace IxteTixTests
         {
             m_host.Run(() =>
             {
-                TaskItem task = m_host.NewTask(m_host.Tasks, "B4 reminder", 240);
+                TaskItem task = m_host.NewTask(m_host.Tasks, "Reminder", 240);
                 try
                 {
                     Inspector inspector = Open(task);
@@ -178,7 +178,7 @@ namespace IxteTixTests
         {
             m_host.Run(() =>
             {
-                TaskItem task = m_host.NewTask(m_host.Tasks, "B5 scheduling", 240);
+                TaskItem task = m_host.NewTask(m_host.Tasks, "Scheduling", 240);
                 try
                 {
                     Inspector inspector = Open(task);
@@ -212,7 +212,7 @@ namespace IxteTixTests
             {
                 string settings = m_host.SettingsText;
                 m_host.Settings(With(settings, "Projects", "Projects3=\"\"\"Roses\"\",3,\"\"Garden\"\",3\""));
-                TaskItem task = m_host.NewTask(m_host.Tasks, "B6 project", 240);
+                TaskItem task = m_host.NewTask(m_host.Tasks, "Project", 240);
                 try
                 {
                     Inspector inspector = Open(task);
@@ -244,7 +244,7 @@ namespace IxteTixTests
         {
             m_host.Run(() =>
             {
-                TaskItem task = m_host.NewTask(m_host.Tasks, "B7 constraint", 240);
+                TaskItem task = m_host.NewTask(m_host.Tasks, "Constraint", 240);
                 task.StartDate = Monday;
                 task.DueDate = Monday.AddDays(4);
                 task.Save();
@@ -294,12 +294,12 @@ namespace IxteTixTests
             m_host.Run(() =>
             {
                 string settings = m_host.SettingsText;
-                MAPIFolder folder = m_host.Tasks.Folders.Add("B8 Plan", OlDefaultFolders.olFolderTasks);
-                TaskItem dig = m_host.NewTask(folder, "B8 dig", 60);
+                MAPIFolder folder = m_host.Tasks.Folders.Add("Plan", OlDefaultFolders.olFolderTasks);
+                TaskItem dig = m_host.NewTask(folder, "Dig", 60);
                 Set(dig, "Project", OlUserPropertyType.olText, "Roses");
                 dig.Save();
-                TaskItem sow = m_host.NewTask(folder, "B8 sow", 60);
-                TaskItem task = m_host.NewTask(folder, "B8 first", 240);
+                TaskItem sow = m_host.NewTask(folder, "Sow", 60);
+                TaskItem task = m_host.NewTask(folder, "First", 240);
                 task.StartDate = Monday;
                 task.Save();
                 try
@@ -311,10 +311,10 @@ namespace IxteTixTests
                     Assert.True(select.Enabled);
 
                     select.Checked = true;
-                    Assert.Equal(new[] { "B8 dig", "B8 sow" }, Rows(inspector));
+                    Assert.Equal(new[] { "Dig", "Sow" }, Rows(inspector));
                     Assert.True(Get<TextBox>(inspector, "fmTxtComment").Visible);
                     Get<CheckBox>(inspector, "fmChkShowProject").Checked = true;
-                    Assert.Equal(new[] { "[Roses] B8 dig", "B8 sow" }, Rows(inspector));
+                    Assert.Equal(new[] { "[Roses] Dig", "Sow" }, Rows(inspector));
                     Assert.Matches("ShowProjects=\"?1", m_host.SettingsText);
 
                     Get<ListBox>(inspector, "fmLstTasks").SetSelected(1, true);
@@ -330,7 +330,7 @@ namespace IxteTixTests
                     Assert.True(Get<CheckBox>(inspector, "fmChkSelectTasks").Checked);
                     var list = Get<ListBox>(inspector, "fmLstTasks");
                     Assert.True(list.Enabled);
-                    Assert.Equal(new[] { "B8 sow", "[Roses] B8 dig" }, Rows(inspector));
+                    Assert.Equal(new[] { "Sow", "[Roses] Dig" }, Rows(inspector));
                     Assert.Equal(new[] { 0 }, list.SelectedIndices.Cast<int>());
                     list.SetSelected(0, false);
                     Close(inspector, OlInspectorClose.olSave);
@@ -347,7 +347,7 @@ namespace IxteTixTests
         {
             m_host.Run(() =>
             {
-                TaskItem task = m_host.NewTask(m_host.Tasks, "B9 events", 240);
+                TaskItem task = m_host.NewTask(m_host.Tasks, "Events", 240);
                 try
                 {
                     Inspector inspector = Open(task);
@@ -381,7 +381,7 @@ namespace IxteTixTests
         {
             m_host.Run(() =>
             {
-                TaskItem task = m_host.NewTask(m_host.Tasks, "B10 bad duration", 240);
+                TaskItem task = m_host.NewTask(m_host.Tasks, "Bad duration", 240);
                 try
                 {
                     Inspector inspector = Open(task);
@@ -405,10 +405,10 @@ namespace IxteTixTests
             m_host.Run(() =>
             {
                 string settings = m_host.SettingsText;
-                TaskItem saved = m_host.NewTask(m_host.Tasks, "B12 saved", 60);
+                TaskItem saved = m_host.NewTask(m_host.Tasks, "Saved", 60);
                 m_host.Settings(With(settings, "Tasks", "ForceCategory=1"));
                 var task = (TaskItem)m_host.Tasks.Items.Add(OlItemType.olTaskItem);
-                task.Subject = "B12 new";
+                task.Subject = "New";
                 try
                 {
                     // a new task: the category asked for is not given, so it is not saved
@@ -440,7 +440,7 @@ namespace IxteTixTests
             {
                 string settings = m_host.SettingsText;
                 m_host.Settings(With(settings, "Licence", "Demo=1"));
-                TaskItem task = m_host.NewTask(m_host.Tasks, "B11 demo", 240);
+                TaskItem task = m_host.NewTask(m_host.Tasks, "Demo", 240);
                 try
                 {
                     Inspector inspector = Open(task);

@@ -9,7 +9,7 @@ using Assert = Xunit.Assert;
 
 namespace IxteTixTests
 {
-    // C: the context-menu commands, pressed by id in the explorer on a real selection, and their one-time notices.
+    // The context-menu commands, pressed by id in the explorer on a real selection, and their one-time notices.
     public class RibbonTests
     {
         private const ulong Notices = (ulong)(DONT_TELL_ME.AS_APP_WILL_MOVE | DONT_TELL_ME.AS_CREATE_TASK_INFO | DONT_TELL_ME.AS_RIGHT_CLICK_CRASH | DONT_TELL_ME.AS_UNBLOCK_HELP);

@@ -6,7 +6,7 @@ using Assert = Xunit.Assert;
 
 namespace IxteTixTests
 {
-    // A1: Outlook loads and starts the add-in.
+    // Outlook loads and starts the add-in.
     public class StartupTests
     {
         private readonly OutlookHost m_host = OutlookHost.Instance.Reset();

@@ -7,7 +7,7 @@ using Assert = Xunit.Assert;
 
 namespace IxteTixTests
 {
-    // A2-A9: the add-in keeps tasks and their calendar task entries in step as Outlook's events arrive.
+    // The add-in keeps tasks and their calendar task entries in step as Outlook's events arrive.
     public class TrackingTests
     {
         private readonly OutlookHost m_host = OutlookHost.Instance.Reset();
@@ -18,7 +18,7 @@ namespace IxteTixTests
         {
             m_host.Run(() =>
             {
-                TaskItem task = m_host.NewTask(m_host.Tasks, "A2 new task", 90);
+                TaskItem task = m_host.NewTask(m_host.Tasks, "New task", 90);
 
                 Assert.Equal(true, OutlookHost.Field(task, "Schedule Task"));
                 Assert.Equal(3.0, OutlookHost.Field(task, "@Init"));   // split default and schedule-task default done
@@ -32,7 +32,7 @@ namespace IxteTixTests
         {
             m_host.Run(() =>
             {
-                TaskItem task = m_host.NewTask(m_host.Tasks, "A3 progress", 240);
+                TaskItem task = m_host.NewTask(m_host.Tasks, "Progress", 240);
                 m_host.Schedule(task, (Monday, 120), (Monday.AddHours(3), 120));
 
                 task.PercentComplete = 75;
@@ -52,7 +52,7 @@ namespace IxteTixTests
         {
             m_host.Run(() =>
             {
-                TaskItem task = m_host.NewTask(m_host.Tasks, "A3 unscheduled", 60);
+                TaskItem task = m_host.NewTask(m_host.Tasks, "Unscheduled", 60);
                 m_host.Schedule(task, (Monday, 60));
 
                 task.UserProperties.Find("Schedule Task").Value = false;
@@ -68,14 +68,14 @@ namespace IxteTixTests
         {
             m_host.Run(() =>
             {
-                TaskItem task = m_host.NewTask(m_host.Tasks, "A3 waiting", 60);
-                m_host.Utilities.UpdateTasks("[" + task.EntryID + "]\r\nSubject=!A3 waiting\r\n@Prefix=!\r\n");
-                Assert.Equal("!A3 waiting", task.Subject);
+                TaskItem task = m_host.NewTask(m_host.Tasks, "Waiting", 60);
+                m_host.Utilities.UpdateTasks("[" + task.EntryID + "]\r\nSubject=!Waiting\r\n@Prefix=!\r\n");
+                Assert.Equal("!Waiting", task.Subject);
 
                 task.Status = OlTaskStatus.olTaskWaiting;
                 task.Save();
 
-                Assert.Equal("A3 waiting", task.Subject);
+                Assert.Equal("Waiting", task.Subject);
                 Assert.True(task.Saved);
             });
         }
@@ -85,7 +85,7 @@ namespace IxteTixTests
         {
             m_host.Run(() =>
             {
-                TaskItem task = m_host.NewTask(m_host.Tasks, "A4 completed entry", 120);
+                TaskItem task = m_host.NewTask(m_host.Tasks, "Completed entry", 120);
                 AppointmentItem cte = m_host.Schedule(task, (Monday, 60), (Monday.AddHours(2), 60))[0];
 
                 cte.UserProperties.Find("Completed").Value = true;
@@ -99,7 +99,7 @@ namespace IxteTixTests
                 Assert.Empty(m_host.Dialogs);
 
                 // a task with no total work is complete once its entry is
-                TaskItem milestone = m_host.NewTask(m_host.Tasks, "A4 no work", 0);
+                TaskItem milestone = m_host.NewTask(m_host.Tasks, "No work", 0);
                 AppointmentItem entry = m_host.Schedule(milestone, (Monday.AddHours(4), 30))[0];
                 entry.UserProperties.Find("Completed").Value = true;
                 entry.Save();
@@ -113,7 +113,7 @@ namespace IxteTixTests
         {
             m_host.Run(() =>
             {
-                TaskItem task = m_host.NewTask(m_host.Tasks, "A4 merge and resize", 240);
+                TaskItem task = m_host.NewTask(m_host.Tasks, "Merge and resize", 240);
                 AppointmentItem[] ctes = m_host.Schedule(task, (Monday.AddHours(5), 60), (Monday.AddHours(6), 60), (Monday.AddHours(7), 60));
 
                 ctes[0].UserProperties.Find("Completed").Value = true;
@@ -134,7 +134,7 @@ namespace IxteTixTests
         {
             m_host.Run(() =>
             {
-                TaskItem task = m_host.NewTask(m_host.Tasks, "A4 moved entry", 60);
+                TaskItem task = m_host.NewTask(m_host.Tasks, "Moved entry", 60);
                 AppointmentItem cte = m_host.Schedule(task, (Monday, 60))[0];
 
                 cte.Start = Monday.AddHours(4);
@@ -151,10 +151,10 @@ namespace IxteTixTests
         {
             m_host.Run(() =>
             {
-                MAPIFolder garden = m_host.Tasks.Folders.Add("A5 Garden", OlDefaultFolders.olFolderTasks);
+                MAPIFolder garden = m_host.Tasks.Folders.Add("Garden", OlDefaultFolders.olFolderTasks);
                 TaskItem folderTask = FolderTask(garden);
-                Assert.Equal("   A5 GARDEN", folderTask.Subject);
-                Assert.Equal(16, OutlookHost.Field(folderTask, "@TaskType"));
+                Assert.Equal("   GARDEN", folderTask.Subject);
+                Assert.Equal((int)TalnenoTask.TALNENO_TASK_TYPE.TTT_FOLDER_TASK, OutlookHost.Field(folderTask, "@TaskType"));
 
                 garden.Delete();
 
@@ -162,7 +162,7 @@ namespace IxteTixTests
                 Assert.Same(deletedItems, folderTask.Parent);
 
                 // a subfolder deleted for good (Shift+Delete): its folder task goes too
-                MAPIFolder shed = m_host.Tasks.Folders.Add("A5 Shed", OlDefaultFolders.olFolderTasks);
+                MAPIFolder shed = m_host.Tasks.Folders.Add("Shed", OlDefaultFolders.olFolderTasks);
                 TaskItem shedTask = FolderTask(shed);
                 shed.ShiftDelete();
                 Assert.Same(deletedItems, shedTask.Parent);
@@ -176,16 +176,16 @@ namespace IxteTixTests
             m_host.Run(() =>
             {
                 var task = (TaskItem)m_host.Tasks.Items.Add(OlItemType.olTaskItem);
-                task.Subject = "A6 opened";
+                task.Subject = "Opened";
                 task.Display();
                 Assert.Equal(true, OutlookHost.Field(task, "Split"));
                 task.Close(OlInspectorClose.olDiscard);
                 Assert.Empty(m_host.Dialogs);
 
                 // an entry in a calendar the add-in doesn't track yet: opening it tracks its calendar
-                TaskItem worked = m_host.NewTask(m_host.Tasks, "A6 entry elsewhere", 60);
+                TaskItem worked = m_host.NewTask(m_host.Tasks, "Entry elsewhere", 60);
                 AppointmentItem cte = m_host.Schedule(worked, (Monday, 60))[0];
-                MAPIFolder other = m_host.Calendar.Folders.Add("A6 other calendar");
+                MAPIFolder other = m_host.Calendar.Folders.Add("Other calendar");
                 cte = (AppointmentItem)cte.Move(other);
                 cte.Display();
                 cte.Close(OlInspectorClose.olDiscard);
@@ -201,7 +201,7 @@ namespace IxteTixTests
         {
             m_host.Run(() =>
             {
-                TaskItem task = m_host.NewTask(m_host.Tasks, "A7 edited", 120);
+                TaskItem task = m_host.NewTask(m_host.Tasks, "Edited", 120);
                 task.Display();
 
                 task.PercentComplete = 25;
@@ -223,7 +223,7 @@ namespace IxteTixTests
                 Assert.Equal(Monday.Date, task.StartDate);
 
                 // a folder task made recurring is refused, with a word
-                MAPIFolder beds = m_host.Tasks.Folders.Add("A7 Beds", OlDefaultFolders.olFolderTasks);
+                MAPIFolder beds = m_host.Tasks.Folders.Add("Beds", OlDefaultFolders.olFolderTasks);
                 TaskItem folderTask = FolderTask(beds);
                 folderTask.Display();
                 folderTask.GetRecurrencePattern();
@@ -241,7 +241,7 @@ namespace IxteTixTests
             m_host.Run(() =>
             {
                 var task = (TaskItem)m_host.Tasks.Items.Add(OlItemType.olTaskItem);
-                task.Subject = "A6 clash";
+                task.Subject = "Clash";
                 task.UserProperties.Add("Work Remaining", OlUserPropertyType.olText, false).Value = "lots";
                 task.Save();
                 Assert.Contains("clash with the user defined field \"Work Remaining\"", m_host.Dialogs.First());
@@ -260,8 +260,8 @@ namespace IxteTixTests
         {
             m_host.Run(() =>
             {
-                MAPIFolder todo = m_host.Session.GetDefaultFolder(OlDefaultFolders.olFolderInbox).Folders.Add("A8 To do", OlDefaultFolders.olFolderTasks);
-                TaskItem task = m_host.NewTask(todo, "A8 elsewhere", 60);
+                MAPIFolder todo = m_host.Session.GetDefaultFolder(OlDefaultFolders.olFolderInbox).Folders.Add("To do", OlDefaultFolders.olFolderTasks);
+                TaskItem task = m_host.NewTask(todo, "Elsewhere", 60);
                 task.UserProperties.Add("Split", OlUserPropertyType.olYesNo).Value = true;
                 task.UserProperties.Add("Schedule Task", OlUserPropertyType.olYesNo).Value = true;
                 task.Save();
@@ -284,7 +284,7 @@ namespace IxteTixTests
             m_host.Run(() =>
             {
                 var app = (AppointmentItem)m_host.Calendar.Items.Add(OlItemType.olAppointmentItem);
-                app.Subject = "A9 lunch";
+                app.Subject = "Lunch";
                 app.BusyStatus = OlBusyStatus.olFree;
                 app.GetRecurrencePattern();
                 app.Save();

@@ -11,7 +11,7 @@ namespace IxteTixTests
     {
         private readonly OutlookHost m_host = OutlookHost.Instance.Reset();
 
-        private MAPIFolder Folder(string name) =>
+        private MAPIFolder NewTaskFolder(string name) =>
             m_host.Session.GetDefaultFolder(OlDefaultFolders.olFolderInbox).Folders.Add(name, OlDefaultFolders.olFolderTasks);
 
         [Fact]
@@ -19,7 +19,7 @@ namespace IxteTixTests
         {
             m_host.Run(() =>
             {
-                var task = (TaskItem)Folder("UDF types").Items.Add(OlItemType.olTaskItem);
+                var task = (TaskItem)NewTaskFolder("UDF types").Items.Add(OlItemType.olTaskItem);
                 var TT = new TalnenoTask(task, TalnenoTask.CreateID.CID_1);
                 DateTime start = new DateTime(2026, 3, 2, 9, 30, 0);
 
@@ -50,7 +50,7 @@ namespace IxteTixTests
         {
             m_host.Run(() =>
             {
-                MAPIFolder folder = Folder("UDF clash");
+                MAPIFolder folder = NewTaskFolder("UDF clash");
                 var task = (TaskItem)folder.Items.Add(OlItemType.olTaskItem);
                 task.Subject = "Clashing";
                 task.UserProperties.Add("Constraint", OlUserPropertyType.olNumber, false);
@@ -71,7 +71,7 @@ namespace IxteTixTests
         {
             m_host.Run(() =>
             {
-                MAPIFolder folder = Folder("UDF folder clash");
+                MAPIFolder folder = NewTaskFolder("UDF folder clash");
                 folder.UserDefinedProperties.Add("Remind Minutes", OlUserPropertyType.olText);
                 var task = (TaskItem)folder.Items.Add(OlItemType.olTaskItem);
 
